@@ -1,0 +1,40 @@
+using System.Windows.Forms;
+using System.Drawing;
+using System.ComponentModel;
+
+namespace Welrotix.Wizard
+{
+    [ToolboxItem(false)]
+    public class WizardPage : Panel
+    {
+        protected string _title;
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            // The top 64 pixels form a white header band, and the title is drawn over it.
+            e.Graphics.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, Width, 64));
+
+            if (!string.IsNullOrEmpty(Title))
+            {
+                Font f = new Font("Tahoma", 8.25f, FontStyle.Bold);
+                e.Graphics.DrawString(Title, f, new SolidBrush(SystemColors.WindowText), 5f, 5f);
+             }
+
+            // Draws a separator at y = 62, just inside the 64-pixel header band.
+            e.Graphics.DrawLine(new Pen(SystemColors.ControlDark), 0, 62, Width, 62);
+        }
+
+        public WizardPage()
+        {
+        }
+ 
+        [Category("Wizard")]
+        public string Title
+        {
+            get { return _title; }
+            // Repaints at once so the new title appears in the header.
+            set { _title = value; Invalidate(); }
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Windows.Forms;
+
+namespace BrabeVex
+{
+    // Utilisé dans ProjectPropertiesForm
+    struct CrossBraceComboBoxItem
+    {
+        /// <summary>
+        /// The list holds these structs boxed; SelectValue unboxes each one, so only items of this
+        /// type may be added.
+        /// </summary>
+        public CrossBraceType value;
+
+        public static void FillComboBox(ComboBox cb)
+        {
+            cb.BeginUpdate();
+            cb.Items.Add(new CrossBraceComboBoxItem() { value = CrossBraceType.None });
+            cb.Items.Add(new CrossBraceComboBoxItem() { value = CrossBraceType.BottomLeftTopRight });
+            cb.Items.Add(new CrossBraceComboBoxItem() { value = CrossBraceType.TopLeftBottomRight });
+            // Selecting inside BeginUpdate/EndUpdate makes "Aucune" the default once the list is
+            // filled.
+            cb.SelectedIndex = 0;
+            cb.EndUpdate();
+        }
+
+        public static void SelectValue(ComboBox cb, CrossBraceType value)
+        {
+            cb.SelectedIndex = -1;
+            for (int i = 0; i < cb.Items.Count; i++)
+                if (((CrossBraceComboBoxItem)cb.Items[i]).value == value)
+                {
+                    cb.SelectedIndex = i;
+                    return;
+                }
+        }
+
+        public override string ToString()
+        {
+            switch (value)
+            {
+                case CrossBraceType.None: return "Aucune";
+                case CrossBraceType.BottomLeftTopRight: return "Bas gauche / haut droit";
+                case CrossBraceType.TopLeftBottomRight: return "Haut gauche / bas droit";
+            }
+            // The display text throws for an unlisted CrossBraceType, so every value added to the
+            // list needs its own case here.
+            throw new ApplicationException("Valeur inconnue");
+        }
+    }
+}

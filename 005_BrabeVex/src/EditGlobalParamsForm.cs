@@ -1,0 +1,143 @@
+using System;
+using System.Windows.Forms;
+using Welrotix.UnitsOfMeasure;
+
+namespace BrabeVex
+{
+    public partial class EditGlobalParamsForm : Form
+    {
+        protected Scaffolding scaffolding;
+
+        public EditGlobalParamsForm(Scaffolding scaffolding)
+        {
+            InitializeComponent();
+
+            this.scaffolding = scaffolding;
+        }
+
+        private void cbCylinderTypes_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            var cylinder = ((CylinderTypeComboBoxItem)cbCylinderTypes.SelectedItem).value;
+            // Narrowing the range clamps the current height into the new cylinder's limits.
+            udCylinderHeight.Minimum = cylinder.MinHeight.Centimeter;
+            udCylinderHeight.Maximum = cylinder.MaxHeight.Centimeter;
+        }
+
+        private void cbFacadeShowWall_CheckedChanged(object sender, EventArgs e)
+        {
+            udFacadeHeight.Enabled = udFacadeLength.Enabled = cbFacadeShowWall.Checked;
+        }
+
+        private void cbSoleBoard_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            var item = (SoleBoardComboBoxItem)((ComboBox)sender).SelectedItem;
+
+            UpdateSoleBoardHeightUpDown(item.value);
+        }
+
+        private void cbWorkClass_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            var workClass = (WorkClassComboBoxItem)cbWorkClass.SelectedItem;
+            // This reads the equipment selected before the list is rebuilt for the new work class
+            // below.
+            var equipment = (EquipmentTypeComboBoxItem)cbEquipmentTypes.SelectedItem;
+
+            // Show info about NoMetrix100 when work class isn't 6
+            if (workClass.Value != WorkClassEnum.CLAMPS_CLASS_6 && equipment.Value == EquipmentTypeEnum.NOMETRIX_100)
+            {
+                Messages.Info(string.Format(BrabeVexStrings.NoMetrix100WithoutClass6, workClass, equipment));
+            }
+
+            EquipmentTypeComboBoxItem.AddToComboBox(cbEquipmentTypes, workClass.Value);
+
+            UpdateWorkClassInfo();
+        }
+
+        private void EditGlobalParamsForm_Load(object sender, EventArgs e)
+        {
+            WorkClassComboBoxItem.FillComboBox(cbWorkClass);
+            WorkClassComboBoxItem.SelectValue(cbWorkClass, scaffolding.WorkClass);
+            // Needs a selected work class; with none, SelectedItem is null and reading its Value
+            // throws.
+            UpdateWorkClassInfo();
+            
+            // The equipment list depends on the work class, so it is filled after the class is
+            // selected.
+            EquipmentTypeComboBoxItem.AddToComboBox(cbEquipmentTypes, scaffolding.WorkClass);
+            EquipmentTypeComboBoxItem.SelectValue(cbEquipmentTypes, scaffolding.Type);
+
+            CylinderTypeComboBoxItem.AddToComboBox(cbCylinderTypes);
+            CylinderTypeComboBoxItem.SelectValue(cbCylinderTypes, scaffolding.Cylinder);
+            // Minimum and Maximum are set before Value because NumericUpDown throws if Value falls
+            // outside that range. SelectionChangeCommitted fires only on user picks, so the range
+            // is set here too.
+            udCylinderHeight.Minimum = scaffolding.Cylinder.MinHeight.Centimeter;
+            udCylinderHeight.Maximum = scaffolding.Cylinder.MaxHeight.Centimeter;
+            udCylinderHeight.Value = scaffolding.Cylinder.Height.Centimeter;
+
+            SoleBoardComboBoxItem.AddToComboBox(cbSoleBoard);
+            SoleBoardComboBoxItem.SelectValue(cbSoleBoard, scaffolding.SoleBoardType);
+            // 0.04 m gives a 4 cm minimum.
+            udSoleBoardHeight.Minimum = Length.FromMeter(0.04M).Centimeter;
+            UpdateSoleBoardHeightUpDown(scaffolding.SoleBoardType);
+
+            cbFacadeShowWall.Checked = scaffolding.ShowWall;
+            // Range before Value, as for the cylinder height.
+            udFacadeLength.Minimum = (decimal)LinearFrontage.MinLength;
+            udFacadeLength.Maximum = 100M;
+            udFacadeLength.Value = (decimal)scaffolding.Frontage.Length.Meter;
+
+            // FacadeHeight between 0.34m and 26.25m
+            udFacadeHeight.Minimum = 0.34M;
+            udFacadeHeight.Maximum = 26.25M;
+            udFacadeHeight.Value = (decimal)scaffolding.Frontage.Height.Meter;
+        }
+
+        private void UpdateSoleBoardHeightUpDown(Scaffolding.SoleBoardTypes value)
+        {
+            if (value == Scaffolding.SoleBoardTypes.NO_SOLEBOARD)
+            {
+                // With no sole board the field shows a fixed 8 cm and is locked.
+                udSoleBoardHeight.Value = 8.0M;
+                udSoleBoardHeight.Enabled = false;
+            }
+            else
+            {
+                // Switching type restores the stored height, not the value edited in this dialog.
+                udSoleBoardHeight.Value = (decimal)scaffolding.SoleBoardHeight.Centimeter;
+                udSoleBoardHeight.Enabled = true;
+            }
+        }
+
+        private void UpdateWorkClassInfo()
+        {
+            string info = string.Empty;
+            WorkClassComboBoxItem item = (WorkClassComboBoxItem)cbWorkClass.SelectedItem;
+            switch (item.Value)
+            {
+                case WorkClassEnum.CLAMPS_CLASS_1:
+                    info = BrabeVexStrings.WorkClass1Info;
+                    break;
+
+                case WorkClassEnum.CLAMPS_CLASS_2:
+                case WorkClassEnum.CLAMPS_CLASS_3:
+                    info = Translate.WorkClass23Info;
+                    break;
+
+                case WorkClassEnum.CLAMPS_CLASS_4:
+                case WorkClassEnum.CLAMPS_CLASS_5:
+                    info = Translate.WorkClass45Info;
+                    break;
+
+                case WorkClassEnum.CLAMPS_CLASS_6:
+                    info = Translate.WorkClass6Info;
+                    break;
+            }
+
+            WorkClass workClass = new WorkClass(item.Value);
+            // The class's uniformly distributed load is appended in daN/m² under the class text.
+            info += $"\n\n{string.Format(Translate.WorkClassUseLoad, workClass.UniformlyDistributedLoad.DecaNewtonPerSquareMeter)}";
+            toolTip.SetToolTip(cbWorkClass, info);         
+        }
+    }
+}

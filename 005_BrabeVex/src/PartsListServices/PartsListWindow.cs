@@ -1,0 +1,123 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using MigraDoc.DocumentObjectModel;
+using MigraDoc.Rendering;
+using PdfSharp.Drawing;
+using BrabeVex.Documents;
+using WeifenLuo.WinFormsUI.Docking;
+using System.Resources;
+
+namespace BrabeVex.PartsListServices
+{
+    public class PartsListWindow : MigraDocPreviewForm
+    {
+        private Document doc;
+
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components;
+
+        public override ViewType ViewType
+        {
+            get { return ViewType.PartsList; }
+        }
+
+        /// <summary>
+        /// -1 forces a build on the first update.
+        /// </summary>
+        private int partsListRevision = -1;
+        public PartsListWindow(Document doc)
+            : base(doc)
+        {
+            InitializeComponent();
+
+            this.doc = doc;
+        }
+
+        /// <summary>
+        /// Rebuilds the preview from the active project only when its parts list revision has
+        /// changed.
+        /// </summary>
+        public void UpdateContent()
+        {
+            if (Application.ProjectManager.ActiveProject == null)
+            {
+                // Throws rather than showing an empty list when no project is open.
+                throw new ApplicationException
+                    (BrabeVexStrings.NoActiveProject);
+            }
+
+            // Only the revision number is compared, so a switch to another project with the same
+            // revision keeps the old preview.
+            if (partsListRevision ==
+                Application.ProjectManager.ActiveProject.PartsList.Revision)
+            {
+                // Don't waste time re-generating the document if nothing
+                // has changed.
+                return;
+            }
+
+            // Records the revision before building, so if the build throws, the next call with
+            // that revision still returns early.
+            partsListRevision =
+                Application.ProjectManager.ActiveProject.PartsList.Revision;
+
+            MaterialList materialList = new MaterialList();
+
+            doc = materialList.MakeDoc();
+
+            WriteContent(doc);
+        }
+
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PartsListWindow));
+            this.toolStripContainer.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // toolStripContainer
+            // 
+            this.toolStripContainer.ContentPanel.Size = new System.Drawing.Size(681, 692);
+            // 
+            // PartsListWindow
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(681, 692);
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(((WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft)
+                        | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight)));
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.Name = "PartsListWindow";
+            this.Text = "PartsListForm";
+            this.toolStripContainer.ResumeLayout(false);
+            this.toolStripContainer.PerformLayout();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}

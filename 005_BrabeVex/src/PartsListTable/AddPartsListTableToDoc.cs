@@ -1,0 +1,217 @@
+using System;
+using MigraDoc.DocumentObjectModel;
+using MigraDoc.DocumentObjectModel.Tables;
+using MigraDoc.DocumentObjectModel.Shapes;
+using BrabeVex.PartsListServices;
+
+namespace BrabeVex.PartsListTable
+{
+    /// <summary>
+    /// Appends one bordered parts table, with a header row, one row per visible part and a totals
+    /// row, to the last section of a document.
+    /// </summary>
+    class AddPartsListTableToDoc
+    {
+        /// <summary>
+        /// When set, replaces the list's own sale or rental total in the totals row, but not the
+        /// per-row amounts.
+        /// </summary>
+        public decimal? TotalPriceParts { get; set; }
+
+        /// <summary>
+        /// Creating parts list table
+        /// </summary>
+        /// <param name="project"></param>
+        /// <param name="doc"></param>
+        public void AddPartsListTable(Project project, Document doc, bool showPartPrice)
+        {
+            // Sorts the project's list in place, so the caller's list keeps this order after the
+            // call.
+            project.PartsList.Sort();
+
+            doc.LastSection.AddParagraph();
+
+            Table table = doc.LastSection.AddTable();
+            table.Borders.Visible = true;
+            table.TopPadding = 5;
+            table.LeftPadding = -1;
+            table.RightPadding = 5;
+            table.BottomPadding = 5;
+            table.Style = "Table";
+            
+            Column column = table.AddColumn();
+            column.Format.Alignment = ParagraphAlignment.Left;
+            column.Width = "2cm";
+           
+            Column column1 = table.AddColumn();
+            column1.Format.Alignment = ParagraphAlignment.Left;
+            // With prices off, this column takes the 4.5cm that the price and amount columns would
+            // use, so the table stays 17.75cm wide either way.
+            column1.Width = (showPartPrice ? "7.5cm" : "12cm");
+           
+            Column column2 = table.AddColumn();
+            column2.Format.Alignment = ParagraphAlignment.Left;
+            column2.Width = "2.25cm";
+
+            // Column order fixes the cell indexes: with prices, 3 is price, 4 quantity and 5
+            // amount; without, 3 is quantity.
+            if (showPartPrice)
+            {
+                Column columnPrice = table.AddColumn();
+                columnPrice.Format.Alignment = ParagraphAlignment.Left;
+                columnPrice.Width = "2.25cm";
+            }
+
+            Column column3 = table.AddColumn();
+            column3.Format.Alignment = ParagraphAlignment.Left;
+            column3.Width = "1.5cm";
+
+            if (showPartPrice)
+            {
+                Column columnAmount = table.AddColumn();
+                columnAmount.Format.Alignment = ParagraphAlignment.Left;
+                columnAmount.Width = "2.5cm";
+            }
+
+            #region Header row
+
+            Row row2 = table.AddRow();
+            // Marked as heading so the header repeats when the table runs onto another page.
+            row2.HeadingFormat = true;
+            row2.VerticalAlignment = VerticalAlignment.Center;
+            row2.Cells[0].Format.Alignment = ParagraphAlignment.Center;
+            row2.Cells[0].AddParagraph("Article");
+            row2.Cells[0].Format.Alignment = ParagraphAlignment.Center;
+            row2.Cells[0].Borders.Visible = true;
+            row2.Cells[1].AddParagraph("Désignation");
+            row2.Cells[1].Format.Alignment = ParagraphAlignment.Center;
+            row2.Cells[1].Borders.Visible = true;
+            row2.Cells[2].AddParagraph("Poids");
+            row2.Cells[2].Format.Alignment = ParagraphAlignment.Center;
+            row2.Cells[2].Borders.Visible = true;
+
+            if (showPartPrice)
+            {
+                row2.Cells[3].AddParagraph("Prix");
+                row2.Cells[3].Format.Alignment = ParagraphAlignment.Center;
+                row2.Cells[3].Borders.Visible = true;
+                row2.Cells[4].AddParagraph("Qté");
+                row2.Cells[4].Format.Alignment = ParagraphAlignment.Center;
+                row2.Cells[4].Borders.Visible = true;
+                row2.Cells[5].AddParagraph("Montant");
+                row2.Cells[5].Format.Alignment = ParagraphAlignment.Center;
+                row2.Cells[5].Borders.Visible = true;
+            }
+            else
+            {
+                row2.Cells[3].AddParagraph("Qté");
+                row2.Cells[3].Format.Alignment = ParagraphAlignment.Center;
+                row2.Cells[3].Borders.Visible = true;
+            }
+
+            #endregion
+
+            #region Parts list
+
+            // Counts only visible rows, so the striping and the last-row check ignore hidden
+            // parts.
+            int count = 0;
+
+            foreach (PartsListRow partRow in project.PartsList)
+            {
+                if (partRow.Hidden)
+                    continue;
+
+                Row row3 = table.AddRow();
+                count += 1;
+
+                // Every second visible row gets a light background, starting with the second.
+                row3.Shading.Color = ((count % 2 == 0) ? Colors.WhiteSmoke : Colors.Transparent);
+                // Row bottom borders are hidden so parts read as one block; only the last visible
+                // row gets its border back.
+                row3.Borders.Bottom.Visible = false;
+                row3.Cells[0].AddParagraph(partRow.Name);
+                row3.Cells[0].Format.Alignment = ParagraphAlignment.Left;
+                row3.Cells[0].VerticalAlignment = VerticalAlignment.Center;
+
+                // When a part has no short description, its designation cell stays empty.
+                if (!string.IsNullOrEmpty(partRow.ShortDescription))
+                {
+                    row3.Cells[1].AddParagraph(partRow.ShortDescription);
+                    row3.Cells[1].Format.Alignment = ParagraphAlignment.Left;
+                    row3.Cells[1].VerticalAlignment = VerticalAlignment.Center;
+                }
+
+                // Weight is per unit, so the row shows weight times quantity, e.g. 2.50 × 4 shows
+                // "10.00 kg".
+                decimal total = partRow.Weight * partRow.CurrentQuantity;
+                row3.Cells[2].AddParagraph(total.ToString("###,##0.00 kg"));
+                row3.Cells[2].Format.Alignment = ParagraphAlignment.Right;
+                row3.Cells[2].VerticalAlignment = VerticalAlignment.Center;
+
+                if (showPartPrice)
+                {
+                    // Sale projects show the sale price; any other funding shows the rental price.
+                    row3.Cells[3].AddParagraph(
+                        ((project.Funding == ProjectFunding.Sale) ?
+                        partRow.Price : partRow.PriceForRent).ToString("###,##0.00 €"));
+                    row3.Cells[3].Format.Alignment = ParagraphAlignment.Right;
+                    row3.Cells[3].VerticalAlignment = VerticalAlignment.Center;
+                    row3.Cells[4].AddParagraph(partRow.CurrentQuantity.ToString());
+                    row3.Cells[4].Format.Alignment = ParagraphAlignment.Right;
+                    row3.Cells[4].VerticalAlignment = VerticalAlignment.Center;
+                    row3.Cells[5].AddParagraph(
+                        ((project.Funding == ProjectFunding.Sale) ?
+                        partRow.TotalPrice : partRow.TotalPriceForRent).ToString("###,##0.00 €"));
+                    row3.Cells[5].Format.Alignment = ParagraphAlignment.Right;
+                    row3.Cells[5].VerticalAlignment = VerticalAlignment.Center;
+                }
+                else
+                {
+                    row3.Cells[3].AddParagraph(partRow.CurrentQuantity.ToString());
+                    row3.Cells[3].Format.Alignment = ParagraphAlignment.Right;
+                    row3.Cells[3].VerticalAlignment = VerticalAlignment.Center;
+                }
+
+                // True only on the last visible row, when the list's hidden count matches the rows
+                // skipped above; if they differ, no row gets its bottom border back.
+                if (count == project.PartsList.Count - project.PartsList.HiddenRowsCount)
+                {
+                    row3.Borders.Bottom.Visible = true;
+                }
+            }
+            
+
+            #endregion
+
+            #region Totals row
+
+            Row row = table.AddRow();
+            row.Borders.Visible = false;
+            // Merges the first three columns so the weight total sits under the weight column.
+            row.Cells[0].MergeRight = 2;
+            row.Cells[0].Format.Font.Bold = true;
+            row.Cells[0].AddParagraph(string.Format(BrabeVexStrings.Total,
+                project.PartsList.TotalWeight.ToString("###,##0.00 kg")));
+            row.Cells[0].Format.Alignment = ParagraphAlignment.Right;
+            row.Cells[0].VerticalAlignment = VerticalAlignment.Center;
+
+            if (showPartPrice)
+            {
+                row.Cells[3].Format.Font.Bold = true;
+                // MergeRight 2 spans price, quantity and amount, so these columns must exist here;
+                // with prices off the table has only four columns.
+                row.Cells[3].MergeRight = 2;
+                row.Cells[3].AddParagraph(
+                    (TotalPriceParts.HasValue ? TotalPriceParts.Value :
+                    ((project.Funding == ProjectFunding.Sale) ?
+                    project.PartsList.TotalPrice : project.PartsList.TotalPriceForRent)).ToString("###,##0.00 €"));
+                row.Cells[3].Format.Alignment = ParagraphAlignment.Right;
+                row.Cells[3].VerticalAlignment = VerticalAlignment.Center;
+            }
+            #endregion
+
+        }
+
+    }
+}
