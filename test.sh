@@ -3,10 +3,16 @@
 set -uo pipefail
 cd "$(dirname "$0")"
 dotnet build BrabeVex.sln -nologo -v:q -clp:ErrorsOnly || exit 1
-runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# The runner goes beside the tests, so that the program's folder (Application.StartupPath) holds its data files.
+out=tests/BrabeVex.Tests/bin/Debug
+cp -u "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.{console.exe,console.exe.config,runner.utility.net452.dll,runner.reporters.net452.dll} "$out"/
 results=$(mktemp -d)
+# A home of its own for the run: Mono keeps its registry, settings and file-dialog state there, and
+# its file dialog falls back to ~/Desktop.
+export HOME="$results/home"
+mkdir -p "$HOME/Desktop"
 export MONO_IOMAP=all
-xvfb-run -a mono "$runner" tests/BrabeVex.Tests/bin/Debug/BrabeVex.Tests.dll -noshadow -parallel none -xml "$results/results.xml" "$@"
+xvfb-run -a mono "$out/xunit.console.exe" "$out/BrabeVex.Tests.dll" -noshadow -parallel none -xml "$results/results.xml" "$@"
 code=$?
 python3 - "$results/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET

@@ -15,7 +15,7 @@ namespace Welrotix.Wizard
         #region Fields
 
         internal WizardPage _activePage;
-        internal List<WizardPage> _pages;
+        internal PageCollection _pages;
 
         #endregion
 
@@ -50,10 +50,13 @@ namespace Welrotix.Wizard
         internal void ActivatePage(WizardPage page)
         {
 
-            // The previous page is hidden first, so only one page is visible at a time.
-            if (_activePage != null)
+            // Every other page is hidden first, so only one page is visible at a time.
+            foreach (WizardPage other in Pages)
             {
-                _activePage.Visible = false;
+                if (other != page)
+                {
+                    other.Visible = false;
+                }
             }
 
             _activePage = page;
@@ -69,6 +72,7 @@ namespace Welrotix.Wizard
             // Brings the page above sibling controls such as the button panel so it fills the
             // client area.
             _activePage.BringToFront();
+            UpdateButtons();
             
       
         }
@@ -110,6 +114,19 @@ namespace Welrotix.Wizard
         {
             if (!DesignMode)
             {
+                CancelEventArgs args = new CancelEventArgs();
+
+                CloseFromTerminate?.Invoke(this, args);
+
+                if (args.Cancel)
+                {
+                    // The button has already given the form its OK result; it is taken back so
+                    // the wizard stays open.
+                    FindForm().DialogResult = DialogResult.None;
+                    return;
+                }
+
+                FindForm().DialogResult = DialogResult.OK;
                 FindForm().Close();
             }
         }
@@ -121,13 +138,30 @@ namespace Welrotix.Wizard
             // navigation then does nothing.
             int index = Pages.IndexOf(_activePage);
             
-            if (index == -1 || index == Pages.Count - 1)            
+            if (index == -1)            
+            {
+                return;
+            }
+
+            _activePage.OnCloseFromNext(new PageEventArgs());
+
+            // Next on a finish page ends the wizard with OK.
+            if (_activePage.IsFinishPage)
+            {
+                Form frm = FindForm();
+                frm.DialogResult = DialogResult.OK;
+                frm.Close();
+                return;
+            }
+
+            if (index == Pages.Count - 1)
             {
                 return;
             }
 
             page = Pages[index + 1];
             ActivatePage(page);
+            page.OnShowFromNext(EventArgs.Empty);
         }
      
         protected override void OnPaint(PaintEventArgs e)
@@ -152,16 +186,18 @@ namespace Welrotix.Wizard
                 return;
             }
 
+            _activePage.OnCloseFromBack(new PageEventArgs());
             page = Pages[index - 1];
             ActivatePage(page);
         }
 
         internal void UpdateButtons()
         {
-            // Back and Next are enabled together once there are two or more pages, whatever the
-            // current position; NextPage and PrevPage themselves stop at the ends.
-            btBack.Enabled = _pages.Count > 1;
-            btNext.Enabled = _pages.Count > 1;
+            // Back is enabled where a previous page exists, Next where a next page exists or the
+            // current page finishes the wizard.
+            int index = Pages.IndexOf(_activePage);
+            btBack.Enabled = index > 0;
+            btNext.Enabled = index != -1 && (index < Pages.Count - 1 || _activePage.IsFinishPage);
      
         }
 
@@ -182,15 +218,33 @@ namespace Welrotix.Wizard
 
         #region Properties
      
+        /// <summary>
+        /// Raised by Terminer; setting Cancel keeps the wizard open.
+        /// </summary>
+        public event CancelEventHandler CloseFromTerminate;
+
         [Browsable(false)]
-        public List<WizardPage> Pages
+        public WizardPage Page
+        {
+            get { return _activePage; }
+        }
+
+        [Browsable(false)]
+        public bool NextEnabled
+        {
+            get { return btNext.Enabled; }
+            set { btNext.Enabled = value; }
+        }
+
+        [Browsable(false)]
+        public PageCollection Pages
         {
             get { 
                 // Built lazily once from child controls, so pages added by designer-generated code
                 // are found; later additions must go through AddPage.
                 if( _pages == null )
                 {
-                    _pages = new List<WizardPage>();
+                    _pages = new PageCollection(this);
                     foreach (Control ctl in this.Controls)
                     {
                         WizardPage page = ctl as WizardPage;

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
@@ -8,6 +9,10 @@ namespace Welrotix.Wizard
     public class WizardPage : Panel
     {
         protected string _title;
+
+        public event PageEventHandler CloseFromNext;
+        public event PageEventHandler CloseFromBack;
+        public event EventHandler ShowFromNext;
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -35,6 +40,27 @@ namespace Welrotix.Wizard
             get { return _title; }
             // Repaints at once so the new title appears in the header.
             set { _title = value; Invalidate(); }
+        }
+
+        /// <summary>
+        /// Next on a finish page closes the wizard's form with OK.
+        /// </summary>
+        [Category("Wizard")]
+        public bool IsFinishPage { get; set; }
+
+        internal void OnCloseFromNext(PageEventArgs e)
+        {
+            CloseFromNext?.Invoke(this, e);
+        }
+
+        internal void OnCloseFromBack(PageEventArgs e)
+        {
+            CloseFromBack?.Invoke(this, e);
+        }
+
+        internal void OnShowFromNext(EventArgs e)
+        {
+            ShowFromNext?.Invoke(this, e);
         }
     }
 }

@@ -19,27 +19,27 @@ namespace BrabeVex
         {
             switch (viewType)
             {
-                case ViewType.ScaffoldingView:
+                case ViewType.Model3d:
                     tsPartsList.Visible = false;
                     tsProject.Visible = false;
                     tsScaffolding.Visible = true;
                     tsDrawing.Visible = false;
                     break;
 
-                // The proposal view is the only one that shows two strips at once.
-                case ViewType.ProposalView:
+                // The parts-list view is the only one that shows two strips at once.
+                case ViewType.PartsList:
                     tsPartsList.Visible = true;
                     tsProject.Visible = true;
                     tsScaffolding.Visible = false;
                     tsDrawing.Visible = false;
                     break;
-                case ViewType.UserView:
+                case ViewType.CalculationsLoads:
                     tsPartsList.Visible = false;
                     tsProject.Visible = true;
                     tsScaffolding.Visible = false;
                     tsDrawing.Visible = false;
                     break;
-                case ViewType.DrawingView:
+                case ViewType.Drawing:
                     tsPartsList.Visible = false;
                     tsProject.Visible = false;
                     tsScaffolding.Visible = false;

@@ -16,10 +16,10 @@ namespace BrabeVex
             // Adds are batched between Begin/EndUpdate. The first entry, no floors, becomes the
             // default selection.
             cb.BeginUpdate();
-            cb.Items.Add(new BoardTypeComboBoxItem { Value = BoardType.NoFloors });
-            cb.Items.Add(new BoardTypeComboBoxItem { Value = BoardType.SteelFloor });
-            cb.Items.Add(new BoardTypeComboBoxItem { Value = BoardType.TrapDoorLadderLeft });
-            cb.Items.Add(new BoardTypeComboBoxItem { Value = BoardType.TrapDoorLadderRight });
+            cb.Items.Add(new BoardTypeComboBoxItem { Value = BoardType.None });
+            cb.Items.Add(new BoardTypeComboBoxItem { Value = BoardType.Standard });
+            cb.Items.Add(new BoardTypeComboBoxItem { Value = BoardType.LadderLeft });
+            cb.Items.Add(new BoardTypeComboBoxItem { Value = BoardType.LadderRight });
             cb.SelectedIndex = 0;
             cb.EndUpdate();
         }
@@ -43,13 +43,13 @@ namespace BrabeVex
         {
             switch (Value)
             {
-                case BoardType.NoFloors:
+                case BoardType.None:
                     return "Pas de plancher";
-                case BoardType.SteelFloor:
+                case BoardType.Standard:
                     return "Plancher en acier";
-                case BoardType.TrapDoorLadderLeft:
+                case BoardType.LadderLeft:
                     return "Plancher à trappe avec échelle à gauche";
-                case BoardType.TrapDoorLadderRight:
+                case BoardType.LadderRight:
                     return "Plancher à trappe avec échelle à droite";
                 // Any other BoardType throws when the combo box asks for its label.
                 default:

@@ -14,7 +14,6 @@ using SpreadsheetLight;
 using Welrotix.Lib;
 
 using BrabeVex.Exceptions;
-using BrabeVex.Model;
 
 using WptFileSlimDxLoader = BrabeVex.GraphicsSystem.SlimDX.IO.WptFileSlimDxLoader;
 using BrabeVex.GraphicsSystem.Control;
@@ -61,7 +60,7 @@ namespace BrabeVex
 		private System.Windows.Forms.ToolStripButton tsbPan;
 		private System.Windows.Forms.ToolStripButton tsbZoomExtents;
 		private System.Windows.Forms.ToolStripButton tsbZoomRealTime;
-		private View view;
+		private GraphicsSystem.Control.View view;
 		private Label lbElementsCount;
         private Button btExport;
 		private String wptFileName;
@@ -117,7 +116,7 @@ namespace BrabeVex
 			tsbZoomRealTime = new ToolStripButton();
 			tsbZoomExtents = new ToolStripButton();
 			lbPreviewLoadError = new Label();
-			view = new View();
+			view = new GraphicsSystem.Control.View();
 			lbName = new Label();
 			gbDetails = new GroupBox();
 			lbPriceForRentValue = new Label();
@@ -701,7 +700,7 @@ namespace BrabeVex
 				"Cette colonne ne devrait contenir que des valeurs décimales.\n" +
 				String.Format("Valeur trouvée : {0}.\n", slDocument.GetCellValueAsString(line, col)) +
 				"Veuillez corriger votre fichier Microsoft Excel.",
-				Application.ProductName,
+				System.Windows.Forms.Application.ProductName,
 				MessageBoxButtons.OK,
 				MessageBoxIcon.Warning);
 			value = 0;
@@ -802,7 +801,7 @@ namespace BrabeVex
 					pgImportExport.Visible = true;
 					// Lets the progress bar appear before the spreadsheet is opened, which can
 					// take a while.
-					Application.DoEvents();
+					System.Windows.Forms.Application.DoEvents();
 					// Case-insensitive so the removal pass below keeps a row even when the file
 					// spells its name with different casing.
 					var newCatalogNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
@@ -848,7 +847,7 @@ namespace BrabeVex
 								row.priceForRent = priceForRent;
 							}
 							pgImportExport.PerformStep();
-							Application.DoEvents();
+							System.Windows.Forms.Application.DoEvents();
 						}
 
 						// removing existing catalog items not found in import file
@@ -871,7 +870,7 @@ namespace BrabeVex
 					if (!fError)
 					{
 						Program.Catalog.WriteXml(Program.UserCatalogFullPath);
-						MessageBox.Show(BrabeVexStrings.ImportEnded, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+						MessageBox.Show(BrabeVexStrings.ImportEnded, System.Windows.Forms.Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 					}
 				}
 				catch (Exception ex)
@@ -951,7 +950,7 @@ namespace BrabeVex
 			}
 			if (button == tsbZoomRealTime)
 			{
-				view.MouseMode = MouseMode.ZoomRealTimePoint;
+				view.MouseMode = MouseMode.Zoom;
 			}
 			else
 			{
@@ -1013,7 +1012,7 @@ namespace BrabeVex
                             document.SetCellValue(2+i, 5, row.price);
                             document.SetCellValue(2+i, 6, row.priceForRent);
                             pgImportExport.PerformStep();
-                            Application.DoEvents();
+                            System.Windows.Forms.Application.DoEvents();
                         }
                         document.AutoFitColumn(1, 6);
                         document.SaveAs(saveFileDialog.FileName);
@@ -1049,7 +1048,7 @@ namespace BrabeVex
             btExport.Enabled = false;
             // Pumps messages so the disabled buttons and progress bar repaint before the blocking
             // work starts.
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
         }
 
         /// <summary>

@@ -89,7 +89,8 @@ namespace BrabeVex
 			// 
 			this.cbPaperSizes.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbPaperSizes.Items.AddRange(new object[] {
-            resources.GetString("cbPaperSizes.Items")});
+            resources.GetString("cbPaperSizes.Items"),
+            resources.GetString("cbPaperSizes.Items1")});
 			resources.ApplyResources(this.cbPaperSizes, "cbPaperSizes");
 			this.cbPaperSizes.Name = "cbPaperSizes";
 			// 

@@ -142,13 +142,13 @@ namespace BrabeVex
             // 
             // equipmentTypeAndRailing1
             // 
-            this.equipmentTypeAndRailing1.EquipmentType = BrabeVex.EquipmentTypeEnum.Type2;
-            this.equipmentTypeAndRailing1.GuardRailType = BrabeVex.GuardRailTypeEnum.Frame2;
+            this.equipmentTypeAndRailing1.EquipmentType = BrabeVex.EquipmentTypeEnum.MetrixH;
+            this.equipmentTypeAndRailing1.GuardRailType = BrabeVex.GuardRailTypeEnum.Permanent;
             this.equipmentTypeAndRailing1.Location = new System.Drawing.Point(80, 83);
             this.equipmentTypeAndRailing1.Name = "equipmentTypeAndRailing1";
             this.equipmentTypeAndRailing1.Size = new System.Drawing.Size(419, 218);
             this.equipmentTypeAndRailing1.TabIndex = 0;
-            this.equipmentTypeAndRailing1.WorkClass = BrabeVex.WorkClassEnum.FIT2000;
+            this.equipmentTypeAndRailing1.WorkClass = BrabeVex.WorkClassEnum.Class3;
             // 
             // CircularScaffoldingWizardForm
             // 

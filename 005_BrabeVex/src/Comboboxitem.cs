@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Scaffolding;
+using static BrabeVex.Scaffolding;
 using BrabeVex.Cylinders;
 
 namespace BrabeVex {
@@ -13,12 +13,12 @@ namespace BrabeVex {
             cb.BeginUpdate();
             // Items are cleared first, so calling this again never duplicates entries.
             cb.Items.Clear();
-            cb.Items.Add(new WorkClassComboBoxItem { Value = WorkClassEnum.Immobile });
-            cb.Items.Add(new WorkClassComboBoxItem { Value = WorkClassEnum.Theatre });
-            cb.Items.Add(new WorkClassComboBoxItem { Value = WorkClassEnum.TV });
-            cb.Items.Add(new WorkClassComboBoxItem { Value = WorkClassEnum.Exhibition });
-            cb.Items.Add(new WorkClassComboBoxItem { Value = WorkClassEnum.Industrial });
-            cb.Items.Add(new WorkClassComboBoxItem { Value = WorkClassEnum.Mixed });
+            cb.Items.Add(new WorkClassComboBoxItem { Value = WorkClassEnum.Class1 });
+            cb.Items.Add(new WorkClassComboBoxItem { Value = WorkClassEnum.Class2 });
+            cb.Items.Add(new WorkClassComboBoxItem { Value = WorkClassEnum.Class3 });
+            cb.Items.Add(new WorkClassComboBoxItem { Value = WorkClassEnum.Class4 });
+            cb.Items.Add(new WorkClassComboBoxItem { Value = WorkClassEnum.Class5 });
+            cb.Items.Add(new WorkClassComboBoxItem { Value = WorkClassEnum.Class6 });
             // The first entry is selected so the box never starts empty.
             cb.SelectedIndex = 0;
             cb.EndUpdate();
@@ -48,7 +48,7 @@ namespace BrabeVex {
         public static void AddToComboBox(ComboBox cb) {
             cb.BeginUpdate();
             cb.Items.Add(new SoleBoardComboBoxItem { value = SoleBoardTypes.AMX1 });
-            cb.Items.Add(new SoleBoardComboBoxItem { value = SoleBoardTypes.Manual });
+            cb.Items.Add(new SoleBoardComboBoxItem { value = SoleBoardTypes.Custom });
             cb.SelectedIndex = 0;
             cb.EndUpdate();
         }
@@ -65,7 +65,7 @@ namespace BrabeVex {
             switch (value) {
                 case SoleBoardTypes.AMX1:
                     return "AMX1";
-                case SoleBoardTypes.Manual:
+                case SoleBoardTypes.Custom:
                     return Translate.CustomSoleBoard;
                 default:
                     return Translate.Unknown;

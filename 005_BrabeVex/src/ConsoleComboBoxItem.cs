@@ -16,8 +16,8 @@ namespace BrabeVex
         {
             cb.BeginUpdate();
             cb.Items.Add(new ConsoleComboBoxItem() { value = ConsoleType.None });
-            cb.Items.Add(new ConsoleComboBoxItem() { value = ConsoleType.Product40 });
-            cb.Items.Add(new ConsoleComboBoxItem() { value = ConsoleType.Product70 });
+            cb.Items.Add(new ConsoleComboBoxItem() { value = ConsoleType.Width40 });
+            cb.Items.Add(new ConsoleComboBoxItem() { value = ConsoleType.Width70 });
             cb.SelectedIndex = 0;
             cb.EndUpdate();
         }
@@ -40,8 +40,8 @@ namespace BrabeVex
             switch (value)
             {
                 case ConsoleType.None: return "Pas de console";
-                case ConsoleType.Product40: return "Console largeur 40 cm";
-                case ConsoleType.Product70: return "Console largeur 70 cm";
+                case ConsoleType.Width40: return "Console largeur 40 cm";
+                case ConsoleType.Width70: return "Console largeur 70 cm";
             }
             // Any value outside the three listed throws, so a new ConsoleType must get a label
             // here before it is added to the list.

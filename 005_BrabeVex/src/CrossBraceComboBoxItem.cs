@@ -16,8 +16,8 @@ namespace BrabeVex
         {
             cb.BeginUpdate();
             cb.Items.Add(new CrossBraceComboBoxItem() { value = CrossBraceType.None });
-            cb.Items.Add(new CrossBraceComboBoxItem() { value = CrossBraceType.BottomLeftTopRight });
-            cb.Items.Add(new CrossBraceComboBoxItem() { value = CrossBraceType.TopLeftBottomRight });
+            cb.Items.Add(new CrossBraceComboBoxItem() { value = CrossBraceType.LeftBottomToRightTop });
+            cb.Items.Add(new CrossBraceComboBoxItem() { value = CrossBraceType.LeftTopToRightBottom });
             // Selecting inside BeginUpdate/EndUpdate makes "Aucune" the default once the list is
             // filled.
             cb.SelectedIndex = 0;
@@ -40,8 +40,8 @@ namespace BrabeVex
             switch (value)
             {
                 case CrossBraceType.None: return "Aucune";
-                case CrossBraceType.BottomLeftTopRight: return "Bas gauche / haut droit";
-                case CrossBraceType.TopLeftBottomRight: return "Haut gauche / bas droit";
+                case CrossBraceType.LeftBottomToRightTop: return "Bas gauche / haut droit";
+                case CrossBraceType.LeftTopToRightBottom: return "Haut gauche / bas droit";
             }
             // The display text throws for an unlisted CrossBraceType, so every value added to the
             // list needs its own case here.

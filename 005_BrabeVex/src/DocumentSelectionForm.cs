@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
-using PdfSharp.Pdf;
+using PdfSharpCore.Pdf;
 using BrabeVex.CalculationsServices;
 using BrabeVex.LetterServices;
 using BrabeVex.PartsListServices;
@@ -85,7 +85,7 @@ namespace BrabeVex
                             Render.Print(mat.MakeDoc(), printDialog);
                             UseWaitCursor = wait; // restore previous behaviour
                         }
-                        if (Application.ProjectManager.ActiveProject.Type == ProjectType.Planning)
+                        if (Application.ProjectManager.ActiveProject.Type == ProjectType.Scaffolding)
                         {
                             // ReSharper disable once LoopCanBeConvertedToQuery
                             foreach (View viewScaff in Application.ProjectManager.ActiveProject.Scaffoldings[0].Views)
@@ -97,7 +97,7 @@ namespace BrabeVex
                                 {
                                     var wait = UseWaitCursor; // first save current behaviour
                                     UseWaitCursor = true; // display the waiting mouse
-                                    var drawing = new DrawingServices.DrawingRenderer(((ModelWindow)Application.MainWindow.FindOrCreateView(ViewType.ScaffoldingTabbedView)).view.DisplayList, viewScaff, Application.ProjectManager.ActiveProject);
+                                    var drawing = new DrawingServices.DrawingRenderer(((ModelWindow)Application.MainWindow.FindOrCreateView(ViewType.Model3d)).view.DisplayList, viewScaff, Application.ProjectManager.ActiveProject);
                                     drawing.Print(printDialog);
                                     UseWaitCursor = wait; // restore previous behaviour
                                 }
@@ -221,7 +221,7 @@ namespace BrabeVex
                 Project currentProject = Application.ProjectManager.ActiveProject;
                 clbSheet.Items.Add(BrabeVexStrings.PartsListPageTitle, false);
                 // A null active project still gets the parts list entry.
-                if (currentProject != null && currentProject.Type == ProjectType.Planning)
+                if (currentProject != null && currentProject.Type == ProjectType.Scaffolding)
                 {
                     // Calculations are not offered for RTF, and views are listed only for PDF and
                     // Print. An RTF export can therefore never include a drawing.
@@ -243,7 +243,7 @@ namespace BrabeVex
                         }
                     }
                 }
-                // When the parts list is the only entry, as for non-planning projects or RTF
+                // When the parts list is the only entry, as for non-scaffolding projects or RTF
                 // export, it is ticked in advance so OK works straight away.
                 if (clbSheet.Items.Count == 1)
                 {

@@ -39,13 +39,13 @@ namespace BrabeVex {
 
                 // A null cell leaves every control as it was.
                 if (cell != null) {
-                    chBoard.Checked = (cell.Board != BoardType.Without);
+                    chBoard.Checked = (cell.Board != BoardType.None);
 
                     chLeftTie.Enabled = !cell.IsBottom;
-                    chLeftTie.Checked = (cell.LeftTie == Tie.Fly);
+                    chLeftTie.Checked = (cell.LeftTie == Tie.Tube);
 
                     chRightTie.Enabled = !cell.IsBottom;
-                    chRightTie.Checked = (cell.RightTie == Tie.Fly);
+                    chRightTie.Checked = (cell.RightTie == Tie.Tube);
 
                     ConsoleComboBoxItem.SelectValue(cbConsoleFacade, cell.ConsoleFrontage);
                     ConsoleComboBoxItem.SelectValue(cbConsoleStreet, cell.ConsoleStreet);
@@ -63,9 +63,9 @@ namespace BrabeVex {
                     GuardRailTypeComboBoxItem.SelectValue(cbGuardRailLeft,Cell.GuardRailLeft);
                     // A side guard rail can be edited only on an open edge or next to a bay
                     // without a deck.
-                    cbGuardRailLeft.Enabled = (cell.LeftCell == null) || (cell.LeftCell.Board == BoardType.Without);
+                    cbGuardRailLeft.Enabled = (cell.LeftCell == null) || (cell.LeftCell.Board == BoardType.None);
                     GuardRailTypeComboBoxItem.SelectValue(cbGuardRailRight, Cell.GuardRailRight);
-                    cbGuardRailRight.Enabled = (cell.RightCell == null) || (cell.RightCell.Board == BoardType.Without);
+                    cbGuardRailRight.Enabled = (cell.RightCell == null) || (cell.RightCell.Board == BoardType.None);
 
                     // The street list is refilled on each assignment because its choices depend on
                     // the bay.
@@ -78,12 +78,12 @@ namespace BrabeVex {
 
                     // When no brace is accepted, the list is disabled and keeps its previous
                     // selection.
-                    cbCrossBraceFrontage.Enabled = (Cell.AcceptCrossBrace(FsSide.Frontage) != CrossBrace.Without);
+                    cbCrossBraceFrontage.Enabled = (Cell.AcceptCrossBrace(FsSide.Frontage) != AcceptCrossBraceEnum.None);
                     if (cbCrossBraceFrontage.Enabled) {
                         CrossBraceComboBoxItem.SelectValue(cbCrossBraceFrontage, cell.CrossBraceFrontage);
                     }
 
-                    cbCrossBraceStreet.Enabled = (Cell.AcceptCrossBrace(FsSide.Street) != CrossBrace.Without);
+                    cbCrossBraceStreet.Enabled = (Cell.AcceptCrossBrace(FsSide.Street) != AcceptCrossBraceEnum.None);
                     if (cbCrossBraceStreet.Enabled) {
                         CrossBraceComboBoxItem.SelectValue(cbCrossBraceStreet, cell.CrossBraceStreet);
                     }
@@ -96,10 +96,10 @@ namespace BrabeVex {
                         // The ladder is read from the deck of the bay above, not this one. Indices
                         // follow the designer list: 0 "Sans", 1 "A gauche", 2 "A droite".
                         switch (cell.TopCell.Board) {
-                            case BoardType.LeftLadder:
+                            case BoardType.LadderLeft:
                                 cbLadder.SelectedIndex = 1;
                                 break;
-                            case BoardType.RightLadder:
+                            case BoardType.LadderRight:
                                 cbLadder.SelectedIndex = 2;
                                 break;
                             default:
@@ -108,6 +108,65 @@ namespace BrabeVex {
                         }
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// On OK, writes back to the cell what the Cell setter read into the controls. A value the
+        /// model refuses is shown and the dialog stays open.
+        /// </summary>
+        private void CellEditForm_FormClosing(object sender, FormClosingEventArgs e) {
+            if (DialogResult != DialogResult.OK || cell == null)
+                return;
+
+            try {
+                // The ladder is written before the board: removing this board turns a ladder
+                // above back into a plain board.
+                if (cbLadder.Enabled) {
+                    switch (cbLadder.SelectedIndex) {
+                        case 1:
+                            cell.TopCell.Board = BoardType.LadderLeft;
+                            break;
+                        case 2:
+                            cell.TopCell.Board = BoardType.LadderRight;
+                            break;
+                        default:
+                            if (cell.TopCell.Board == BoardType.LadderLeft || cell.TopCell.Board == BoardType.LadderRight)
+                                cell.TopCell.Board = BoardType.Standard;
+                            break;
+                    }
+                }
+
+                // A checked box keeps a ladder already on this deck.
+                if (!chBoard.Checked)
+                    cell.Board = BoardType.None;
+                else if (cell.Board == BoardType.None)
+                    cell.Board = BoardType.Standard;
+
+                cell.LeftTie = chLeftTie.Checked ? Tie.Tube : Tie.None;
+                cell.RightTie = chRightTie.Checked ? Tie.Tube : Tie.None;
+
+                // Consoles go before guard rails and braces: a street console places the rails
+                // and the brace again.
+                cell.ConsoleFrontage = ((ConsoleComboBoxItem)cbConsoleFacade.SelectedItem).value;
+                cell.ConsoleStreet = ((ConsoleComboBoxItem)cbConsoleStreet.SelectedItem).value;
+                cell.ConsoleLeft = ((ConsoleComboBoxItem)cbConsoleLeft.SelectedItem).value;
+                cell.ConsoleRight = ((ConsoleComboBoxItem)cbConsoleRight.SelectedItem).value;
+
+                cell.GuardRailFrontage = ((GuardRailTypeComboBoxItem)cbGuardRailFacade.SelectedItem).Value;
+                cell.GuardRailLeft = ((GuardRailTypeComboBoxItem)cbGuardRailLeft.SelectedItem).Value;
+                cell.GuardRailRight = ((GuardRailTypeComboBoxItem)cbGuardRailRight.SelectedItem).Value;
+                // The street list may lack the cell's rail; nothing selected leaves it as it is.
+                if (cbGuardRailStreet.SelectedItem != null)
+                    cell.GuardRailStreet = ((GuardRailTypeComboBoxItem)cbGuardRailStreet.SelectedItem).Value;
+
+                if (cbCrossBraceFrontage.Enabled)
+                    cell.CrossBraceFrontage = ((CrossBraceComboBoxItem)cbCrossBraceFrontage.SelectedItem).value;
+                if (cbCrossBraceStreet.Enabled)
+                    cell.CrossBraceStreet = ((CrossBraceComboBoxItem)cbCrossBraceStreet.SelectedItem).value;
+            } catch (System.ApplicationException ex) {
+                Program.Messenger.Error(ex.Message);
+                e.Cancel = true;
             }
         }
     }

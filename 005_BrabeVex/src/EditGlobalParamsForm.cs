@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using BrabeVex.Exceptions;
 using Welrotix.UnitsOfMeasure;
 
 namespace BrabeVex
@@ -43,7 +44,7 @@ namespace BrabeVex
             var equipment = (EquipmentTypeComboBoxItem)cbEquipmentTypes.SelectedItem;
 
             // Show info about NoMetrix100 when work class isn't 6
-            if (workClass.Value != WorkClassEnum.CLAMPS_CLASS_6 && equipment.Value == EquipmentTypeEnum.NOMETRIX_100)
+            if (workClass.Value != WorkClassEnum.Class6 && equipment.Value == EquipmentTypeEnum.Metrix100)
             {
                 Messages.Info(string.Format(BrabeVexStrings.NoMetrix100WithoutClass6, workClass, equipment));
             }
@@ -93,9 +94,48 @@ namespace BrabeVex
             udFacadeHeight.Value = (decimal)scaffolding.Frontage.Height.Meter;
         }
 
+        /// <summary>
+        /// On OK, writes back what Load read into the controls. Equipment the model refuses for
+        /// the work class is shown, the work class is put back and the dialog stays open.
+        /// </summary>
+        private void EditGlobalParamsForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (DialogResult != DialogResult.OK)
+            {
+                return;
+            }
+
+            WorkClassEnum oldWorkClass = scaffolding.WorkClass;
+            try
+            {
+                scaffolding.WorkClass = ((WorkClassComboBoxItem)cbWorkClass.SelectedItem).Value;
+                scaffolding.Type = ((EquipmentTypeComboBoxItem)cbEquipmentTypes.SelectedItem).Value;
+            }
+            catch (ClassNotSupportedException ex)
+            {
+                scaffolding.WorkClass = oldWorkClass;
+                Program.Messenger.Error(ex.Message);
+                e.Cancel = true;
+                return;
+            }
+
+            // The new jack is attached first, so its height change reaches the scaffolding.
+            scaffolding.Cylinder = ((CylinderTypeComboBoxItem)cbCylinderTypes.SelectedItem).value;
+            scaffolding.Cylinder.Height = Length.FromCentimeter(udCylinderHeight.Value);
+
+            scaffolding.SoleBoardType = ((SoleBoardComboBoxItem)cbSoleBoard.SelectedItem).value;
+            scaffolding.SoleBoardHeight = Length.FromCentimeter(udSoleBoardHeight.Value);
+
+            scaffolding.ShowWall = cbFacadeShowWall.Checked;
+            scaffolding.Frontage.Length = Length.FromMeter(udFacadeLength.Value);
+            scaffolding.Frontage.Height = Length.FromMeter(udFacadeHeight.Value);
+
+            scaffolding.PlaceAccessories(true);
+        }
+
         private void UpdateSoleBoardHeightUpDown(Scaffolding.SoleBoardTypes value)
         {
-            if (value == Scaffolding.SoleBoardTypes.NO_SOLEBOARD)
+            if (value == Scaffolding.SoleBoardTypes.AMX1)
             {
                 // With no sole board the field shows a fixed 8 cm and is locked.
                 udSoleBoardHeight.Value = 8.0M;
@@ -115,21 +155,21 @@ namespace BrabeVex
             WorkClassComboBoxItem item = (WorkClassComboBoxItem)cbWorkClass.SelectedItem;
             switch (item.Value)
             {
-                case WorkClassEnum.CLAMPS_CLASS_1:
+                case WorkClassEnum.Class1:
                     info = BrabeVexStrings.WorkClass1Info;
                     break;
 
-                case WorkClassEnum.CLAMPS_CLASS_2:
-                case WorkClassEnum.CLAMPS_CLASS_3:
+                case WorkClassEnum.Class2:
+                case WorkClassEnum.Class3:
                     info = Translate.WorkClass23Info;
                     break;
 
-                case WorkClassEnum.CLAMPS_CLASS_4:
-                case WorkClassEnum.CLAMPS_CLASS_5:
+                case WorkClassEnum.Class4:
+                case WorkClassEnum.Class5:
                     info = Translate.WorkClass45Info;
                     break;
 
-                case WorkClassEnum.CLAMPS_CLASS_6:
+                case WorkClassEnum.Class6:
                     info = Translate.WorkClass6Info;
                     break;
             }

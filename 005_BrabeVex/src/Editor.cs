@@ -1,11 +1,5 @@
 using System;
 using Welrotix.Lib;
-using Welrotix.Lib.UnitsOfMeasure;
-using Welrotix.Lib.Types;
-using Welrotix.Lib.Options;
-using Welrotix.Lib.Formatting;
-using Welrotix.Lib.Geometry;
-using Welrotix.Lib.Windows;
 using BrabeVex.Properties;
 using System.Windows.Forms;
 using BrabeVex.Exceptions;

@@ -18,10 +18,10 @@ namespace BrabeVex
     internal static class ErrorReportManager
     {
         /// <summary>
-        /// Created on first use of this class. The constructor splits the DSN into host, public key
+        /// Created on first use of this class. The constructor splits the DSN into host (and port), public key
         /// and project id.
         /// </summary>
-        private static RavenClient RavenClient { get; } = new RavenClient("https://SENTRY_PUBLIC_KEY@sentry.io/SENTRY_PROJECT_ID");
+        private static RavenClient RavenClient { get; } = new RavenClient(Properties.Settings.Default.ErrorReportUrl);
 
         public static void HandleUnexpectedException(Exception exception)
         {
@@ -117,7 +117,7 @@ namespace BrabeVex
 
             Uri uri = new Uri(dsn);
 
-            this.uri = uri.Scheme + "://" + uri.Host;
+            this.uri = uri.Scheme + "://" + uri.Authority;
             this.publicKey = uri.UserInfo;
             this.projectId = uri.Segments[uri.Segments.Length - 1];
         }

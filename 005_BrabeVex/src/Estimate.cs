@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Text;
-using PVLib;
 using BrabeVex.Properties;
 
 namespace BrabeVex

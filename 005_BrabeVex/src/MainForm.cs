@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using BrabeVex.DrawingServices;
 using BrabeVex.RendererServices;
 using BrabeVex.GraphicsSystem.Control;
-using BrabeVex.Signatures;
 using BrabeVex.PartsListServices;
 using BrabeVex.CalculationsServices;
 using BrabeVex.Properties;

@@ -97,7 +97,7 @@ namespace BrabeVex
       this.view.Cursor = System.Windows.Forms.Cursors.Default;
       this.view.Dock = System.Windows.Forms.DockStyle.Fill;
       this.view.Location = new System.Drawing.Point(0, 35);
-      this.view.MouseMode = BrabeVex.GraphicsSystem.Control.MouseMode.Arrow;
+      this.view.MouseMode = BrabeVex.GraphicsSystem.Control.MouseMode.None;
       this.view.Name = "view";
       this.view.Perspective = false;
       this.view.Size = new System.Drawing.Size(537, 401);
@@ -584,7 +584,7 @@ namespace BrabeVex
 
     public override ViewType ViewType
     {
-      get { return ViewType.Model; }
+      get { return ViewType.Model3d; }
     }
 
     private System.Windows.Forms.ToolStrip toolbar;
@@ -593,7 +593,7 @@ namespace BrabeVex
     private System.Windows.Forms.ToolStripButton tsbZoomExtends;
     private System.Windows.Forms.ToolStripButton tsbOrbit;
     private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-    public View view;
+    public BrabeVex.GraphicsSystem.Control.View view;
     private System.Windows.Forms.ToolStripButton tsbFront;
     private System.Windows.Forms.ToolStripButton tssTop;
     private System.Windows.Forms.ToolStripButton tssLeft;

@@ -183,7 +183,7 @@ namespace BrabeVex
       // A top cell is removed entirely. A lower cell only loses its board and guard rails.
       if (cell.IsTop)
         cell.Bay.RemoveCell(cell);
-      else if (cell.Board != BoardType.Empty)
+      else if (cell.Board != BoardType.None)
         cell.RemoveBoardAndGuardRails();
       else
       {
@@ -225,11 +225,11 @@ namespace BrabeVex
       var consoleType = ConsoleType.None;
       // Any other item, including "Aucune", passes ConsoleType.None. Items are matched by Name.
       if (e.ClickedItem.Name == miLevelFacadeConsole40.Name)
-        consoleType = ConsoleType._40;
+        consoleType = ConsoleType.Width40;
       else if (e.ClickedItem.Name == miLevelFacadeConsole70.Name)
-        consoleType = ConsoleType._70;
+        consoleType = ConsoleType.Width70;
       var cell = (Cell)Program.MainForm.boundingBoxSelection.SelectedItem.Tag;
-      cell.Scaffolding?.PlaceConsolesOnLevel(cell.BoardZ.Meter, consoleType, FsSide.Facade);
+      cell.Scaffolding?.PlaceConsolesOnLevel(cell.BoardZ.Meter, consoleType, FsSide.Frontage);
       Program.MainForm.UpdateProject(false);
     }
 
@@ -265,9 +265,9 @@ namespace BrabeVex
     {
       var consoleType = ConsoleType.None;
       if (e.ClickedItem.Name == miLevelStreetConsole40.Name)
-        consoleType = ConsoleType._40;
+        consoleType = ConsoleType.Width40;
       else if (e.ClickedItem.Name == miLevelStreetConsole70.Name)
-        consoleType = ConsoleType._70;
+        consoleType = ConsoleType.Width70;
       var cell = (Cell)Program.MainForm.boundingBoxSelection.SelectedItem.Tag;
       if (cell.Scaffolding != null)
         cell.Scaffolding.PlaceConsolesOnLevel(cell.BoardZ.Meter, consoleType, FsSide.Street);
@@ -369,7 +369,7 @@ namespace BrabeVex
       var cb = (ToolStripButton)sender;
       if (cb == tsbSelect)
       {
-        view.MouseMode = MouseMode.Arrow;
+        view.MouseMode = MouseMode.None;
         tsbSelect.Checked = true;
       }
       else tsbSelect.Checked = false;
@@ -387,7 +387,7 @@ namespace BrabeVex
       else tsbOrbit.Checked = false;
       if (cb == tsbZoomRealTime)
       {
-        view.MouseMode = MouseMode.ZoomRealTime;
+        view.MouseMode = MouseMode.Zoom;
         tsbZoomRealTime.Checked = true;
       }
       else tsbZoomRealTime.Checked = false;
@@ -431,8 +431,8 @@ namespace BrabeVex
       if (e.Button != MouseButtons.Left)
         return;
       // In the other mouse modes the view handles the drag itself, so selection happens only in
-      // Arrow mode.
-      if (view.MouseMode != MouseMode.Arrow) return;
+      // select mode (MouseMode.None).
+      if (view.MouseMode != MouseMode.None) return;
       SelectAtPoint(e.Location);
     }
 

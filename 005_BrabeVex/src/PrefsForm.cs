@@ -2,10 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Welrotix.Lib40;
-using Welrotix.Lib40.Extensions;
-using BrabeVex.Extensions;
 using BrabeVex.Properties;
-using Point = Welrotix.Lib40.Units.Point;
 using View = BrabeVex.GraphicsSystem.Control.View;
 using BrabeVex.GraphicsSystem.Control;
 
@@ -67,10 +64,11 @@ namespace BrabeVex
             Settings.Default.HardwareVertexProcessing = this.chHardwareVertexProcessing.Checked;
 
             var mainForm = Program.MainForm;
-            View view = mainForm.ModelWindow.view;
-            // The live view is only updated when the dome view and its display list exist.
-            if (mainForm.FindView(ViewType.DomeFisheye) != null && view.DisplayList != null)
+            // The live view is only updated when the model view and its display list exist. The
+            // tab is looked up first, so no model window is created here.
+            if (mainForm.FindView(ViewType.Model3d) != null && mainForm.ModelWindow.view.DisplayList != null)
             {
+                GraphicsSystem.Control.View view = mainForm.ModelWindow.view;
                 view.DisplayList.ShowTextures = this.chShowTextures.Checked;
                 view.Invalidate();
             }
@@ -125,7 +123,7 @@ namespace BrabeVex
             UseWaitCursor = true;
             ((Button)sender).Enabled = false;
             // Paints the wait cursor and the disabled button before the blocking test.
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
             try
             {
                 int port = ValidatePort();

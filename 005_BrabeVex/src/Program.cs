@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using BrabeVex.CopyProtectionServices;
 using BrabeVex.Properties;
 using Welrotix.Lib.Win32;
-using Welrotix.Undo;
 using FormsApplication = System.Windows.Forms.Application;
 
 namespace BrabeVex {
@@ -183,20 +182,21 @@ namespace BrabeVex {
 			priceForRent = 0;
 			weight = 0;
 			if (String.IsNullOrEmpty(name)) {
-				type = Part.Types.unkown;
+				type = Part.Types.Unknown;
 				return;
 			}
 			// Rows.Find needs a primary key on the Catalog table and returns null for an unknown
-			// name. Unknown names fall through to type unkown with zeroed values.
+			// name. Unknown names fall through to type Unknown with zeroed values.
 			var row = (DatasetCatalog.CatalogRow)catalog.Catalog.Rows.Find(name);
 			if (row != null) {
 				shortDescription = row.shortDescription;
 				weight = (Decimal)row.weight;
 				price = (Decimal)row.price;
-				type = Part.Types.matos;
+				priceForRent = (Decimal)row.priceForRent;
+				type = Part.Types.FromCatalog;
 				return;
 			}
-			type = Part.Types.unkown;
+			type = Part.Types.Unknown;
 		}
 
 		private static bool OkForUpdate() {

@@ -1,8 +1,5 @@
 using System.Security;
-using BrabeVex.ModeControl;
 using BrabeVex.Properties;
-using BrabeVex.UndoOperations;
-using PVLib;
 
 namespace BrabeVex
 {

@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using BrabeVex.Readers;
 using Welrotix.Lib;
-using Welrotix.PVLib;
 
 
 namespace BrabeVex

@@ -1,14 +1,13 @@
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 using MigraDoc.Rendering.Printing;
 using MigraDoc.RtfRendering;
-using PdfSharp.Pdf;
-using PVControls;
+using PdfSharpCore.Pdf;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
-using PdfSharp.Pdf.IO;
+using PdfSharpCore.Pdf.IO;
 
 namespace BrabeVex
 {
@@ -53,7 +52,7 @@ namespace BrabeVex
         /// <param name="path"></param>
         /// <param name="fileName"></param>
         /// <returns></returns>
-        public static string RenderToPDF(MigraDoc.Rendering.PdfDocumentRenderer pdf, string path, string fileName)
+        public static string RenderToPDF(MigraDocCore.Rendering.PdfDocumentRenderer pdf, string path, string fileName)
         {
             try
             {
@@ -101,7 +100,7 @@ namespace BrabeVex
         /// <param name="printDialog"></param>
         public static void Print(Document doc, PrintDialog printDialog)
         {
-            MigraDoc.Rendering.DocumentRenderer renderer = new MigraDoc.Rendering.DocumentRenderer(doc);
+            MigraDocCore.Rendering.DocumentRenderer renderer = new MigraDocCore.Rendering.DocumentRenderer(doc);
             // PrepareDocument lays out the pages before the print document is built.
             renderer.PrepareDocument();
             MigraDocPrintDocument printDoc = new MigraDocPrintDocument
@@ -141,8 +140,7 @@ namespace BrabeVex
             {
                 if (item == BrabeVexStrings.BusinessProposal)
                 {
-                    MigraDoc.Rendering.PdfDocumentRenderer pdfEstimateLetter = new MigraDoc.Rendering.PdfDocumentRenderer(unicode: true,
-                        fontEmbedding: PdfFontEmbedding.Always); //https://pdfsharp.codeplex.com/workitem/16439
+                    MigraDocCore.Rendering.PdfDocumentRenderer pdfEstimateLetter = new MigraDocCore.Rendering.PdfDocumentRenderer(unicode: true); //https://pdfsharp.codeplex.com/workitem/16439
                     LetterServices.EstimateLetter estimateLetter = new LetterServices.EstimateLetter();
                     pdfEstimateLetter.Document = estimateLetter.MakeDoc();
                     pdfFiles.Add(
@@ -153,7 +151,7 @@ namespace BrabeVex
                 if (item == BrabeVexStrings.ConditionOfSaleAndRental)
                 {
                     //__________ CGV __________
-                    string fullPathCGV = Path.Combine(System.Windows.Forms.Application.StartupPath + "\\Resources\\", CGV_FILE_NAME);
+                    string fullPathCGV = Path.Combine(System.Windows.Forms.Application.StartupPath, "Resources", CGV_FILE_NAME);
                     // A missing conditions file is skipped silently, and the merged document is
                     // produced without it.
                     if (File.Exists(fullPathCGV))
@@ -166,7 +164,7 @@ namespace BrabeVex
                 if (item == BrabeVexStrings.CalculationsLoadsPageTitle)
                 {
                     //__________ Calculation __________
-                    MigraDoc.Rendering.PdfDocumentRenderer pdfCalculationsLoads = new MigraDoc.Rendering.PdfDocumentRenderer(unicode: true, fontEmbedding: PdfFontEmbedding.Always);
+                    MigraDocCore.Rendering.PdfDocumentRenderer pdfCalculationsLoads = new MigraDocCore.Rendering.PdfDocumentRenderer(unicode: true);
                     CalculationsServices.CalculationsLoads cls = new CalculationsServices.CalculationsLoads();
                     pdfCalculationsLoads.Document = cls.MakeDoc();
                     pdfFiles.Add(
@@ -174,14 +172,14 @@ namespace BrabeVex
                     //__________________________
                 }
 
-                // The plain title and the Label variant both produce the same material list. Both
-                // are saved under the plain title, so checking both writes the same temp path
-                // twice.
+                // The plain title and the Label and colour variants all produce the same material list. All
+                // are saved under the plain title, so checking several writes the same temp path
+                // again.
                 if (item == BrabeVexStrings.PartsListPageTitle
-                    || item == GetPartListExportType(ExportType.Label))
+                    || item == GetPartListExportType(ExportType.Label) || item == GetPartListExportType(ExportType.PartList_FullColor) || item == GetPartListExportType(ExportType.PartList_Color) || item == GetPartListExportType(ExportType.PartList_BlackWhite))
                 {
                     //__________ Material list __________
-                    MigraDoc.Rendering.PdfDocumentRenderer pdf = new MigraDoc.Rendering.PdfDocumentRenderer(unicode: true, fontEmbedding: PdfFontEmbedding.Always);
+                    MigraDocCore.Rendering.PdfDocumentRenderer pdf = new MigraDocCore.Rendering.PdfDocumentRenderer(unicode: true);
                     PartsListServices.MaterialList ml = new PartsListServices.MaterialList();
                     pdf.Document = ml.MakeDoc();
                     pdfFiles.Add(
@@ -194,11 +192,11 @@ namespace BrabeVex
                 // would also produce that section.
                 if (Application.ProjectManager.ActiveProject.Scaffoldings.Count > 0)
                 {
-                    foreach (Model.View view in Application.ProjectManager.ActiveProject.Scaffoldings[0].Views)
+                    foreach (View view in Application.ProjectManager.ActiveProject.Scaffoldings[0].Views)
                     {
                         if (item == view.LocalName)
                         {
-                            DrawingServices.DrawingRenderer pageFrameVue = new DrawingServices.DrawingRenderer(((PVControls.ModelWindow)Application.MainWindow.FindOrCreateView(ViewType.model_view)).view.DisplayList, view, Application.ProjectManager.ActiveProject);
+                            DrawingServices.DrawingRenderer pageFrameVue = new DrawingServices.DrawingRenderer(((ModelWindow)Application.MainWindow.FindOrCreateView(ViewType.Model3d)).view.DisplayList, view, Application.ProjectManager.ActiveProject);
                             PdfDocument pdf = pageFrameVue.MakePDFDoc();
                             pdfFiles.Add(
                                 PdfReader.Open(RenderToPDF(pdf, tempDirPath, view.LocalName), PdfDocumentOpenMode.Import));

@@ -5,10 +5,9 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Gui.Wizard;
+using Welrotix.Wizard;
 using BrabeVex.Cylinders;
 using BrabeVex.Exceptions;
-using BrabeVex.Messaging;
 using BrabeVex.Properties;
 using Welrotix.UnitsOfMeasure;
 
@@ -112,8 +111,8 @@ namespace BrabeVex
             this.dgtbArticle = new DataGridTextBoxColumn();
             this.dgtbDescription = new DataGridTextBoxColumn();
             this.dgtbQuantity = new DataGridTextBoxColumn();
-            this.wizard = new Gui.Wizard.Wizard();
-            this.wpHeight = new Gui.Wizard.WizardPage();
+            this.wizard = new Welrotix.Wizard.Wizard();
+            this.wpHeight = new Welrotix.Wizard.WizardPage();
             this.lbTopLevelHeightUnit = new System.Windows.Forms.Label();
             this.lbTopLevelHeight = new System.Windows.Forms.Label();
             this.udTopLevelHeight = new System.Windows.Forms.NumericUpDown();
@@ -135,8 +134,8 @@ namespace BrabeVex
             this.dgcLevel = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dgcZ = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dgcLevelHeight = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.wphHeight = new Gui.Wizard.Header();
-            this.wpLength = new Gui.Wizard.WizardPage();
+            this.wphHeight = new Welrotix.Wizard.Header();
+            this.wpLength = new Welrotix.Wizard.WizardPage();
             this.lbScaffoldingExceeds = new System.Windows.Forms.Label();
             this.btRemoveBays = new System.Windows.Forms.Button();
             this.btAddBay = new System.Windows.Forms.Button();
@@ -146,29 +145,29 @@ namespace BrabeVex
             this.lbLengthInstruction = new System.Windows.Forms.Label();
             this.dgvBays = new System.Windows.Forms.DataGridView();
             this.dgBaysRowsHeaderColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.wphLength = new Gui.Wizard.Header();
-            this.wpFacade = new Gui.Wizard.WizardPage();
+            this.wphLength = new Welrotix.Wizard.Header();
+            this.wpFacade = new Welrotix.Wizard.WizardPage();
             this.udFacadeHeight = new System.Windows.Forms.NumericUpDown();
             this.udFacadeLength = new System.Windows.Forms.NumericUpDown();
             this.lbFacadeMeter2 = new System.Windows.Forms.Label();
             this.lbFacadeHeight = new System.Windows.Forms.Label();
             this.lbFacadeMeter1 = new System.Windows.Forms.Label();
             this.lbFacadeLength = new System.Windows.Forms.Label();
-            this.wphFacade = new Gui.Wizard.Header();
-            this.wpTypeAndRailing = new Gui.Wizard.WizardPage();
+            this.wphFacade = new Welrotix.Wizard.Header();
+            this.wpTypeAndRailing = new Welrotix.Wizard.WizardPage();
             this.equipmentTypeAndRailing = new BrabeVex.EquipmentTypeAndRailing();
-            this.wphTypeAndRailing = new Gui.Wizard.Header();
-            this.wpWorkClass = new Gui.Wizard.WizardPage();
+            this.wphTypeAndRailing = new Welrotix.Wizard.Header();
+            this.wpWorkClass = new Welrotix.Wizard.WizardPage();
             this.lbWorkClassInfo = new System.Windows.Forms.Label();
             this.cbWorkClass = new System.Windows.Forms.ComboBox();
             this.label17 = new System.Windows.Forms.Label();
-            this.wphWorkClass = new Gui.Wizard.Header();
-            this.wpSummary = new Gui.Wizard.WizardPage();
+            this.wphWorkClass = new Welrotix.Wizard.Header();
+            this.wpSummary = new Welrotix.Wizard.WizardPage();
             this.dgvSummary = new System.Windows.Forms.DataGridView();
             this.dgcSummaryParamName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dgcSummaryParamValue = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.wphSummary = new Gui.Wizard.Header();
-            this.wpConsoles = new Gui.Wizard.WizardPage();
+            this.wphSummary = new Welrotix.Wizard.Header();
+            this.wpConsoles = new Welrotix.Wizard.WizardPage();
             this.cbConsoleRight = new System.Windows.Forms.ComboBox();
             this.lbRight = new System.Windows.Forms.Label();
             this.cbConsoleLeft = new System.Windows.Forms.ComboBox();
@@ -177,7 +176,7 @@ namespace BrabeVex
             this.cbConsoleStreet = new System.Windows.Forms.ComboBox();
             this.lbDistanceFromWall = new System.Windows.Forms.Label();
             this.lbStreet = new System.Windows.Forms.Label();
-            this.wphConsoles = new Gui.Wizard.Header();
+            this.wphConsoles = new Welrotix.Wizard.Header();
             this.cbConsoleFacade = new System.Windows.Forms.ComboBox();
             this.lbFacade = new System.Windows.Forms.Label();
             this.wizard.SuspendLayout();
@@ -238,7 +237,7 @@ namespace BrabeVex
             this.wizard.Controls.Add(this.wpFacade);
             resources.ApplyResources(this.wizard, "wizard");
             this.wizard.Name = "wizard";
-            this.wizard.Pages.AddRange(new Gui.Wizard.WizardPage[] {
+            this.wizard.Pages.AddRange(new Welrotix.Wizard.WizardPage[] {
             this.wpWorkClass,
             this.wpTypeAndRailing,
             this.wpFacade,
@@ -262,8 +261,8 @@ namespace BrabeVex
             resources.ApplyResources(this.wpHeight, "wpHeight");
             this.wpHeight.IsFinishPage = false;
             this.wpHeight.Name = "wpHeight";
-            this.wpHeight.CloseFromBack += new Gui.Wizard.PageEventHandler(this.wpHeight_CloseFromBack);
-            this.wpHeight.CloseFromNext += new Gui.Wizard.PageEventHandler(this.wpHeight_CloseFromNext);
+            this.wpHeight.CloseFromBack += new Welrotix.Wizard.PageEventHandler(this.wpHeight_CloseFromBack);
+            this.wpHeight.CloseFromNext += new Welrotix.Wizard.PageEventHandler(this.wpHeight_CloseFromNext);
             // 
             // lbTopLevelHeightUnit
             // 
@@ -507,8 +506,8 @@ namespace BrabeVex
             resources.ApplyResources(this.wpLength, "wpLength");
             this.wpLength.IsFinishPage = false;
             this.wpLength.Name = "wpLength";
-            this.wpLength.CloseFromBack += new Gui.Wizard.PageEventHandler(this.wpLength_Close);
-            this.wpLength.CloseFromNext += new Gui.Wizard.PageEventHandler(this.wpLength_Close);
+            this.wpLength.CloseFromBack += new Welrotix.Wizard.PageEventHandler(this.wpLength_Close);
+            this.wpLength.CloseFromNext += new Welrotix.Wizard.PageEventHandler(this.wpLength_Close);
             this.wpLength.ShowFromNext += new System.EventHandler(this.wpLength_ShowFromNext);
             // 
             // lbScaffoldingExceeds
@@ -615,7 +614,7 @@ namespace BrabeVex
             resources.ApplyResources(this.wpFacade, "wpFacade");
             this.wpFacade.IsFinishPage = false;
             this.wpFacade.Name = "wpFacade";
-            this.wpFacade.CloseFromNext += new Gui.Wizard.PageEventHandler(this.wpFacade_CloseFromNext);
+            this.wpFacade.CloseFromNext += new Welrotix.Wizard.PageEventHandler(this.wpFacade_CloseFromNext);
             this.wpFacade.ShowFromNext += new System.EventHandler(this.wpFacade_ShowFromNext);
             // 
             // udFacadeHeight
@@ -704,13 +703,13 @@ namespace BrabeVex
             resources.ApplyResources(this.wpTypeAndRailing, "wpTypeAndRailing");
             this.wpTypeAndRailing.IsFinishPage = false;
             this.wpTypeAndRailing.Name = "wpTypeAndRailing";
-            this.wpTypeAndRailing.CloseFromNext += new Gui.Wizard.PageEventHandler(this.wpTypeAndRailing_CloseFromNext);
+            this.wpTypeAndRailing.CloseFromNext += new Welrotix.Wizard.PageEventHandler(this.wpTypeAndRailing_CloseFromNext);
             this.wpTypeAndRailing.ShowFromNext += new System.EventHandler(this.wpTypeAndRailing_ShowFromNext);
             // 
             // equipmentTypeAndRailing
             // 
-            this.equipmentTypeAndRailing.EquipmentType = BrabeVex.EquipmentTypeEnum.BringBackConstruction;
-            this.equipmentTypeAndRailing.GuardRailType = BrabeVex.GuardRailTypeEnum.PermanentGuardRail;
+            this.equipmentTypeAndRailing.EquipmentType = BrabeVex.EquipmentTypeEnum.MetrixH;
+            this.equipmentTypeAndRailing.GuardRailType = BrabeVex.GuardRailTypeEnum.Permanent;
             resources.ApplyResources(this.equipmentTypeAndRailing, "equipmentTypeAndRailing");
             this.equipmentTypeAndRailing.Name = "equipmentTypeAndRailing";
             this.equipmentTypeAndRailing.WorkClass = default(BrabeVex.WorkClassEnum);
@@ -734,7 +733,7 @@ namespace BrabeVex
             resources.ApplyResources(this.wpWorkClass, "wpWorkClass");
             this.wpWorkClass.IsFinishPage = false;
             this.wpWorkClass.Name = "wpWorkClass";
-            this.wpWorkClass.CloseFromNext += new Gui.Wizard.PageEventHandler(this.wpWorkClass_CloseFromNext);
+            this.wpWorkClass.CloseFromNext += new Welrotix.Wizard.PageEventHandler(this.wpWorkClass_CloseFromNext);
             // 
             // lbWorkClassInfo
             // 
@@ -772,8 +771,8 @@ namespace BrabeVex
             resources.ApplyResources(this.wpSummary, "wpSummary");
             this.wpSummary.IsFinishPage = true;
             this.wpSummary.Name = "wpSummary";
-            this.wpSummary.CloseFromBack += new Gui.Wizard.PageEventHandler(this.wpSummary_CloseFromBack);
-            this.wpSummary.CloseFromNext += new Gui.Wizard.PageEventHandler(this.wpSummary_CloseFromNext);
+            this.wpSummary.CloseFromBack += new Welrotix.Wizard.PageEventHandler(this.wpSummary_CloseFromBack);
+            this.wpSummary.CloseFromNext += new Welrotix.Wizard.PageEventHandler(this.wpSummary_CloseFromNext);
             this.wpSummary.ShowFromNext += new System.EventHandler(this.wpSummary_ShowFromNext);
             // 
             // dgvSummary
@@ -1038,7 +1037,7 @@ namespace BrabeVex
 			{
 				if (cell.ColumnIndex != 0 && this.scaffolding.WorkClass == WorkClassEnum.Class6 && (string) cell.Value == "3")
 				{
-					cell.Value = Convert.ToString(new decimal(25, 0, 0, false, 1));
+					cell.Value = System.Convert.ToString(new decimal(25, 0, 0, false, 1));
 				}
 			}
 		}
@@ -1114,11 +1113,11 @@ namespace BrabeVex
             this.dgvSummary.Rows.Clear();
             EquipmentType eqt = EquipmentType.Create(this.scaffolding.Type);
 			this.dgvSummary.Rows.Add("Type de matériel", eqt.Name);
-			this.dgvSummary.Rows.Add("Type de garde-corps", this.scaffolding.GuardRailType == GuardRailTypeEnum.LedgerGuardRail ? Translate.LedgerGuardRail : Translate.PermanentGuardRail);
+			this.dgvSummary.Rows.Add("Type de garde-corps", this.scaffolding.GuardRailType == GuardRailTypeEnum.Ledgers ? Translate.LedgerGuardRail : Translate.PermanentGuardRail);
 			this.dgvSummary.Rows.Add("Longueur de l'échafaudage", this.scaffolding.Length.Meter + @" m");
             this.dgvSummary.Rows.Add("Longueurs des mailles", string.Join(" ; ", strWidths));
             this.dgvSummary.Rows.Add("Hauteur de réglage des vérins", this.scaffolding.Cylinder.Height.Centimeter + @" cm");
-			this.dgvSummary.Rows.Add("Type de calage", this.scaffolding.SoleBoardType == Scaffolding.SoleBoardTypes.Amx1 ? "AMX1" : "Personnalisé");
+			this.dgvSummary.Rows.Add("Type de calage", this.scaffolding.SoleBoardType == Scaffolding.SoleBoardTypes.AMX1 ? "AMX1" : "Personnalisé");
 			this.dgvSummary.Rows.Add("Hauteur du calage ", this.scaffolding.SoleBoardHeight.Centimeter + @" cm");
 			this.dgvSummary.Rows.Add("Hauteur des niveaux ", string.Join(" ; ", strHeights));
 			this.dgvSummary.Rows.Add("Consoles coté façade", this.cbConsoleFacade.SelectedItem.ToString());
@@ -1138,7 +1137,7 @@ namespace BrabeVex
 
 		private void btDivideApply_Click(object sender, EventArgs e)
 		{
-			double value = Convert.ToDouble(this.cbCellLengths.SelectedItem);
+			double value = System.Convert.ToDouble(this.cbCellLengths.SelectedItem);
 			if ((int) Math.Floor(this.scaffolding.Frontage.ScaffoldingMaxLength.Meter / (decimal) value) < 1)
 			{
 				MessageBox.Show(
@@ -1170,7 +1169,7 @@ namespace BrabeVex
 				return;
 			}
 
-			decimal maxWidth = Convert.ToDecimal(this.cbCellLengths.SelectedItem);
+			decimal maxWidth = System.Convert.ToDecimal(this.cbCellLengths.SelectedItem);
 			Trace.WriteLine(@"Divise la longueur maximale de l'échafaudage (" + this.scaffolding.Frontage.ScaffoldingMaxLength.Meter + @" m) en travée de " + maxWidth + @" m");
 			decimal[] result = Scaffolding.DivideLength(this.scaffolding.Frontage.ScaffoldingMaxLength.Meter, maxWidth);
 			Trace.WriteLine(@"Résultat de la division : " + result);
@@ -1647,12 +1646,12 @@ namespace BrabeVex
 		{
 			if (((RadioButton) sender).Checked)
 			{
-				this.scaffolding.SoleBoardType = Scaffolding.SoleBoardTypes.Amx1;
+				this.scaffolding.SoleBoardType = Scaffolding.SoleBoardTypes.AMX1;
 				this.udSoleBoardHeight.Value = this.scaffolding.SoleBoardHeight.Centimeter;
 			}
 			else
 			{
-				this.scaffolding.SoleBoardType = Scaffolding.SoleBoardTypes.NotSupplied;
+				this.scaffolding.SoleBoardType = Scaffolding.SoleBoardTypes.Custom;
 			}
 		}
 
@@ -1798,25 +1797,25 @@ namespace BrabeVex
         #region Events page 6 pour les consoles
         private void cbConsoleFacade_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            scaffolding.SetConsoles(((ConsoleComboBoxItem)this.cbConsoleFacade.SelectedItem).value, Side.FacadeSide);
+            scaffolding.SetConsoles(((ConsoleComboBoxItem)this.cbConsoleFacade.SelectedItem).value, Side.Frontage);
             this.UpdateConsoleUI();
         }
 
         private void cbConsoleLeft_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            scaffolding.SetConsoles(((ConsoleComboBoxItem)this.cbConsoleLeft.SelectedItem).value, Side.LeftSide);
+            scaffolding.SetConsoles(((ConsoleComboBoxItem)this.cbConsoleLeft.SelectedItem).value, Side.Left);
             this.UpdateConsoleUI();
         }
 
         private void cbConsoleStreet_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            scaffolding.SetConsoles(((ConsoleComboBoxItem)this.cbConsoleStreet.SelectedItem).value, Side.StreetSide);
+            scaffolding.SetConsoles(((ConsoleComboBoxItem)this.cbConsoleStreet.SelectedItem).value, Side.Street);
             this.UpdateConsoleUI();
         }
 
         private void cbConsoleRight_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            scaffolding.SetConsoles(((ConsoleComboBoxItem)this.cbConsoleRight.SelectedItem).value, Side.RightSide);
+            scaffolding.SetConsoles(((ConsoleComboBoxItem)this.cbConsoleRight.SelectedItem).value, Side.Right);
             this.UpdateConsoleUI();
         }
 
@@ -1833,6 +1832,15 @@ namespace BrabeVex
         /// </summary>
         private void ScaffoldingWizardForm_Load(object sender, EventArgs e)
         {
+            #region Valeurs par défaut de la page 2 : Type de matériel et garde-corps
+            // A new scaffolding has no type yet and keeps the control's own first choice.
+            if (this.scaffolding.Type != EquipmentTypeEnum.None)
+            {
+                this.equipmentTypeAndRailing.EquipmentType = this.scaffolding.Type;
+            }
+            this.equipmentTypeAndRailing.GuardRailType = this.scaffolding.GuardRailType;
+            #endregion
+
             #region Valuers par défaut de la page 3 : Facade
             this.lbFacadeLength.Text = string.Format(this.lbFacadeLength.Text, LinearFrontage.MinLength, new decimal(100));
             this.udFacadeLength.Minimum = LinearFrontage.MinLength;
@@ -1871,8 +1879,8 @@ namespace BrabeVex
             this.udCylinderHeight.Value = this.scaffolding.Cylinder.Height.Centimeter;
             this.lbCylinderHeight.Text = string.Format(this.lbCylinderHeight.Text, this.scaffolding.Cylinder.MinHeight.Centimeter, this.scaffolding.Cylinder.MaxHeight.Centimeter);
 
-            this.rbAmx1.Checked = this.scaffolding.SoleBoardType == Scaffolding.SoleBoardTypes.Amx1;
-            this.rbCustomSoleBoard.Checked = this.scaffolding.SoleBoardType == Scaffolding.SoleBoardTypes.NotSupplied;
+            this.rbAmx1.Checked = this.scaffolding.SoleBoardType == Scaffolding.SoleBoardTypes.AMX1;
+            this.rbCustomSoleBoard.Checked = this.scaffolding.SoleBoardType == Scaffolding.SoleBoardTypes.Custom;
             this.udSoleBoardHeight.Minimum = Welrotix.UnitsOfMeasure.Length.MeterToCentimeter(0.04m);
             this.GenerateLevels();
             #endregion
@@ -1952,7 +1960,7 @@ namespace BrabeVex
 		{
 			get
 			{
-				if (this.equipmentTypeAndRailing.EquipmentType == EquipmentTypeEnum.BringBackConstruction)
+				if (this.equipmentTypeAndRailing.EquipmentType == EquipmentTypeEnum.MetrixH)
 				{
 					return false;
 				}
@@ -2090,7 +2098,7 @@ namespace BrabeVex
                 {
                     this.scaffolding.AddBay(levelsCount);
                 }
-                this.scaffolding.Bays[bayIdx].Width = Welrotix.UnitsOfMeasure.Length.FromMeter(Convert.ToDecimal(defaultRow.Cells[i].Value));
+                this.scaffolding.Bays[bayIdx].Width = Welrotix.UnitsOfMeasure.Length.FromMeter(System.Convert.ToDecimal(defaultRow.Cells[i].Value));
             }
 
         }

@@ -3,16 +3,8 @@ using System.Collections.Specialized;
 using System.Windows.Forms;
 using System.Management;
 using Welrotix.LogAgent;
-using PVLib;
-using Scaffolding;
-using BrabeVex.ScaffoldingWindows;
-using BrabeVex.HangingBars;
-using BrabeVex.HangingTools;
-using BrabeVex.BlackBox;
-using BrabeVex.Forms;
 using BrabeVex.CopyProtectionServices;
 using BrabeVex.Properties;
-using BrabeVex.CustomerRegistration;
 
 namespace BrabeVex {
     /// <summary>
@@ -39,7 +31,7 @@ namespace BrabeVex {
             string Url = Settings.Default.RegisterUrl;
             // The user agent is set on the shared HttpPost before sending, so it applies to this
             // request and any later ones.
-            HttpPost.UserAgent = Application.ProductName;
+            HttpPost.UserAgent = System.Windows.Forms.Application.ProductName;
             // Whatever the server answers is returned as the registration code.
             return HttpPost.Send(Url, nvc);
         }

@@ -17,27 +17,27 @@ namespace BrabeVex
 
 		public static void AddToComboBox( ComboBox cb, WorkClassEnum workClass )
 		{
-			// Clears the list and refills it. TagsAccess offers only Tube. Every other work class
-			// offers System, Ledger, Tube in that order.
+			// Clears the list and refills it. Class 6 offers only Metrix 100. Every other work class
+			// offers Metrix H, Metrix 70, Metrix 100 in that order.
 			cb.BeginUpdate();
 
 			cb.Items.Clear();
 
-			if ( workClass != WorkClassEnum.TagsAccess )
+			if ( workClass != WorkClassEnum.Class6 )
 			{
 				cb.Items.Add(
 					new EquipmentTypeComboBoxItem
-						{ Value = EquipmentTypeEnum.System } );
+						{ Value = EquipmentTypeEnum.MetrixH } );
 				cb.Items.Add(
 					new EquipmentTypeComboBoxItem
-						{ Value = EquipmentTypeEnum.Ledger } );
+						{ Value = EquipmentTypeEnum.Metrix70 } );
 			}
 
 			cb.Items.Add(
 				new EquipmentTypeComboBoxItem
-					{ Value = EquipmentTypeEnum.Tube } );
+					{ Value = EquipmentTypeEnum.Metrix100 } );
 
-			// Always selects the first entry: Tube for TagsAccess, System otherwise.
+			// Always selects the first entry: Metrix 100 for class 6, Metrix H otherwise.
 			cb.SelectedIndex = 0;
 
 			cb.EndUpdate();
@@ -73,6 +73,7 @@ namespace BrabeVex
 	{
 		private WorkClassEnum workClass;
 		private EquipmentTypeEnum oldEquipmentType;
+		private GuardRailTypeEnum guardRailType = GuardRailTypeEnum.Permanent;
 
 		private System.ComponentModel.IContainer components = null;
 		private Label lbGuardRailsInfo;
@@ -89,12 +90,12 @@ namespace BrabeVex
 
 		/// <summary>
 		/// The list must be filled before selecting. Guard rails are listed without None and with
-		/// Permanent, and Permanent is preselected.
+		/// Permanent. The values set before Load are selected, Permanent when none was set.
 		/// </summary>
 		private void EquipmentTypeAndRailing_Load( object sender, EventArgs e )
 		{
 			EquipmentTypeComboBoxItem.AddToComboBox( cbEquipmentType, workClass );
-			EquipmentTypeComboBoxItem.SelectValue( cbEquipmentType, EquipmentType );
+			EquipmentTypeComboBoxItem.SelectValue( cbEquipmentType, oldEquipmentType );
 
 			// Remembers the selection so the WorkClass setter can restore it after it refills the
 			// list.
@@ -103,7 +104,7 @@ namespace BrabeVex
 			UpdateEquipmentTypeDescription();
 
 			GuardRailTypeComboBoxItem.FillComboBox( cbGuardRails, false, true );
-			GuardRailTypeComboBoxItem.SelectValue( cbGuardRails, GuardRailTypeEnum.Permanent );
+			GuardRailTypeComboBoxItem.SelectValue( cbGuardRails, guardRailType );
 
 			UpdateGuardRailsDescription();
 		}
@@ -112,16 +113,16 @@ namespace BrabeVex
 		{
 			get
 			{
-				// Unknown when nothing is selected, for example after selecting a value the
+				// None when nothing is selected, for example after selecting a value the
 				// current work class does not offer.
 				return cbEquipmentType.SelectedItem == null
-					? EquipmentTypeEnum.Unknown
+					? EquipmentTypeEnum.None
 					: ( (EquipmentTypeComboBoxItem) cbEquipmentType.SelectedItem ).Value;
 			}
 			set
 			{
 				EquipmentTypeComboBoxItem.SelectValue( cbEquipmentType, value );
-				EquipmentTypeComboBoxItem.SelectValue( cbEquipmentType, EquipmentType );
+				oldEquipmentType = value;
 			}
 		}
 
@@ -136,10 +137,10 @@ namespace BrabeVex
 				// reselected below.
 				EquipmentTypeComboBoxItem.AddToComboBox( cbEquipmentType, workClass );
 
-				// Under TagsAccess, Tube is the only entry, so the remembered type is switched to
-				// Tube.
-				if ( oldEquipmentType != EquipmentTypeEnum.Tube && workClass == WorkClassEnum.TagsAccess )
-					oldEquipmentType = EquipmentTypeEnum.Tube;
+				// Under class 6, Metrix 100 is the only entry, so the remembered type is switched to
+				// Metrix 100.
+				if ( oldEquipmentType != EquipmentTypeEnum.Metrix100 && workClass == WorkClassEnum.Class6 )
+					oldEquipmentType = EquipmentTypeEnum.Metrix100;
 
 				EquipmentTypeComboBoxItem.SelectValue( cbEquipmentType, oldEquipmentType );
 				}
@@ -157,6 +158,7 @@ namespace BrabeVex
 			set
 			{
 				GuardRailTypeComboBoxItem.SelectValue( cbGuardRails, value );
+				guardRailType = value;
 			}
 		}
 
@@ -192,7 +194,7 @@ namespace BrabeVex
 				case GuardRailTypeEnum.Permanent:	
 					lbGuardRailsInfo.Text = Translate.PermanentGuardRailsInfo;
 					break;
-				case GuardRailTypeEnum.Ledger:		
+				case GuardRailTypeEnum.Ledgers:		
 					lbGuardRailsInfo.Text = Translate.LedgersGuardRailsInfo;
 					break;
 			}

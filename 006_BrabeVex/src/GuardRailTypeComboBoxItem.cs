@@ -22,10 +22,12 @@ namespace BrabeVex
 
 		public static void FillComboBox( ComboBox cb, bool allowNone, bool includePermanent )
 		{
-			// Appends without clearing, in the order None, Permanent, Ledger. Ledger is always
-			// present. The first entry is selected, e.g. Permanent when allowNone is false and
-			// includePermanent is true.
+			// Clears the list and refills it in the order None, Permanent, Ledgers. Ledgers is
+			// always present. The first entry is selected, e.g. Permanent when allowNone is false
+			// and includePermanent is true.
 			cb.BeginUpdate();
+
+			cb.Items.Clear();
 
 			if ( allowNone )
 				cb.Items.Add( new GuardRailTypeComboBoxItem { Value = GuardRailTypeEnum.None } );
@@ -34,7 +36,7 @@ namespace BrabeVex
 				cb.Items.Add( new GuardRailTypeComboBoxItem { Value = GuardRailTypeEnum.Permanent } );
 
 			cb.Items.Add(
-				new GuardRailTypeComboBoxItem { Value = GuardRailTypeEnum.Ledger } );
+				new GuardRailTypeComboBoxItem { Value = GuardRailTypeEnum.Ledgers } );
 
 			cb.SelectedIndex = 0;
 
@@ -67,7 +69,7 @@ namespace BrabeVex
 			{
 				case GuardRailTypeEnum.None:
 					return Translate.NoGuardRail;
-				case GuardRailTypeEnum.Ledger:
+				case GuardRailTypeEnum.Ledgers:
 					return Translate.LedgerGuardRail;
 				case GuardRailTypeEnum.Permanent:
 					return Translate.PermanentGuardRail;

@@ -136,6 +136,13 @@ namespace BrabeVex {
                 if (string.IsNullOrEmpty(Country) == false)
                     sb.AppendLine(Country);
             }
+            else {
+                // Street and City alone give the street line and the zip and city line.
+                if ((options & Options.Street) == Options.Street && string.IsNullOrEmpty(Street) == false)
+                    sb.AppendLine(Street);
+                if ((options & Options.City) == Options.City)
+                    sb.AppendLine(((Zip ?? "") + " " + (City ?? "")).Trim());
+            }
             if ((options & Address.Options.Phones) == Address.Options.Phones) {
                 if (string.IsNullOrEmpty(Phone) == false)
                     sb.AppendLine("Tél. : " + Phone);
@@ -176,6 +183,14 @@ namespace BrabeVex {
             /// Affiche l'email.
             /// </summary>
             Email = 8,
+            /// <summary>
+            /// Affiche la rue.
+            /// </summary>
+            Street = 16,
+            /// <summary>
+            /// Affiche le code postal et la ville.
+            /// </summary>
+            City = 32,
             /// <summary>
             /// Affiche tout.
             /// </summary>

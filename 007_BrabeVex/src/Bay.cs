@@ -135,8 +135,8 @@ namespace BrabeVex
 			get {
 				foreach(Cell cell in cells.Values)
 				{
-					if(cell.NeedLeftTie && cell.LeftTie == TieType.None) return false;
-					if(cell.NeedRightTie && cell.RightTie == TieType.None) return false;
+					if(cell.NeedLeftTie && cell.LeftTie == Tie.None) return false;
+					if(cell.NeedRightTie && cell.RightTie == Tie.None) return false;
 				}
 				return true;
 			}

@@ -357,8 +357,8 @@ namespace BrabeVex {
                             }
                             buildSolution += rangeWeight;
                             break;
-                        case BoardType.Indexed:
-                        case BoardType.Tilteable:
+                        case BoardType.LadderLeft:
+                        case BoardType.LadderRight:
                             if (Scaffolding.Width.Meter == decimal.One) {
                                 Part partKmcIndexed = new Part(Scaffolding.GetFullPartName("KMC", kvp.Value.Width.Meter));
                                 rangeWeight = partKmcIndexed.Weight / 2;
@@ -397,7 +397,7 @@ namespace BrabeVex {
                             break;
                     }
 
-                    if (cell.GetCrossBraceType(side) != CrossBraceTypes.None) {
+                    if (cell.GetCrossBraceType(side) != CrossBraceType.None) {
                         switch (cell.AcceptCrossBrace(side)) {
                             case AcceptCrossBraceEnum.Kdv:
                                 Part tubeDiagPart = new Part(Scaffolding.GetFullPartName("KDV", kvp.Value.Width.Meter));
@@ -669,7 +669,7 @@ namespace BrabeVex {
             if (Scaffolding == null)
                 throw new ApplicationException("Pour pouvoir établir la liste de matériel, la file doit être liée à un échafaudage.");
             BrabeVex.PartsListServices.PartsList partsList = new BrabeVex.PartsListServices.PartsList();
-            if (scaffolding.SoleBoardType == SoleBoardTypeEnum.None) {
+            if (scaffolding.SoleBoardType == Scaffolding.SoleBoardTypes.AMX1) {
                 partsList.AddPart("AMX1");
             } else {
                 partsList.AddPartsWithoutName(string.Format(BrabeVexStrings.SoleBoardNotSupplied, scaffolding.SoleBoardHeight.Centimeter), 1m);

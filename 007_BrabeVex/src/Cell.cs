@@ -10,7 +10,6 @@ namespace BrabeVex {
 	using SlimDX;
 	using BrabeVex;
 	using BrabeVex.Geometry.Double;
-	using BrabeVex.ComponentModel;
 	using BrabeVex.PartsListServices;
 
 	[Serializable()]
@@ -249,11 +248,11 @@ namespace BrabeVex {
 				InvalidatePartsList();
 				MarkProjectAsModified();
 
-				// Street cross brace here uses Toe when the bay index is a multiple of 10 and
-				// ShortMandrel otherwise, which is the reverse of PlaceCrossBraces. A cell can
+				// Street cross brace here uses LeftBottomToRightTop when the bay index is a multiple
+				// of 10 and LeftTopToRightBottom otherwise, the reverse of PlaceCrossBraces. A cell can
 				// therefore end up with a different brace depending on which path set it last.
 				if (bay != null && NeedCrossBrace)
-					crossBraceStreet = (bay.Index % 10) == 0 ? CrossBraceType.Toe : CrossBraceType.ShortMandrel;
+					crossBraceStreet = (bay.Index % 10) == 0 ? CrossBraceType.LeftBottomToRightTop : CrossBraceType.LeftTopToRightBottom;
 				else
 					crossBraceStreet = CrossBraceType.None;
 
@@ -825,11 +824,11 @@ namespace BrabeVex {
 
 
 		public void PlaceCrossBraces() {
-			// Bays whose index is a multiple of 10 get ShortMandrel here and the others Toe, the
-			// opposite of the assignment in the ConsoleStreet setter. The field is written
+			// Bays whose index is a multiple of 10 get LeftTopToRightBottom here and the others
+			// LeftBottomToRightTop, the opposite of the assignment in the ConsoleStreet setter. The field is written
 			// directly, so no parts list invalidation or modified flag follows from this call.
 			if (NeedCrossBrace)
-				crossBraceStreet = (bay.Index % 10) == 0 ? CrossBraceType.ShortMandrel : CrossBraceType.Toe;
+				crossBraceStreet = (bay.Index % 10) == 0 ? CrossBraceType.LeftTopToRightBottom : CrossBraceType.LeftBottomToRightTop;
 			else
 				this.crossBraceStreet = CrossBraceType.None;
 
@@ -887,8 +886,8 @@ namespace BrabeVex {
 			}
 		}
 		public void PlaceTies() {
-			LeftTie = NeedLeftTie ? Tie.All : Tie.None;
-			RightTie = NeedRightTie ? Tie.All : Tie.None;
+			LeftTie = NeedLeftTie ? Tie.Tube : Tie.None;
+			RightTie = NeedRightTie ? Tie.Tube : Tie.None;
 			MarkProjectAsModified();
 		}
 
@@ -939,7 +938,7 @@ namespace BrabeVex {
 				boardType = BoardType.LadderRight;
 			else
 				boardType = FindBottomLevelLadderSide() == Side.Left ? BoardType.LadderRight : BoardType.LadderLeft;
-
+			InvalidatePartsList();
 		}
 		
 		public override void InvalidatePartsList() {

@@ -16,7 +16,7 @@ namespace BrabeVex
         private decimal price;
         private decimal priceForRent;
         private string shortDescription;
-        private Types type;
+        private Types type = Types.FromCatalog;
         private decimal weight;
         private string name;
 
@@ -54,7 +54,7 @@ namespace BrabeVex
         #region Enumerations
 
         /// <summary>
-        /// The unset value of the field is Unknown (the first member), not FromCatalog.
+        /// The unset value of the field is FromCatalog, the same as the XML default.
         /// </summary>
         public enum Types
         {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using Welrotix.Lib20.ObjectModel.Serialization;
 using BrabeVex.PartsListServices;
 
 namespace BrabeVex
@@ -15,7 +14,7 @@ namespace BrabeVex
 
         private bool businessProposal;
 
-        private string md5CatalogFile;
+        private string md5CatalogFile = "";
 
         private string delay;
 
@@ -592,7 +591,7 @@ namespace BrabeVex
                         {
                             // Catalog rows that no section produces any more are removed; rows
                             // from any other source are kept.
-                            if( row.Source == Origin.Catalog && list.FindRowByPartName(row.Name) == null )
+                            if( row.Source == PartsListRow.Sources.Catalog && list.FindRowByPartName(row.Name) == null )
                                 array.Add(row);                                
                         }
                         // Removal happens in a second pass so the list is not changed while it is
@@ -607,7 +606,7 @@ namespace BrabeVex
                                 // Keep the user's adjustment. If the old computed quantity was 10,
                                 // the override 12 and the new quantity 15, the override becomes
                                 // 17.
-                                if (row5.QuantityIsOverrided)
+                                if (row5.QuantityIsOverriden)
                                 {
                                     decimal quantity = row4.Quantity;
                                     quantity += row5.OverridenQuantity - row5.Quantity;

@@ -419,8 +419,8 @@ namespace BrabeVex
 
 					cylinder.OnChange += new Cylinder.ChangeEventHandler(_cylinder_OnChange);
 
-					// handle FirstLevelZ changes
-					PlaceBoardsAndLadders();
+					// handle FirstLevelZ changes (not while a file is read: the project is not set yet)
+					if (Project != null) PlaceBoardsAndLadders();
 
 					foreach (BaySide bs in BaysSides)
 					{
@@ -666,15 +666,15 @@ namespace BrabeVex
 					return;
 				}
 
-				// The Class 6 check looks at the type before the change, so only leaving a Metrix
-				// H or Metrix 70 type is refused. It also applies only when a Project is attached.
-				if (type == EquipmentTypeEnum.MetrixH || type == EquipmentTypeEnum.Metrix70)
+				// Metrix H and Metrix 70 are refused under Class 6. The check applies only when a
+				// Project is attached.
+				if (value == EquipmentTypeEnum.MetrixH || value == EquipmentTypeEnum.Metrix70)
 				{
 					if (Project != null)
 					{
 						if (WorkClass == WorkClassEnum.Class6)
 						{
-							throw new ApplicationException("Les matériels Métrix H et Métrix 70 ne supportent pas la classe 6.");
+							throw new Exceptions.ClassNotSupportedException("Les matériels Métrix H et Métrix 70 ne supportent pas la classe 6.");
 						}
 					}
 				}
@@ -810,7 +810,7 @@ namespace BrabeVex
 			}
 			catch (FloorTooHighException ex)
 			{
-				MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(ex.Message, System.Windows.Forms.Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
 

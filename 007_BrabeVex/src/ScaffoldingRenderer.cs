@@ -13,6 +13,7 @@ using BrabeVex.GraphicsSystem;
 using BrabeVex.GraphicsSystem.SlimDX.Components.Primitives;
 using Point3dF = BrabeVex.Geometry.Float.Point3dF;
 using MathExtension = BrabeVex.Geometry.Float.MathExtension;
+using ComponentOccurrence = BrabeVex.GraphicsSystem.SlimDX.ComponentOccurrence;
 
 namespace BrabeVex
 {
@@ -873,7 +874,7 @@ namespace BrabeVex
 
 		protected void DrawSoleBoards(float x)
 		{
-			if (scaffolding.SoleBoardType == SoleBoardTypeEnum.Fourniture)
+			if (scaffolding.SoleBoardType == Scaffolding.SoleBoardTypes.AMX1)
 			{
 				target.InsertComponent("AMX1", new Point3dF(x, 0, 0.08f));
 				target.InsertComponent("AMX1", new Point3dF(x, (float)-scaffolding.Width.Meter, 0.08f));

@@ -75,7 +75,7 @@ namespace BrabeVex.Commands
 
         private void dgvParts_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
         {
-            if (projectType == ProjectType.ProjectC) return;
+            if (projectType == ProjectType.PartsList) return;
             // Get Row
             if (e.RowIndex == -1) return;
             DataGridViewRow row = dgvParts.Rows[e.RowIndex];

@@ -94,9 +94,9 @@ namespace BrabeVex.Commands
 
                 // Fronts (poteaux extérieurs)
                 {
-                    // VellavoStageFixe scaffoldings get a front at -1.0, all others at -0.7; the
+                    // Metrix100 (1 m wide) scaffoldings get a front at -1.0, all others at -0.7; the
                     // second front is always 0.
-                    double firstScaffoldingFront = scaffolding.Type == EquipmentTypeEnum.VellavoStageFixe ? -1.0 : -0.7;
+                    double firstScaffoldingFront = scaffolding.Type == EquipmentTypeEnum.Metrix100 ? -1.0 : -0.7;
 
                     string[] frontsStrings = new string[] { firstScaffoldingFront.ToString( CultureInfo.InvariantCulture ), "0" };
                     writer.WriteLine( string.Join( " ", frontsStrings ) );

@@ -231,7 +231,7 @@ namespace BrabeVex.CopyProtectionServices
                 {
                     // This Application is not System.Windows.Forms.Application, which this file
                     // always names in full.
-                    Application.SaveAuthCode(authorizationCode);
+                    BrabeVex.Application.SaveAuthCode(authorizationCode);
                     Close();
                     registrationOk = true;
                 }
@@ -252,7 +252,7 @@ namespace BrabeVex.CopyProtectionServices
                     switch (noInternetForm.ShowDialog())
                     {
                         case DialogResult.OK:
-                            Application.SaveAuthCode(noInternetForm.AuthCode);
+                            BrabeVex.Application.SaveAuthCode(noInternetForm.AuthCode);
                             registrationOk = true;
                             Close();
                             break;

@@ -62,19 +62,19 @@ namespace BrabeVex.CopyProtectionServices {
     private void btRegister_Click(object sender, EventArgs e) {
       // Whitespace-only input passes this check.
       if (String.IsNullOrEmpty(tbPerson.Text)) {
-        MessageBox.Show(BrabeVexStrings.InputYourName, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(BrabeVexStrings.InputYourName, System.Windows.Forms.Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         tbPerson.Focus();
         return;
       }
 
       if (String.IsNullOrEmpty(tbEmail.Text)) {
-        MessageBox.Show(BrabeVexStrings.InputYourEMail, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(BrabeVexStrings.InputYourEMail, System.Windows.Forms.Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         tbEmail.SelectAll();
         return;
       }
 
       if (!BrabeVex.Validate.IsEmail(tbEmail.Text)) {
-        MessageBox.Show(String.Format(BrabeVexStrings.InvalidEMailAddress, tbEmail.Text), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(String.Format(BrabeVexStrings.InvalidEMailAddress, tbEmail.Text), System.Windows.Forms.Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         tbEmail.SelectAll();
         return;
       }
@@ -84,7 +84,7 @@ namespace BrabeVex.CopyProtectionServices {
       UseWaitCursor = true;
       ((Control)sender).Enabled = false;
       // Lets the wait cursor and the disabled button repaint before the blocking send.
-      Application.DoEvents();
+      System.Windows.Forms.Application.DoEvents();
       try {
         var message = SoftwareRegistration.SendAuthCodeRequest(tbPerson.Text, tbEmail.Text, tbOrganization.Text);
         // Only the exact reply "OK" counts as success; any other text is shown to the user as the
@@ -93,12 +93,12 @@ namespace BrabeVex.CopyProtectionServices {
           Messages.Info(String.Format(BrabeVexStrings.RequestSent, tbEmail.Text));
         }
         else {
-          Messages.Error(message, Application.ProductName);
+          Messages.Error(message, System.Windows.Forms.Application.ProductName);
         }
       }
       catch(Exception x) {
         Trace.WriteLine(x);
-        Messages.Error("L'envoi de la demande a échoué avec le message suivant.\n\n" + x.Message, Application.ProductName);
+        Messages.Error("L'envoi de la demande a échoué avec le message suivant.\n\n" + x.Message, System.Windows.Forms.Application.ProductName);
       }
       finally {
         ((Control)sender).Enabled = true;

@@ -1,5 +1,5 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using BrabeVex.Documents;
 using BrabeVex.PartsListTable;
 using Welrotix.UnitsOfMeasure;
@@ -18,13 +18,13 @@ namespace BrabeVex.LetterServices
     {
         protected Project project;
 
-        public MigraDoc.DocumentObjectModel.Document MakeDoc()
+        public MigraDocCore.DocumentObjectModel.Document MakeDoc()
         {
             // The project is read here, before DefineContentSection runs, because that override
             // reads this field; calling it earlier would find the field unset.
             this.project = Application.ProjectManager.ActiveProject;
 
-            migraDocDocument = new MigraDoc.DocumentObjectModel.Document();
+            migraDocDocument = new MigraDocCore.DocumentObjectModel.Document();
 
             // The "75mm" value is passed to the shared page setup; the header paragraph added
             // later gets its own 50mm space before.
@@ -66,14 +66,14 @@ namespace BrabeVex.LetterServices
 
                 HeaderTable.Rows.Height = "25mm";
                 Row row = HeaderTable.AddRow();
-                row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Top;
+                row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
 
                 var siteAddress = new StringBuilder();
                 siteAddress.AppendLine(BrabeVexStrings.SiteAdress);
                 siteAddress.AppendLine("");
                 // A missing site address gives an empty line rather than an exception, so the box
                 // still prints with its title.
-                var address = project.SiteAddress != null ? project.SiteAddress.ToString((Address.Options.Left | Address.Options.BR)) : "";
+                var address = project.SiteAddress != null ? project.SiteAddress.ToString((Address.Options.MailingAddress)) : "";
                 siteAddress.AppendLine(address);
 
                 row.Cells[0].AddParagraph(siteAddress.ToString());
@@ -82,9 +82,9 @@ namespace BrabeVex.LetterServices
                 var vellavoSiteAddress = new StringBuilder();
                 // The company is written twice: once on one line as a name, then in full as a
                 // left-aligned block with line breaks.
-                var companyName = project.UserCompany != null ? project.UserCompany.ToString(Address.Options.OneLine) : "";
+                var companyName = project.UserCompany != null ? project.UserCompany.ToString(Address.Options.Name) : "";
                 vellavoSiteAddress.AppendLine(companyName);
-                var companyAddress = project.UserCompany != null ? project.UserCompany.ToString((Address.Options.Left | Address.Options.BR)) : "";
+                var companyAddress = project.UserCompany != null ? project.UserCompany.ToString((Address.Options.MailingAddress)) : "";
                 vellavoSiteAddress.AppendLine(companyAddress);
 
                 row.Cells[2].AddParagraph(vellavoSiteAddress.ToString());

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Text;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
 using BrabeVex.Documents;
 using BrabeVex.PartsListTable;
 
@@ -12,19 +12,19 @@ namespace BrabeVex.PartsListServices
     /// Builds the materials list document: an address block for site, user company and installation
     /// company, then the parts table with prices.
     /// </summary>
-    class MaterialList : Document
+    class MaterialList : Documents.Document
     {
         protected Project project;
 
         // Make list of material
-        public Document MakeDoc()
+        public MigraDocCore.DocumentObjectModel.Document MakeDoc()
         {
             // Retrieves project
             project = Application.ProjectManager.ActiveProject;
 
             // Starts a new document on every call, so the document from any earlier call stays
             // unchanged.
-            migraDocDocument = new Document();
+            migraDocDocument = new MigraDocCore.DocumentObjectModel.Document();
 
             // Set page layout
             DefaultPageSetup(BrabeVexStrings.PartsListPageTitle,
@@ -72,7 +72,7 @@ namespace BrabeVex.PartsListServices
             addr_site.AppendLine("");
             // A missing project or address leaves the block's heading with blank lines under it
             // instead of failing.
-            string tempString = ((project != null && project.SiteAddress != null) ? project.SiteAddress.ToString(Address.Options.MultiLine) : "");
+            string tempString = ((project != null && project.SiteAddress != null) ? project.SiteAddress.ToString(Address.Options.MailingAddress) : "");
             addr_site.AppendLine(tempString);
 
             row2.Cells[0].AddParagraph(addr_site.ToString());
@@ -83,7 +83,7 @@ namespace BrabeVex.PartsListServices
             // For both companies the city line comes first, then the full multi-line address.
             string tempString1 = ((project != null && project.UserCompany != null) ? project.UserCompany.ToString(Address.Options.City) : "");
             addr_user.AppendLine(tempString1);
-            string tempString2 = ((project != null && project.UserCompany != null) ? project.UserCompany.ToString(Address.Options.MultiLine) : "");
+            string tempString2 = ((project != null && project.UserCompany != null) ? project.UserCompany.ToString(Address.Options.MailingAddress) : "");
             addr_user.AppendLine(tempString2);
 
             row2.Cells[2].AddParagraph(addr_user.ToString());
@@ -93,7 +93,7 @@ namespace BrabeVex.PartsListServices
             addr_install.AppendLine("");
             string tempString3 = ((project != null && project.InstallCompany != null) ? project.InstallCompany.ToString(Address.Options.City) : "");
             addr_install.AppendLine(tempString3);
-            string tempString4 = ((project != null && project.InstallCompany != null) ? project.InstallCompany.ToString(Address.Options.MultiLine) : "");
+            string tempString4 = ((project != null && project.InstallCompany != null) ? project.InstallCompany.ToString(Address.Options.MailingAddress) : "");
             addr_install.AppendLine(tempString4);
 
             row2.Cells[4].AddParagraph(addr_install.ToString());
@@ -117,7 +117,7 @@ namespace BrabeVex.PartsListServices
             Paragraph titleHeader = section.Headers.Primary.AddParagraph();
             titleHeader.Format.Alignment = ParagraphAlignment.Right;
             titleHeader.AddFormattedText(BrabeVexStrings.LetterMaterialList, "DocumentTitle");
-            titleHeader.Format.SpaceAfter = new Unit("5mm");
+            titleHeader.Format.SpaceAfter = (Unit)"5mm";
 
             Paragraph paraCoreInfo = section.Headers.Primary.AddParagraph();
             paraCoreInfo.Format.Alignment = ParagraphAlignment.Left;

@@ -2,9 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.Rendering;
-using PdfSharp.Drawing;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Drawing;
 using BrabeVex.Documents;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Resources;
@@ -13,7 +13,7 @@ namespace BrabeVex.PartsListServices
 {
     public class PartsListWindow : MigraDocPreviewForm
     {
-        private Document doc;
+        private MigraDocCore.DocumentObjectModel.Document doc;
 
         /// <summary>
         /// Required designer variable.
@@ -29,7 +29,7 @@ namespace BrabeVex.PartsListServices
         /// -1 forces a build on the first update.
         /// </summary>
         private int partsListRevision = -1;
-        public PartsListWindow(Document doc)
+        public PartsListWindow(MigraDocCore.DocumentObjectModel.Document doc)
             : base(doc)
         {
             InitializeComponent();
@@ -108,7 +108,7 @@ namespace BrabeVex.PartsListServices
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(681, 692);
             this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(((WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft)
-                        | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight)));
+                        | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight | WeifenLuo.WinFormsUI.Docking.DockAreas.Document)));
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "PartsListWindow";
             this.Text = "PartsListForm";

@@ -1,7 +1,7 @@
 using System;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Shapes;
 using BrabeVex.PartsListServices;
 
 namespace BrabeVex.PartsListTable
@@ -153,7 +153,7 @@ namespace BrabeVex.PartsListTable
                 {
                     // Sale projects show the sale price; any other funding shows the rental price.
                     row3.Cells[3].AddParagraph(
-                        ((project.Funding == ProjectFunding.Sale) ?
+                        ((project.Funding == ProjectFunding.Sell) ?
                         partRow.Price : partRow.PriceForRent).ToString("###,##0.00 €"));
                     row3.Cells[3].Format.Alignment = ParagraphAlignment.Right;
                     row3.Cells[3].VerticalAlignment = VerticalAlignment.Center;
@@ -161,7 +161,7 @@ namespace BrabeVex.PartsListTable
                     row3.Cells[4].Format.Alignment = ParagraphAlignment.Right;
                     row3.Cells[4].VerticalAlignment = VerticalAlignment.Center;
                     row3.Cells[5].AddParagraph(
-                        ((project.Funding == ProjectFunding.Sale) ?
+                        ((project.Funding == ProjectFunding.Sell) ?
                         partRow.TotalPrice : partRow.TotalPriceForRent).ToString("###,##0.00 €"));
                     row3.Cells[5].Format.Alignment = ParagraphAlignment.Right;
                     row3.Cells[5].VerticalAlignment = VerticalAlignment.Center;
@@ -204,7 +204,7 @@ namespace BrabeVex.PartsListTable
                 row.Cells[3].MergeRight = 2;
                 row.Cells[3].AddParagraph(
                     (TotalPriceParts.HasValue ? TotalPriceParts.Value :
-                    ((project.Funding == ProjectFunding.Sale) ?
+                    ((project.Funding == ProjectFunding.Sell) ?
                     project.PartsList.TotalPrice : project.PartsList.TotalPriceForRent)).ToString("###,##0.00 €"));
                 row.Cells[3].Format.Alignment = ParagraphAlignment.Right;
                 row.Cells[3].VerticalAlignment = VerticalAlignment.Center;

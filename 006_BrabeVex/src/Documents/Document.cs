@@ -1,9 +1,12 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.MigraDoc.DocumentObjectModel.Shapes;
+using PdfSharpCore.Utils;
+using SixLabors.ImageSharp.PixelFormats;
 
 //------------------------------------------------------------------------------
 
@@ -16,14 +19,14 @@ namespace BrabeVex.Documents
 	public abstract class Document
 	{
 		protected Section section;
-		protected MigraDoc.DocumentObjectModel.Document migraDocDocument;
+		protected MigraDocCore.DocumentObjectModel.Document migraDocDocument;
 
 		//----------------------------------------------------------------------
 
 		public void DefaultPageSetup( string title, string author, string topMargin )
 		{
 			// Default document information
-			migraDocDocument.Info.Author = author + " (" + Application.ProductName + ")";
+			migraDocDocument.Info.Author = author + " (" + System.Windows.Forms.Application.ProductName + ")";
 			migraDocDocument.Info.Title = title;
 
 			// Default page setup
@@ -51,8 +54,10 @@ namespace BrabeVex.Documents
 
 			// The logo is read from Resources under the startup folder, so the file must be there
 			// when the document renders.
-			var path = Path.Combine( Application.StartupPath + @"\Resources\", "BelvozaLogo.png" );
-			var belvozaLogo = section.Headers.Primary.AddImage( path );
+			var path = Path.Combine( System.Windows.Forms.Application.StartupPath, "Resources", "BelvozaLogo.png" );
+			if( ImageSource.ImageSourceImpl == null )
+				ImageSource.ImageSourceImpl = new ImageSharpImageSource<Rgba32>();
+			var belvozaLogo = section.Headers.Primary.AddImage( ImageSource.FromFile( path ) );
 			// Height follows from the 47 mm width through the locked aspect ratio.
 			belvozaLogo.Width = "47mm";
 			belvozaLogo.LockAspectRatio = true;
@@ -122,7 +127,7 @@ namespace BrabeVex.Documents
 
 			// A 0.2 cm indent keeps table cell text off the cell edge.
 			migraDocDocument.Styles.AddStyle( "Table", "Normal" ).ParagraphFormat.LeftIndent =
-				MigraDoc.DocumentObjectModel.Unit.FromCentimeter( 0.2 );
+				MigraDocCore.DocumentObjectModel.Unit.FromCentimeter( 0.2 );
 		}
 	}
 }

@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using MigraDoc.DocumentObjectModel.IO;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel.IO;
+using MigraDocCore.Rendering;
 using MigraDoc.Rendering.Forms;
 
 namespace BrabeVex.Documents
@@ -19,7 +19,7 @@ namespace BrabeVex.Documents
 			InitializeComponent();
 		}
 
-		public MigraDocPreviewForm( MigraDoc.DocumentObjectModel.Document doc )
+		public MigraDocPreviewForm( MigraDocCore.DocumentObjectModel.Document doc )
 		{
 			InitializeComponent();
 
@@ -76,13 +76,13 @@ namespace BrabeVex.Documents
 		}
 
 		/// <summary>
-		/// The preview shows a DDL copy of doc, so later edits to doc appear only after another
+		/// The preview shows a copy of doc, so later edits to doc appear only after another
 		/// call.
 		/// </summary>
-		public void WriteContent( MigraDoc.DocumentObjectModel.Document doc )
+		public void WriteContent( MigraDocCore.DocumentObjectModel.Document doc )
 		{
-			// Print MigraDoc.DocumentObjectModel to DDL string
-			documentPreview.Ddl = DdlWriter.WriteToString( doc );
+			// A copy is shown: MigraDocCore's DDL text drops the images, so the document is cloned
+			documentPreview.Document = doc.Clone();
 
 			// Print pdf document to MigraDoc.Rendering.DocumentRenderer
 			var pdfRenderer = new PdfDocumentRenderer

@@ -1,6 +1,4 @@
 using System;
-using UoM;
-using UoM.unit;
 
 namespace BrabeVex.Geometry
 {

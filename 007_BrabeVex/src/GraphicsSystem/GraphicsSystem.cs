@@ -516,12 +516,12 @@ namespace BrabeVex.GraphicsSystem.SlimDX
         {
             get
             {
-                // Only the two corners are transformed; under rotation the result is not the true
-                // bounds, and min may exceed max.
-                return new BoundingBox(
+                // Only the two corners are transformed, so the box is exact for turns by multiples
+                // of a right angle only; FromPoints keeps min below max.
+                return BoundingBox.FromPoints(new[] {
                     Vector3.TransformCoordinate(Definition.BoundingBox.Minimum, Transformation),
                     Vector3.TransformCoordinate(Definition.BoundingBox.Maximum, Transformation)
-                    );
+                    });
             }
         }
 
@@ -623,7 +623,7 @@ namespace BrabeVex.GraphicsSystem.SlimDX
                 var surface = newTexture.Texture.GetSurfaceLevel(0);
                 // If the scene cannot begin, the texture is still cached and returned, with
                 // undefined content.
-                if (renderTexture.BeginScene(surface, new Viewport(0, 0, textRectangle.Width, textRectangle.Height)).IsSuccess)
+                if (renderTexture.BeginScene(surface, new global::SlimDX.Direct3D9.Viewport(0, 0, textRectangle.Width, textRectangle.Height)).IsSuccess)
                 {
                     d3DDevice.Clear(ClearFlags.Target, (Color4)backgroundColor, 1.0f, 0);
                     using (var textSprite = new Sprite(d3DDevice))

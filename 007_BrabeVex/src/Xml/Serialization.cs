@@ -49,7 +49,7 @@ namespace BrabeVex.Xml
                 // Attributes must be read before Read moves the reader off the Item element.
                 if (IsAttributable(typeof(K)))
                 {
-                    key = (K)Convert.ChangeType(reader.GetAttribute(KeyName), typeof(K));
+                    key = (K)System.Convert.ChangeType(reader.GetAttribute(KeyName), typeof(K));
                     // When the value is nested, this step enters the Item element; when both are
                     // attributes, the Read after the value leaves it instead.
                     if (!IsAttributable(typeof(V)))
@@ -65,7 +65,7 @@ namespace BrabeVex.Xml
                 V value;
                 if (IsAttributable(typeof(V)))
                 {
-                    value = (V)Convert.ChangeType(reader.GetAttribute(ValueName), typeof(V));
+                    value = (V)System.Convert.ChangeType(reader.GetAttribute(ValueName), typeof(V));
                     reader.Read();
                 }
                 else
@@ -109,7 +109,7 @@ namespace BrabeVex.Xml
                 }
                 V value = sortedList[k];
                 if (IsAttributable(typeof(V)))
-                    writer.WriteAttributeString(ValueName, Convert.ToString(value));
+                    writer.WriteAttributeString(ValueName, System.Convert.ToString(value));
                 else
                     vSerializer.Serialize(writer, value);
                 writer.WriteEndElement();

@@ -127,9 +127,10 @@ namespace BrabeVex.GraphicsSystem.Control
                     EnableAutoDepthStencil = true
                 };
                 device = new Device(Handle, presentParams, useHardwareVertexProcessing);
-                displayList = new DisplayList();
+                displayList = new DisplayList(device);
                 viewport = new Viewport(Width, Height)
                 {
+                    DisplayList = displayList,
                     Camera = {Distance = cameraDistance},
                     BackgroundColor = BackColor,
                     Perspective = perspective,

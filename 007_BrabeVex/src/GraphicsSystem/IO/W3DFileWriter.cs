@@ -49,7 +49,7 @@ namespace BrabeVex.GraphicsSystem.IO
         public void AddFace(Point3dF p1, Point3dF p2, Point3dF p3, System.Drawing.Color color)
         {
             int indexColor = AddColor(color);
-            Dictionary<int, List<Point3dF>> trianglesDictionary = lists[(int)BlockType.TriangleList];
+            Dictionary<int, List<Point3dF>> trianglesDictionary = lists[(int)BlockType.FaceList];
             if (!trianglesDictionary.ContainsKey(indexColor))
             {
                 trianglesDictionary.Add(indexColor, new List<Point3dF>());
@@ -141,7 +141,7 @@ namespace BrabeVex.GraphicsSystem.IO
                 if (!found)
                 {
                     indexedVertices.Add(point);
-                    indexes[i] = Convert.ToInt16(indexedVertices.Count - 1);
+                    indexes[i] = System.Convert.ToInt16(indexedVertices.Count - 1);
                 }
             }
         }
@@ -204,7 +204,7 @@ namespace BrabeVex.GraphicsSystem.IO
                 if (!found)
                 {
                     indexedPoints.Add(point);
-                    indexes[i] = Convert.ToInt16(indexedPoints.Count - 1);
+                    indexes[i] = System.Convert.ToInt16(indexedPoints.Count - 1);
                 }
             }
         }
@@ -251,7 +251,7 @@ namespace BrabeVex.GraphicsSystem.IO
                     if (mesh.Faces.Count > 0)
                     {
                         // Written as a triangle list block.
-                        bw.Write((byte)BlockType.TriangleList);
+                        bw.Write((byte)BlockType.FaceList);
                         Point3dF[] vertices = new Point3dF[mesh.Faces.Count * 3];
                         for (int iFace = 0; iFace < mesh.Faces.Count; ++iFace)
                         {
@@ -265,7 +265,7 @@ namespace BrabeVex.GraphicsSystem.IO
                     if (mesh.SmoothFaces.Count > 0)
                     {
                         // Written as a smooth triangle list block.
-                        bw.Write((byte)BlockType.SmoothTriangleList);
+                        bw.Write((byte)BlockType.SmoothFaceList);
                         Primitives.SmoothVertex[] vertices
                             = new Primitives.SmoothVertex[mesh.SmoothFaces.Count * 3];
                         for (int iFace = 0; iFace < mesh.SmoothFaces.Count; ++iFace)
@@ -279,7 +279,7 @@ namespace BrabeVex.GraphicsSystem.IO
                 }
                 // Written after the mesh list, and WriteComponentDefinition writes a second end
                 // marker after that.
-                bw.Write((byte)BlockType.EndOfFile);
+                bw.Write((byte)BlockType.End);
             }
         }
 
@@ -340,7 +340,7 @@ namespace BrabeVex.GraphicsSystem.IO
             WriteBodyComponentDefinition(compDef);
 
             // On termine la définition du composant
-            bw.Write((byte)BlockType.EndOfFile);
+            bw.Write((byte)BlockType.End);
         }
 
         protected void WriteBoundingBox()

@@ -33,6 +33,8 @@ namespace BrabeVex.GraphicsSystem.SlimDX
         private VertexBuffer positionColoredVertexBuffer = null;
 
         public LayerDictionary Layers { get; } = new LayerDictionary();
+        public IList<Line> Lines => lines.AsReadOnly();
+        public IList<BillboardText> Texts => texts.AsReadOnly();
         public DisplayList(Device device)
         {
             this.Device = device;

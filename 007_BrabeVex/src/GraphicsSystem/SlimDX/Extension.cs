@@ -16,7 +16,7 @@ namespace BrabeVex.GraphicsSystem.SlimDX
             return (float)Math.Acos(Vector3.Dot(Vector3.Normalize(v1), Vector3.Normalize(v2)));
         }
 
-        public static Vector3 ToVector3(Point3dF point3d)
+        public static Vector3 ToVector3(this Point3dF point3d)
         {
             return new Vector3(point3d.X, point3d.Y, point3d.Z);
         }

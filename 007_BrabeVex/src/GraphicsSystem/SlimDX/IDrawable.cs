@@ -1,5 +1,4 @@
 using SlimDX.Direct3D9;
-using Color = SlimDX.Color;
 using Device = SlimDX.Direct3D9.Device;
 using Viewport = SlimDX.Direct3D9.Viewport;
 

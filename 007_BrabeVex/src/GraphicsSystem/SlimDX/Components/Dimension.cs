@@ -6,7 +6,7 @@ using System.Globalization;
 
 namespace BrabeVex.GraphicsSystem.SlimDX.Components
 {
-    public class Dimension : BrabeVex.GraphicsSystem.Components.IComponent
+    public class Dimension : IComponent
     {
         private Vector3 end;
         private Vector3 textPosition;

@@ -1,8 +1,5 @@
 using System.Drawing;
-using BrabeVex.GraphicsSystem.IO.DXF;
 using SlimDX;
-using Color = SlimDX.Color;
-using ColorManager = BrabeVex.GraphicsSystem.IO.DXF.ColorManager;
 using Vector3 = SlimDX.Vector3;
 
 namespace BrabeVex.GraphicsSystem.SlimDX.Primitives

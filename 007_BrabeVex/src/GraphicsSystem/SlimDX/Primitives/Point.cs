@@ -1,5 +1,4 @@
 using SlimDX;
-using Color = SlimDX.Color;
 using Vector3 = SlimDX.Vector3;
 
 namespace BrabeVex.GraphicsSystem.SlimDX.Primitives

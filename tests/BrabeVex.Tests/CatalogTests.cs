@@ -1,0 +1,233 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BrabeVex.Properties;
+using SpreadsheetLight;
+using Xunit;
+
+namespace BrabeVex.Tests
+{
+	/// <summary>
+	/// The shipped catalog.xml as the user's catalogue (under a temporary XDG_DATA_HOME), loaded by
+	/// Program itself; everything is put back on Dispose.
+	/// </summary>
+	internal sealed class TestCatalogue : IDisposable
+	{
+		private static readonly FieldInfo CatalogField = typeof(Program).GetField("catalog", BindingFlags.NonPublic | BindingFlags.Static);
+		private readonly string oldXdg = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+		private readonly object oldCatalog = CatalogField.GetValue(null);
+		private readonly Part.LoadDataDelegate oldLoadData = Part.LoadData;
+		private readonly string oldMd5 = Settings.Default.MD5CatalogFile;
+		public readonly string Folder = Path.Combine(Path.GetTempPath(), "BrabeVexCatalog" + Guid.NewGuid().ToString("N"));
+		public readonly string UserFile;
+
+		public TestCatalogue()
+		{
+			Environment.SetEnvironmentVariable("XDG_DATA_HOME", Folder);
+			UserFile = Path.Combine(Folder, typeof(Program).Assembly.GetCustomAttribute<AssemblyCompanyAttribute>().Company, typeof(Program).Assembly.GetCustomAttribute<AssemblyProductAttribute>().Product, "catalog.xml");
+			Directory.CreateDirectory(Path.GetDirectoryName(UserFile));
+			File.Copy(ShippedCatalog(), UserFile);
+			CatalogField.SetValue(null, null);
+			Assert.NotEmpty(Program.Catalog.Catalog.Rows);
+		}
+
+		private static string ShippedCatalog()
+		{
+			for (var dir = new DirectoryInfo(Path.GetDirectoryName(typeof(Program).Assembly.Location)); dir != null; dir = dir.Parent)
+			{
+				foreach (string candidate in new[] { Path.Combine(dir.FullName, "catalog.xml"), Path.Combine(dir.FullName, "005_BrabeVex", "catalog.xml") })
+					if (File.Exists(candidate))
+						return candidate;
+			}
+			throw new FileNotFoundException("catalog.xml");
+		}
+
+		public void Dispose()
+		{
+			CatalogField.SetValue(null, oldCatalog);
+			Part.LoadData = oldLoadData;
+			Settings.Default.MD5CatalogFile = oldMd5;
+			Environment.SetEnvironmentVariable("XDG_DATA_HOME", oldXdg);
+			Directory.Delete(Folder, true);
+		}
+	}
+
+	/// <summary>
+	/// Runs an action that opens modal windows (Mono): file dialogs get the given file name and are
+	/// confirmed, message boxes are closed and their texts returned.
+	/// </summary>
+	internal static class Ui
+	{
+		public static T Get<T>(object o, string field)
+		{
+			return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+		}
+
+		public static void Call(object o, string method, params object[] args)
+		{
+			o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+		}
+
+		public static List<string> Run(Action action, string fileName = null, Action<Form> onModalForm = null)
+		{
+			var messages = new List<string>();
+			using (var timer = new Timer { Interval = 100 })
+			{
+				timer.Tick += (s, e) => {
+					foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
+					{
+						if (form.GetType().Name == "MessageBoxForm")
+						{
+							FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+							messages.Add(text != null ? (string)text.GetValue(form) : form.Text);
+							form.Close();
+						}
+						else if (form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm" && form.Visible)
+						{
+							form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = fileName;
+							form.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+						}
+						else if (form.Modal && onModalForm != null)
+						{
+							onModalForm(form);
+						}
+					}
+				};
+				timer.Start();
+				try
+				{
+					action();
+				}
+				catch (TargetInvocationException ex) when (ex.InnerException is Win32Exception)
+				{
+					// Process.Start of the exported file: no program to open it on the test machine.
+				}
+			}
+			return messages;
+		}
+	}
+
+	public class CatalogTests : IDisposable
+	{
+		private readonly TestCatalogue catalogue = new TestCatalogue();
+		private readonly CatalogForm form = new CatalogForm();
+
+		public CatalogTests()
+		{
+			Ui.Run(() => form.Show());
+		}
+
+		public void Dispose()
+		{
+			form.Dispose();
+			catalogue.Dispose();
+		}
+
+		private DataTable Table
+		{
+			get { return Program.Catalog.Catalog; }
+		}
+
+		private int FilterByName(string text)
+		{
+			Ui.Get<TextBox>(form, "tbName").Text = text;
+			Ui.Call(form, "Filter");
+			return Ui.Get<BindingSource>(form, "bsCatalog").Count;
+		}
+
+		private string WriteImportWorkbook(params object[][] rows)
+		{
+			string fileName = Path.Combine(catalogue.Folder, "import.xlsx");
+			using (var document = new SLDocument())
+			{
+				document.SetCellValue(1, 1, "Catalogue");
+				document.SetCellValue(2, 1, "Nom");
+				for (int i = 0; i < rows.Length; i++)
+					for (int j = 0; j < rows[i].Length; j++)
+						if (rows[i][j] is double)
+							document.SetCellValue(3 + i, 1 + j, (double)rows[i][j]);
+						else
+							document.SetCellValue(3 + i, 1 + j, (string)rows[i][j]);
+				document.SaveAs(fileName);
+			}
+			return fileName;
+		}
+
+		[Fact]
+		public void NameFilter_KeepsRowsStartingWithTheText_AndAcceptsQuotes()
+		{
+			string name = (string)Table.Rows[0]["name"];
+			string prefix = name.Substring(0, 2);
+			int expected = Table.Rows.Cast<DataRow>().Count(r => ((string)r["name"]).StartsWith(prefix, StringComparison.OrdinalIgnoreCase));
+
+			Assert.Equal(expected, FilterByName(prefix));
+			Assert.Equal(0, FilterByName("O'[*%"));
+			Assert.Equal(Table.Rows.Count, FilterByName(""));
+		}
+
+		[Fact]
+		public void Export_WritesEveryCatalogueRowInSixColumns()
+		{
+			string fileName = Path.Combine(catalogue.Folder, "export.xlsx");
+			Ui.Run(() => Ui.Call(form, "btExport_Click", null, EventArgs.Empty), fileName);
+
+			using (var document = new SLDocument(fileName))
+			{
+				Assert.Equal("Prix location", document.GetCellValueAsString(1, 6));
+				for (int i = 0; i < Table.Rows.Count; i++)
+				{
+					var row = (DatasetCatalog.CatalogRow)Table.Rows[i];
+					Assert.Equal(row.name, document.GetCellValueAsString(2 + i, 1));
+					Assert.Equal(row.description, document.GetCellValueAsString(2 + i, 2));
+					Assert.Equal(row.shortDescription, document.GetCellValueAsString(2 + i, 3));
+					Assert.Equal(row.weight, double.Parse(document.GetCellValueAsString(2 + i, 4), CultureInfo.InvariantCulture));
+					Assert.Equal(row.priceForRent, double.Parse(document.GetCellValueAsString(2 + i, 6), CultureInfo.InvariantCulture));
+				}
+				Assert.Equal("", document.GetCellValueAsString(2 + Table.Rows.Count, 1));
+			}
+		}
+
+		[Fact]
+		public void Import_UpdatesAddsAndRemovesRows_AndRewritesTheUserCatalogue()
+		{
+			string kept = (string)Table.Rows[0]["name"];
+			string fileName = WriteImportWorkbook(
+				new object[] { kept, "plancher modifié", 7.5, 30.25 },
+				new object[] { "ZZNEW", "nouvelle pièce", 1.0, 2.0, 0.5 });
+
+			List<string> messages = Ui.Run(() => Ui.Call(form, "btImport_Click", null, EventArgs.Empty), fileName);
+
+			Assert.Equal(new[] { BrabeVexStrings.ImportEnded }, messages);
+			Assert.Equal(2, Table.Rows.Count);
+			var updated = (DatasetCatalog.CatalogRow)Table.Rows.Find(kept);
+			Assert.Equal("PLANCHER MODIFIÉ", updated.shortDescription);
+			Assert.Equal(7.5, updated.weight);
+			Assert.Equal(30.25, updated.price);
+			Assert.Equal(0.5, ((DatasetCatalog.CatalogRow)Table.Rows.Find("ZZNEW")).priceForRent);
+
+			var written = new DatasetCatalog();
+			written.ReadXml(catalogue.UserFile);
+			Assert.Equal(new[] { kept, "ZZNEW" }, written.Catalog.Rows.Cast<DatasetCatalog.CatalogRow>().Select(r => r.name).OrderBy(n => n, StringComparer.Ordinal));
+			Assert.Equal(Welrotix.Lib.Crypto.GetMd5Hash(fileName), Settings.Default.MD5CatalogFile);
+		}
+
+		[Fact]
+		public void Import_BadWeightCell_IsReported_AndTheUserCatalogueIsNotRewritten()
+		{
+			string before = File.ReadAllText(catalogue.UserFile);
+			string fileName = WriteImportWorkbook(new object[] { (string)Table.Rows[0]["name"], "plancher", "lourd", 30.0 });
+
+			List<string> messages = Ui.Run(() => Ui.Call(form, "btImport_Click", null, EventArgs.Empty), fileName);
+
+			Assert.Single(messages);
+			Assert.Contains("C3", messages[0]);
+			Assert.Equal(before, File.ReadAllText(catalogue.UserFile));
+		}
+	}
+}

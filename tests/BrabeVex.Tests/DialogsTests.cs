@@ -1,0 +1,279 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Mail;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Welrotix.Lib40;
+using Welrotix.Wizard;
+using Xunit;
+
+namespace BrabeVex.Tests
+{
+	public class DialogsTests
+	{
+		const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+		static readonly Type ProgramType = typeof(MainForm).Assembly.GetType("BrabeVex.Program");
+
+		static T Get<T>(object form, string field)
+		{
+			return (T)form.GetType().GetField(field, Any).GetValue(form);
+		}
+
+		// What the framework raises when the user leaves a field or picks in a list.
+		static void Validated(Control c)
+		{
+			typeof(Control).GetMethod("OnValidated", Any).Invoke(c, new object[] { EventArgs.Empty });
+		}
+
+		static void Pick(ComboBox cb, int index)
+		{
+			cb.SelectedIndex = index;
+			typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", Any).Invoke(cb, new object[] { EventArgs.Empty });
+		}
+
+		// Closes a non-modal dialog the way its OK button would.
+		static void Ok(Form form)
+		{
+			form.DialogResult = DialogResult.OK;
+			form.Close();
+		}
+
+		/// <summary>
+		/// Closes every message box shown while it lives and keeps their captions.
+		/// </summary>
+		sealed class MessageBoxCloser : IDisposable
+		{
+			public readonly List<string> Captions = new List<string>();
+			readonly Timer timer = new Timer { Interval = 100 };
+
+			public MessageBoxCloser()
+			{
+				timer.Tick += (s, e) =>
+				{
+					foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+					{
+						Captions.Add(f.Text);
+						f.Close();
+					}
+				};
+				timer.Start();
+			}
+
+			public void Dispose()
+			{
+				timer.Dispose();
+			}
+		}
+
+		[Fact]
+		public void WizardRunPageByPageGivesTheProjectOfItsPages()
+		{
+			using (var boxes = new MessageBoxCloser())
+			using (var form = new ScaffoldingWizardForm(Project.CreateDefaultScaffolding()))
+			{
+				DialogResult result = DialogResult.None;
+				form.FormClosed += (s, e) => result = form.DialogResult;
+				form.Show();
+				var wizard = Get<Wizard>(form, "wizard");
+				Assert.Same(Get<WizardPage>(form, "wpWorkClass"), wizard.Page);
+				Assert.Single(wizard.Pages, p => p.Visible);
+
+				Get<ComboBox>(form, "cbWorkClass").SelectedIndex = 2;
+				wizard.NextPage();
+				Assert.Same(Get<WizardPage>(form, "wpTypeAndRailing"), wizard.Page);
+				Assert.Single(wizard.Pages, p => p.Visible);
+
+				wizard.NextPage();
+				var length = Get<NumericUpDown>(form, "udFacadeLength");
+				length.Value = 10;
+				Validated(length);
+				var height = Get<NumericUpDown>(form, "udFacadeHeight");
+				height.Value = 6;
+				Validated(height);
+				wizard.NextPage();
+
+				int bays = Get<DataGridView>(form, "dgvBays").ColumnCount - 1;
+				wizard.NextPage();
+				int levels = Get<DataGridView>(form, "dgvLevels").RowCount;
+				wizard.NextPage();
+				Pick(Get<ComboBox>(form, "cbConsoleFacade"), 1);
+				wizard.NextPage();
+				Assert.Same(Get<WizardPage>(form, "wpSummary"), wizard.Page);
+				Assert.False(wizard.btTerminate.Visible);
+				wizard.NextPage();
+
+				Assert.Equal(DialogResult.OK, result);
+				Assert.Empty(boxes.Captions);
+				Scaffolding scaffolding = form.Project.Scaffoldings[0];
+				Assert.Equal(WorkClassEnum.Class3, scaffolding.WorkClass);
+				Assert.Equal(EquipmentTypeEnum.MetrixH, scaffolding.Type);
+				Assert.Equal(10m, scaffolding.Frontage.Length.Meter);
+				Assert.Equal(6m, scaffolding.Frontage.Height.Meter);
+				Assert.True(bays > 0);
+				Assert.Equal(bays, scaffolding.Bays.Count);
+				Assert.All(scaffolding.Bays, b => Assert.Equal(levels, b.Cells.Count));
+				Assert.Equal(ConsoleType.Width40, scaffolding.LeftBay.TopCell.ConsoleFrontage);
+			}
+		}
+
+		[Fact]
+		public void WizardTerminateThatIsCancelledKeepsTheWizardOpen()
+		{
+			using (var form = new ScaffoldingWizardForm(Project.CreateDefaultScaffolding()))
+			{
+				form.Show();
+				var wizard = Get<Wizard>(form, "wizard");
+				wizard.CloseFromTerminate += (s, e) => e.Cancel = true;
+				wizard.btTerminate.PerformClick();
+				Assert.True(form.Visible);
+				Assert.False(form.IsDisposed);
+			}
+		}
+
+		[Fact]
+		public void EditCellFormWritesTheChosenConsoleBackOnOk()
+		{
+			Scaffolding scaffolding = Project.CreateDefaultScaffolding().Scaffoldings[0];
+			Cell cell = scaffolding.LeftBay.Cells.Values[1];
+			using (var form = new EditCellForm(cell))
+			{
+				form.Show();
+				Get<ComboBox>(form, "cbConsoleFacade").SelectedIndex = 2;
+				Ok(form);
+			}
+			Assert.Equal(ConsoleType.Width70, cell.ConsoleFrontage);
+		}
+
+		[Fact]
+		public void EditGlobalParamsFormShowsTheModelRefusalOfMetrixHInClass6()
+		{
+			Scaffolding scaffolding = Project.CreateDefaultScaffolding().Scaffoldings[0];
+			scaffolding.WorkClass = WorkClassEnum.Class3;
+			scaffolding.Type = EquipmentTypeEnum.Metrix100;
+			using (var boxes = new MessageBoxCloser())
+			using (var form = new EditGlobalParamsForm(scaffolding))
+			{
+				form.Show();
+				Get<ComboBox>(form, "cbWorkClass").SelectedIndex = 5;
+				Get<ComboBox>(form, "cbEquipmentTypes").SelectedIndex = 0;
+				Ok(form);
+
+				Assert.Equal(new[] { "Erreur" }, boxes.Captions);
+				Assert.True(form.Visible);
+				Assert.Equal(WorkClassEnum.Class3, scaffolding.WorkClass);
+				Assert.Equal(EquipmentTypeEnum.Metrix100, scaffolding.Type);
+			}
+		}
+
+		[Fact]
+		public void AddressAddedInManageModeIsReturnedBySelection()
+		{
+			string file = (string)ProgramType.GetProperty("AddressBookFileName").GetValue(null);
+			byte[] before = File.Exists(file) ? File.ReadAllBytes(file) : null;
+			string name = "Test " + Guid.NewGuid().ToString("N");
+			try
+			{
+				using (var form = new AddressBookForm(AddressBookForm.Mode.Manage))
+				{
+					form.Show();
+					Get<Button>(form, "btAdd").PerformClick();
+					var current = (DataRowView)Get<BindingSource>(form, "bsAddresses").Current;
+					current["name"] = name;
+					current["city"] = "Lyon";
+					Ok(form);
+				}
+				Assert.Contains(name, File.ReadAllText(file));
+
+				using (var form = new AddressBookForm(AddressBookForm.Mode.Selection))
+				{
+					form.Show();
+					var bs = Get<BindingSource>(form, "bsAddresses");
+					bs.Position = bs.Find("name", name);
+					Ok(form);
+					Assert.Equal(name, form.SelectedAddress.Name);
+					Assert.Equal("Lyon", form.SelectedAddress.City);
+				}
+			}
+			finally
+			{
+				if (before == null) File.Delete(file); else File.WriteAllBytes(file, before);
+				ProgramType.GetMethod("InvalidatedAddressBook").Invoke(null, null);
+			}
+		}
+
+		[Fact]
+		public void PrefsFormOkSavesTheSmtpSettingsAndResetsTheSmtpClient()
+		{
+			var settings = (ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("BrabeVex.Properties.Settings").GetProperty("Default").GetValue(null);
+			object server = settings["SmtpServer"], port = settings["SmtpPort"];
+			var smtpClient = ProgramType.GetField("smtpClient", Any);
+			ProgramType.GetProperty("MainForm").SetValue(null, new MainForm());
+			smtpClient.SetValue(null, new SmtpClient());
+			try
+			{
+				using (var form = new PrefsForm())
+				{
+					form.Show();
+					Get<TextBox>(form, "tbSmtp").Text = "localhost";
+					Get<TextBox>(form, "tbPort").Text = "2525";
+					Ok(form);
+				}
+				Assert.Equal("localhost", settings["SmtpServer"]);
+				Assert.Equal(2525, settings["SmtpPort"]);
+				Assert.Null(smtpClient.GetValue(null));
+			}
+			finally
+			{
+				ProgramType.GetProperty("MainForm").SetValue(null, null);
+				settings["SmtpServer"] = server;
+				settings["SmtpPort"] = port;
+				settings.Save();
+			}
+		}
+
+		[Fact]
+		public void SmtpTestReadsTheGreetingOfTheServer()
+		{
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			Task server = Task.Run(() =>
+			{
+				using (TcpClient client = listener.AcceptTcpClient())
+				using (var writer = new StreamWriter(client.GetStream()))
+				using (var reader = new StreamReader(client.GetStream()))
+				{
+					writer.Write("220 localhost ESMTP\r\n");
+					writer.Flush();
+					reader.ReadLine();
+				}
+			});
+			string message;
+			bool ok = SmtpDirect.Test("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, out message);
+			server.Wait(5000);
+			listener.Stop();
+
+			Assert.True(ok);
+			Assert.StartsWith("220", message);
+		}
+
+		[Fact]
+		public void SmtpTestReportsTheErrorOfAClosedPort()
+		{
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+
+			string message;
+			Assert.False(SmtpDirect.Test("127.0.0.1", port, out message));
+			Assert.False(string.IsNullOrEmpty(message));
+		}
+	}
+}

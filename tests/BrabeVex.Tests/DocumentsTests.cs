@@ -1,0 +1,229 @@
+using System;
+using System.Diagnostics;
+using System.Drawing.Printing;
+using System.IO;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using BrabeVex.CalculationsServices;
+using BrabeVex.Documents;
+using BrabeVex.PartsListServices;
+using MigraDoc.Rendering.Printing;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Pdf.IO;
+using Xunit;
+using Document = MigraDocCore.DocumentObjectModel.Document;
+
+namespace BrabeVex.Tests
+{
+	/// <summary>
+	/// Parts list and loads documents, rendered, merged, exported and printed as the program does.
+	/// </summary>
+	public class DocumentsTests : IDisposable
+	{
+		private readonly string folder = Path.Combine(Path.GetTempPath(), "BrabeVexDocs" + Guid.NewGuid().ToString("N"));
+		private readonly Project project;
+
+		public DocumentsTests()
+		{
+			Directory.CreateDirectory(folder);
+			LoadCatalogue();
+			InstallResources();
+			project = Project.CreateDefaultScaffolding();
+			project.Name = "Essai documents";
+			BrabeVex.Application.ProjectManager.ActiveProject = project;
+		}
+
+		public void Dispose()
+		{
+			BrabeVex.Application.ProjectManager.ActiveProject = null;
+			Directory.Delete(folder, true);
+		}
+
+		/// <summary>
+		/// Reads the shipped catalog.xml and hooks Program's LoadPartData, as Program does.
+		/// </summary>
+		internal static void LoadCatalogue()
+		{
+			var program = typeof(Project).Assembly.GetType("BrabeVex.Program");
+			var field = program.GetField("catalog", BindingFlags.NonPublic | BindingFlags.Static);
+			if (field.GetValue(null) != null && Part.LoadData != null)
+				return;
+			var catalog = new DatasetCatalog();
+			catalog.ReadXml(Path.Combine(Path.GetDirectoryName(typeof(Project).Assembly.Location), "catalog.xml"));
+			field.SetValue(null, catalog);
+			Part.LoadData = (Part.LoadDataDelegate)Delegate.CreateDelegate(typeof(Part.LoadDataDelegate),
+				program.GetMethod("LoadPartData", BindingFlags.NonPublic | BindingFlags.Static));
+		}
+
+		/// <summary>
+		/// The documents read Resources\ beside the running program (here the test runner): put the
+		/// shipped placeholders there, as an installation does.
+		/// </summary>
+		internal static void InstallResources()
+		{
+			string source = Path.Combine(Path.GetDirectoryName(typeof(Project).Assembly.Location), "Resources");
+			string target = Path.Combine(System.Windows.Forms.Application.StartupPath, "Resources");
+			Directory.CreateDirectory(target);
+			foreach (string name in new[] { "BelvozaLogo.png", "CGV.pdf" })
+			{
+				if (!File.Exists(Path.Combine(target, name)))
+					File.Copy(Path.Combine(source, name), Path.Combine(target, name));
+			}
+		}
+
+		internal static string PdfText(string pdfFile)
+		{
+			var psi = new ProcessStartInfo("pdftotext", "\"" + pdfFile + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
+			using (Process process = Process.Start(psi))
+			{
+				string text = process.StandardOutput.ReadToEnd();
+				process.WaitForExit();
+				return text;
+			}
+		}
+
+		private static string NoSpaces(string text)
+		{
+			return Regex.Replace(text, @"\s", "");
+		}
+
+		private string RenderToPdf(Document doc, string name)
+		{
+			var pdf = new PdfDocumentRenderer(true) { Document = doc };
+			return Render.RenderToPDF(pdf, folder, name);
+		}
+
+		private static int PageCount(string pdfFile)
+		{
+			return PdfReader.Open(pdfFile, PdfDocumentOpenMode.Import).PageCount;
+		}
+
+		[Fact]
+		public void MaterialList_RendersPartCodesAndTotalWeight()
+		{
+			string text = NoSpaces(PdfText(RenderToPdf(new MaterialList().MakeDoc(), "parts")));
+
+			foreach (PartsListRow row in project.PartsList)
+			{
+				if (!row.Hidden)
+					Assert.Contains(row.Name, text);
+			}
+			Assert.Contains(NoSpaces(string.Format(BrabeVexStrings.Total, project.PartsList.TotalWeight.ToString("###,##0.00 kg"))), text);
+		}
+
+		[Fact]
+		public void CalculationsLoads_RendersEachUprightLineWithLoadsAndDeadWeights()
+		{
+			string text = NoSpaces(PdfText(RenderToPdf(new CalculationsLoads().MakeDoc(), "loads")));
+
+			foreach (BaySide baySide in project.Scaffoldings[0].BaysSides)
+			{
+				Assert.Contains(NoSpaces(baySide.Name), text);
+				Assert.Contains(NoSpaces(baySide.FrontageOperatingLoad.ToString()), text);
+				Assert.Contains(NoSpaces(string.Format("{0:N0} daN", baySide.GetDeadWeight(FsSide.Street).DecaNewton)), text);
+			}
+		}
+
+		[Fact]
+		public void GenerateDoc_MergesPartsListLoadsAndConditionsOfSale()
+		{
+			int partsPages = PageCount(RenderToPdf(new MaterialList().MakeDoc(), "parts"));
+			int loadsPages = PageCount(RenderToPdf(new CalculationsLoads().MakeDoc(), "loads"));
+			var list = new CheckedListBox();
+			list.Items.Add(BrabeVexStrings.PartsListPageTitle, true);
+			list.Items.Add(BrabeVexStrings.CalculationsLoadsPageTitle, true);
+			list.Items.Add(BrabeVexStrings.ConditionOfSaleAndRental, true);
+
+			PdfDocument merged = Render.GenerateDoc(list.CheckedItems);
+
+			Assert.Equal(partsPages + loadsPages + 1, merged.PageCount);
+			string mergedFile = Render.RenderToPDF(merged, folder, "merged");
+			string text = NoSpaces(PdfText(mergedFile));
+			Assert.Contains(NoSpaces(project.Scaffoldings[0].BaysSides[0].Name), text);
+			Assert.Contains(project.PartsList.Find(r => !r.Hidden).Name, text);
+			// The shipped conditions file is read, never deleted.
+			Assert.True(File.Exists(Path.Combine(System.Windows.Forms.Application.StartupPath, "Resources", "CGV.pdf")));
+		}
+
+		[Fact]
+		public void GenerateDoc_NothingMatching_ReturnsNull()
+		{
+			var list = new CheckedListBox();
+			list.Items.Add("Rien", true);
+
+			Assert.Null(Render.GenerateDoc(list.CheckedItems));
+		}
+
+		[Fact]
+		public void RenderToRTF_WritesThePartsList()
+		{
+			Render.RenderToRTF(new MaterialList().MakeDoc(), folder, BrabeVexStrings.PartsListPageTitle);
+
+			string rtf = File.ReadAllText(Path.Combine(folder, BrabeVexStrings.PartsListPageTitle + ".rtf"));
+			Assert.StartsWith(@"{\rtf1", rtf);
+			foreach (PartsListRow row in project.PartsList)
+			{
+				if (!row.Hidden)
+					Assert.Contains(row.Name, rtf);
+			}
+		}
+
+		[Fact]
+		public void Print_HandsThePartsListPagesToThePrinter()
+		{
+			Document doc = new MaterialList().MakeDoc();
+			var renderer = new DocumentRenderer(doc);
+			renderer.PrepareDocument();
+			var dialog = new PrintDialog();
+			if (PrinterSettings.InstalledPrinters.Count == 0)
+			{
+				// Mono without CUPS refuses every print job, the preview included.
+				Assert.Throws<InvalidPrinterException>(() => Render.Print(doc, dialog));
+				Assert.IsType<MigraDocPrintDocument>(dialog.Document);
+				return;
+			}
+			dialog.PrinterSettings.PrintToFile = true;
+			dialog.PrinterSettings.PrintFileName = Path.Combine(folder, "print.prn");
+			Render.Print(doc, dialog);
+
+			var printDocument = Assert.IsType<MigraDocPrintDocument>(dialog.Document);
+			var preview = new PreviewPrintController();
+			printDocument.PrintController = preview;
+			printDocument.Print();
+			Assert.Equal(renderer.FormattedDocument.PageCount, preview.GetPreviewPageInfo().Length);
+		}
+
+		[Fact]
+		public void PartsListWindow_NavigatesPagesFromItsToolbar()
+		{
+			Document doc = new MaterialList().MakeDoc();
+			var renderer = new DocumentRenderer(doc);
+			renderer.PrepareDocument();
+			int pages = renderer.FormattedDocument.PageCount;
+			using (var window = new PartsListWindow(doc))
+			{
+				var status = (ToolStripStatusLabel)typeof(PreviewForm).GetField("tsStatusBarLabel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+				var last = (ToolStripButton)typeof(PreviewForm).GetField("tsbtLast", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+				Assert.StartsWith(string.Format("Page 1 sur {0}", pages), status.Text);
+
+				last.PerformClick();
+
+				Assert.StartsWith(string.Format("Page {0} sur {0}", pages), status.Text);
+				Assert.False(last.Enabled);
+			}
+		}
+
+		[Fact]
+		public void AddressOptions_StreetAndCityGiveTheirOwnLines()
+		{
+			var address = new Address { Name = "Échafaudages Martin", Street = "3 rue des Lilas", Zip = "69003", City = "Lyon", Country = "France" };
+
+			Assert.Equal("3 rue des Lilas", address.ToString(Address.Options.Street));
+			Assert.Equal("69003 Lyon", address.ToString(Address.Options.City));
+			Assert.Equal("3 rue des Lilas" + Environment.NewLine + "69003 Lyon" + Environment.NewLine + "France", address.ToString(Address.Options.MailingAddress));
+			Assert.Equal("Lyon", new Address { City = "Lyon" }.ToString(Address.Options.City));
+		}
+	}
+}

@@ -1,0 +1,158 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using BrabeVex.Exceptions;
+using BrabeVex.PartsListServices;
+using Xunit;
+
+namespace BrabeVex.Tests
+{
+	/// <summary>
+	/// The scaffolding model as the program joins it: catalogue hook, rules, parts list, .pvx file.
+	/// </summary>
+	public class ModelTests
+	{
+		static DatasetCatalog catalog;
+
+		/// <summary>
+		/// Reads the shipped catalog.xml and hooks Program's own LoadPartData, as Program.LoadCatalog does.
+		/// </summary>
+		public ModelTests()
+		{
+			if (catalog != null) return;
+			catalog = new DatasetCatalog();
+			catalog.ReadXml(Path.Combine(Path.GetDirectoryName(typeof(Project).Assembly.Location), "catalog.xml"));
+			var program = typeof(Project).Assembly.GetType("BrabeVex.Program");
+			program.GetField("catalog", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, catalog);
+			Part.LoadData = (Part.LoadDataDelegate)Delegate.CreateDelegate(typeof(Part.LoadDataDelegate),
+				program.GetMethod("LoadPartData", BindingFlags.NonPublic | BindingFlags.Static));
+		}
+
+		static DatasetCatalog.CatalogRow CatalogRow(string name)
+		{
+			return (DatasetCatalog.CatalogRow)catalog.Catalog.Rows.Find(name);
+		}
+
+		[Fact]
+		public void DefaultScaffoldingGivesPartsWithCatalogueWeightsAndPrices()
+		{
+			Project project = Project.CreateDefaultScaffolding();
+			PartsList list = project.PartsList;
+
+			// 5 bays of 3 m, 3 levels above ground: one trap-door board per level; two boards on
+			// each other cell, and on the ground cell under the first ladder.
+			Assert.Equal(3, list.FindRowByPartName("KPE6").Quantity);
+			Assert.Equal((5 * 3 - 3 + 1) * 2, list.FindRowByPartName("KMC6").Quantity);
+			// Automatic ties give tie parts.
+			Assert.True(list.FindRowByPartName("AA11").Quantity > 0);
+			foreach (PartsListRow row in list)
+			{
+				DatasetCatalog.CatalogRow catalogRow = CatalogRow(row.Name);
+				Assert.NotNull(catalogRow);
+				Assert.Equal((decimal)catalogRow.weight, row.Weight);
+				Assert.Equal((decimal)catalogRow.price, row.Price);
+				Assert.Equal((decimal)catalogRow.priceForRent, row.PriceForRent);
+			}
+			Assert.Equal(list.Sum(r => r.Weight * r.Quantity), list.TotalWeight);
+			Assert.Equal(list.Sum(r => r.PriceForRent * r.Quantity), list.TotalPriceForRent);
+			Assert.True(list.TotalPriceForRent > 0);
+		}
+
+		[Fact]
+		public void SavedProjectReadsBackWithItsSectionsBaysCellsViewsAndPartsList()
+		{
+			Project project = Project.CreateDefaultScaffolding();
+			Scaffolding scaffolding = project.Scaffoldings[0];
+			scaffolding.Views.Add(View.CreateFront());
+			// The user moves the first-floor ladder from bay 2 to bay 1.
+			scaffolding.Bays[2].Cells[2m].Board = BoardType.Standard;
+			scaffolding.Bays[1].Cells[2m].Board = BoardType.LadderRight;
+			project.PartsList.FindRowByPartName("KMC6").CurrentQuantity = 50;
+			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pvx");
+			try
+			{
+				ProjectXmlWriter.Write(project, path);
+				Project read = ProjectXmlReader.Read(path);
+
+				Scaffolding s = Assert.Single(read.Scaffoldings);
+				Assert.Same(read, s.Project);
+				Assert.Equal(scaffolding.Bays.Select(b => b.Width.Meter), s.Bays.Select(b => b.Width.Meter));
+				Assert.Equal(scaffolding.BaysSides.Count, s.BaysSides.Count);
+				Assert.Equal(scaffolding.Levels, s.Levels);
+				Assert.Equal(scaffolding.Bays.SelectMany(b => b.Cells.Values.Select(c => c.Board)),
+					s.Bays.SelectMany(b => b.Cells.Values.Select(c => c.Board)));
+				Assert.Equal(BoardType.LadderRight, s.Bays[1].Cells[2m].Board);
+				Assert.Equal("Front", Assert.Single(s.Views).Name);
+				Assert.Equal(project.PartsList.Select(r => r.Name + r.Quantity + "/" + r.CurrentQuantity),
+					read.PartsList.Select(r => r.Name + r.Quantity + "/" + r.CurrentQuantity));
+				Assert.Equal(Part.Types.FromCatalog, read.PartsList.FindRowByPartName("KMC6").Part.Type);
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
+
+		[Fact]
+		public void LengthAndHeightAreDividedIntoBaysAndLevels()
+		{
+			Assert.Equal(new[] {3m, 3m, 3m, 1m}, Scaffolding.DivideLength(10m, 3m));
+			Assert.Equal(new[] {3m, 3m, 3m, 2.5m, 0.7m}, Scaffolding.DivideLength(12.3m, 3m));
+			Assert.Equal(4, Scaffolding.DivideHeight(8m));
+			Assert.Throws<FloorTooHighException>(() => Project.CreateDefaultScaffolding().Scaffoldings[0].Bays[0].AddCell(26m));
+		}
+
+		[Fact]
+		public void LaddersGuardRailsAndTiesArePlacedByTheRules()
+		{
+			Scaffolding s = Project.CreateDefaultScaffolding().Scaffoldings[0];
+			foreach (decimal z in new[] {2m, 4m, 6m})
+			{
+				// One ladder per level (run of 15 m), alternating sides from level to level.
+				Assert.Single(s.Bays, b => b.Cells[z].Board == BoardType.LadderLeft || b.Cells[z].Board == BoardType.LadderRight);
+				Assert.All(s.Bays, b => Assert.Equal(GuardRailTypeEnum.Permanent, b.Cells[z].GuardRailStreet));
+			}
+			Assert.NotEqual(s.Bays[2].Cells[2m].Board, s.Bays[2].Cells[4m].Board);
+			Assert.All(s.Bays, b => Assert.Equal(GuardRailTypeEnum.None, b.Cells[0m].GuardRailStreet));
+			// Ties: none at ground level, on the top level, right ties on the last bay only.
+			Assert.All(s.Bays, b => Assert.Equal(Tie.None, b.Cells[0m].LeftTie));
+			Assert.All(s.Bays, b => Assert.Equal(Tie.Tube, b.Cells[6m].LeftTie));
+			Assert.Equal(Tie.Tube, s.Bays[4].Cells[6m].RightTie);
+			Assert.Equal(Tie.None, s.Bays[3].Cells[6m].RightTie);
+		}
+
+		[Fact]
+		public void WorkClassGivesTheLoadsAndClass6NeedsMetrix100()
+		{
+			Scaffolding s = Project.CreateDefaultScaffolding().Scaffoldings[0];
+			Assert.Equal(2m, new WorkClass(WorkClassEnum.Class3).UniformlyDistributedLoad.KiloNewtonPerSquareMeter);
+			// 3 m bays, 0.70 m wide, class 3: half a bay on an end line, a whole one inside.
+			Assert.Equal(315m, s.BaysSides[0].OperatingLoad.DecaNewton);
+			Assert.Equal(630m, s.BaysSides[1].OperatingLoad.DecaNewton);
+
+			s.WorkClass = WorkClassEnum.Class6;
+			s.Type = EquipmentTypeEnum.Metrix100;
+			Assert.Throws<ClassNotSupportedException>(() => s.Type = EquipmentTypeEnum.MetrixH);
+		}
+
+		[Fact]
+		public void UserQuantityFollowsTheModelAndInsertedLaddersUpdateTheList()
+		{
+			Project project = Project.CreateDefaultScaffolding();
+			Scaffolding s = project.Scaffoldings[0];
+			PartsListRow kpe = project.PartsList.FindRowByPartName("KPE6");
+			kpe.CurrentQuantity = kpe.Quantity + 2;
+
+			s.Bays[0].InsertLadders();
+
+			PartsListRow after = project.PartsList.FindRowByPartName("KPE6");
+			Assert.Same(kpe, after);
+			Assert.True(after.Quantity > 3);
+			Assert.Equal(after.Quantity + 2, after.CurrentQuantity);
+			after.ResetQuantity();
+			Assert.Equal(after.Quantity, after.CurrentQuantity);
+			Assert.Null(project.PartsList.FindRowByPartName("XXXX"));
+		}
+	}
+}
