@@ -12,6 +12,11 @@ results=$(mktemp -d)
 export HOME="$results/home"
 mkdir -p "$HOME/Desktop"
 export MONO_IOMAP=all
+# Printing under Mono goes through CUPS: as root, start its daemon and add the PDF printer (cups-pdf) if missing.
+if [ "$(id -u)" = 0 ] && command -v cupsd >/dev/null && command -v lpadmin >/dev/null; then
+	[ "$(LC_ALL=C lpstat -r)" = "scheduler is running" ] || cupsd
+	lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
+fi
 xvfb-run -a mono "$out/xunit.console.exe" "$out/BrabeVex.Tests.dll" -noshadow -parallel none -xml "$results/results.xml" "$@"
 code=$?
 python3 - "$results/results.xml" <<'PY'

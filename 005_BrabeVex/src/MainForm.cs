@@ -558,7 +558,11 @@ namespace BrabeVex
             }
             @lock = true;
 
-            CloseCurrentProject();
+            if (!CloseCurrentProject())
+            {
+                @lock = false;
+                return;
+            }
 
             string message ="Ouverture du fichier \"" + fileName + "\"...";
             Trace.WriteLine(message);
@@ -1170,7 +1174,10 @@ namespace BrabeVex
                 Project projectToCreate = Project.CreatePartsList();
                 var txtImport = new TxtImport(projectToCreate.PartsList);
                 txtImport.Import(inputFullPath);
-                CloseCurrentProject();
+                if (!CloseCurrentProject())
+                {
+                    return;
+                }
                 Application.ProjectManager.ActiveProject = projectToCreate;
 
                 ShowPartsList();

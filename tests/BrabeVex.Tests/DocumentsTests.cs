@@ -2,8 +2,10 @@ using System;
 using System.Diagnostics;
 using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using BrabeVex.CalculationsServices;
 using BrabeVex.Documents;
@@ -176,16 +178,13 @@ namespace BrabeVex.Tests
 			Document doc = new MaterialList().MakeDoc();
 			var renderer = new DocumentRenderer(doc);
 			renderer.PrepareDocument();
+			// The CUPS printer "PDF" (cups-pdf, set up by test.sh) writes each job to ~/PDF, the home being the password file's.
 			var dialog = new PrintDialog();
-			if (PrinterSettings.InstalledPrinters.Count == 0)
-			{
-				// Mono without CUPS refuses every print job, the preview included.
-				Assert.Throws<InvalidPrinterException>(() => Render.Print(doc, dialog));
-				Assert.IsType<MigraDocPrintDocument>(dialog.Document);
-				return;
-			}
-			dialog.PrinterSettings.PrintToFile = true;
-			dialog.PrinterSettings.PrintFileName = Path.Combine(folder, "print.prn");
+			dialog.PrinterSettings.PrinterName = "PDF";
+			string home = File.ReadAllLines("/etc/passwd").Select(l => l.Split(':')).First(f => f[0] == Environment.UserName)[5];
+			string output = Path.Combine(home, "PDF");
+			Directory.CreateDirectory(output);
+			string[] before = Directory.GetFiles(output, "*.pdf");
 			Render.Print(doc, dialog);
 
 			var printDocument = Assert.IsType<MigraDocPrintDocument>(dialog.Document);
@@ -193,6 +192,12 @@ namespace BrabeVex.Tests
 			printDocument.PrintController = preview;
 			printDocument.Print();
 			Assert.Equal(renderer.FormattedDocument.PageCount, preview.GetPreviewPageInfo().Length);
+			string printed = null;
+			for (int i = 0; i < 120 && printed == null; i++, Thread.Sleep(500))
+				printed = Directory.GetFiles(output, "*.pdf").Except(before).FirstOrDefault(f => File.ReadAllText(f).TrimEnd().EndsWith("%%EOF"));
+			Assert.NotNull(printed);
+			Assert.Equal(renderer.FormattedDocument.PageCount, PageCount(printed));
+			File.Delete(printed);
 		}
 
 		[Fact]

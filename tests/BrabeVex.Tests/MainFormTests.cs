@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net.Mail;
 using System.Reflection;
 using System.Windows.Forms;
+using BrabeVex.DrawingServices;
 using BrabeVex.PartsListServices;
 using BrabeVex.Properties;
 using WeifenLuo.WinFormsUI.Docking;
@@ -58,6 +61,22 @@ namespace BrabeVex.Tests
 		{
 			DockContent view = form.FindView(viewType);
 			return view != null && form.dockPanel.Documents.Contains(view);
+		}
+
+		private Action Menu(string item)
+		{
+			return Ui.Get<MenuItem>(form, item).PerformClick;
+		}
+
+		private static string TempFile(string extension)
+		{
+			// In the temporary folder itself (see Export3DModel_WritesTheModelFile).
+			return Path.Combine(Path.GetTempPath(), "BrabeVexMainForm" + Guid.NewGuid().ToString("N") + extension);
+		}
+
+		private DrawingWindow[] DrawingTabs()
+		{
+			return form.dockPanel.Documents.OfType<DrawingWindow>().ToArray();
 		}
 
 		private ToolStrip[] VisibleStrips()
@@ -169,6 +188,143 @@ namespace BrabeVex.Tests
 			File.Delete(path);
 			Assert.NotEmpty(lines);
 			Assert.All(lines, line => Assert.Equal(5, line.Split(';').Length));
+		}
+
+		[Fact]
+		public void ChooseDrawings_OpensOneTabPerView_OffersThemForPdf_AndDeleteDrawingClosesOne()
+		{
+			OpenScaffoldingProject();
+			var views = Application.ProjectManager.ActiveProject.Scaffoldings[0].Views;
+
+			// The project holds the front view; the first available one (top) is added to it.
+			Assert.Empty(Ui.Run(Menu("miChooseViews"), null, f => {
+				Ui.Get<ListBox>(f, "lbxAvailableViews").SelectedIndex = 0;
+				Ui.Call(f, "Include", null, EventArgs.Empty);
+				f.DialogResult = DialogResult.OK;
+			}));
+			Assert.Equal(2, views.Count);
+			Assert.Equal(views.Select(v => v.LocalName).OrderBy(n => n), DrawingTabs().Select(t => t.Text).OrderBy(n => n));
+
+			string[] offered = null;
+			Ui.Run(Ui.Get<ToolStripButton>(form, "tsbPrintToPDF").PerformClick, null, f => {
+				offered = Ui.Get<CheckedListBox>(f, "clbSheet").Items.Cast<string>().ToArray();
+				f.DialogResult = DialogResult.Cancel;
+			});
+			Assert.Subset(new HashSet<string>(offered), new HashSet<string>(views.Select(v => v.LocalName)));
+
+			DrawingWindow deleted = DrawingTabs()[0];
+			deleted.Show(form.dockPanel);
+			Assert.Empty(Ui.Run(Ui.Get<ToolStripButton>(Ui.Get<object>(form, "actionPanel"), "tsbDeleteDrawing").PerformClick));
+			Assert.Single(DrawingTabs());
+			Assert.DoesNotContain(deleted.View, views);
+		}
+
+		[Fact]
+		public void PartsList_ExportedFromTheMenuAndTheActionPanel_AndImportedFromTheMenu()
+		{
+			OpenScaffoldingProject();
+			Project scaffolding = Application.ProjectManager.ActiveProject;
+			form.FindView(ViewType.PartsList).Show(form.dockPanel);
+			object actionPanel = Ui.Get<object>(form, "actionPanel");
+			Func<string, Action> button = name => Ui.Get<ToolStripButton>(actionPanel, name).PerformClick;
+			string firstCode = scaffolding.PartsList.First(r => !r.Hidden && !string.IsNullOrEmpty(r.Name)).Name;
+			var exports = new (Action click, string extension, string start)[] {
+				(Menu("miPartsListExport"), ".csv", "Code;"), (Menu("miPartsListExport"), ".txt", firstCode + "\t"), (Menu("miPartsListExport"), ".xlsx", "PK"),
+				(button("tsbCsvExport"), ".csv", "Code;"), (button("tsbTxtExport"), ".txt", firstCode + "\t"), (button("tsbExcelExport"), ".xlsx", "PK"),
+			};
+			foreach (var export in exports)
+			{
+				string path = TempFile(export.extension);
+				Ui.Run(export.click, path);
+				string text = File.ReadAllText(path).TrimStart('\uFEFF');
+				File.Delete(path);
+				Assert.StartsWith(export.start, text);
+			}
+
+			string txt = TempFile(".txt");
+			scaffolding.PartsList.TxtExport(txt);
+			// Cancelling the save prompt of the modified project cancels the import.
+			scaffolding.Modified = true;
+			Assert.Single(Ui.Run(Menu("miImport"), txt));
+			Assert.Same(scaffolding, Application.ProjectManager.ActiveProject);
+			Assert.NotNull(form.FindView(ViewType.Model3d));
+
+			scaffolding.Modified = false;
+			Assert.Empty(Ui.Run(Menu("miImport"), txt));
+			File.Delete(txt);
+			Assert.Equal(ProjectType.PartsList, Application.ProjectManager.ActiveProject.Type);
+			Assert.Equal(scaffolding.PartsList.Count(r => !r.Hidden && !string.IsNullOrEmpty(r.Name)), Application.ProjectManager.ActiveProject.PartsList.Count);
+			Assert.True(IsDocument(ViewType.PartsList));
+			Assert.Null(form.FindView(ViewType.Model3d));
+		}
+
+		[Fact]
+		public void Menus_AndTheCellMenuOfTheModel_OpenTheirDialogs()
+		{
+			var seen = new List<string>();
+			Action<Form> answer = f => {
+				if (seen.LastOrDefault() != f.GetType().Name)
+					seen.Add(f.GetType().Name);
+				f.DialogResult = f is EditCellForm || f is ScaffoldingCheckForm ? DialogResult.OK : DialogResult.Cancel;
+			};
+			Ui.Run(Menu("miNewScaffolding"), null, answer);
+			OpenScaffoldingProject();
+			foreach (string menuItem in new[] { "miProjectInfo", "miClients", "miPrefs" })
+				Ui.Run(Menu(menuItem), null, answer);
+
+			// Edit cell on a cell left without its street guard rail: the check then offers to place it.
+			Scaffolding scaffolding = Application.ProjectManager.ActiveProject.Scaffoldings[0];
+			var item = form.boundingBoxSelection.Items.First(i => ((Cell)i.Tag).Board != BoardType.None && scaffolding.FirstLevelZ.Meter + ((Cell)i.Tag).BoardZ.Meter >= 1);
+			((Cell)item.Tag).GuardRailStreet = GuardRailTypeEnum.None;
+			form.boundingBoxSelection.SelectedItem = item;
+			Ui.Run(Ui.Get<ToolStripMenuItem>(form.FindView(ViewType.Model3d), "miCellEdit").PerformClick, null, answer);
+
+			Assert.Equal(new[] { "ScaffoldingWizardForm", "ProjectInfoForm", "AddressBookForm", "PrefsForm", "EditCellForm", "ScaffoldingCheckForm" }, seen);
+			Assert.True(scaffolding.CheckGuardRails());
+		}
+
+		[Fact]
+		public void ProjectSend_AndTheToolbarButton_SendTheDocumentsByEmail()
+		{
+			string pickup = Path.Combine(catalogue.Folder, "mail");
+			Directory.CreateDirectory(pickup);
+			DocumentsTests.InstallResources();
+			Settings s = Settings.Default;
+			string[] saved = { s.Email, s.SmtpServer, s.SmtpUser, s.SmtpPassword };
+			s.Email = "bureau@example.com";
+			s.SmtpServer = "localhost";
+			s.SmtpUser = "bureau";
+			s.SmtpPassword = "secret";
+			s.UseDefaultEmailClient = false;
+			Program.SmtpClient = new SmtpClient { DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory, PickupDirectoryLocation = pickup };
+			var row = Program.AddressBook.Addresses.NewAddressesRow();
+			row.name = "Client";
+			row.email = "client@example.com";
+			Program.AddressBook.Addresses.AddAddressesRow(row);
+			try
+			{
+				OpenScaffoldingProject();
+				// The parts list is attached; the address book gives its (only) address.
+				Action<Form> answer = f => {
+					if (f is ChooseAttachmentsForm)
+						Ui.Get<CheckedListBox>(f, "clbFormats").SetItemChecked(0, true);
+					f.DialogResult = DialogResult.OK;
+				};
+				Assert.Empty(Ui.Run(Menu("miSendPartsList"), null, answer));
+				Assert.Empty(Ui.Run(Ui.Get<ToolStripButton>(form, "tsbSendMail").PerformClick, null, answer));
+			}
+			finally
+			{
+				s.Email = saved[0];
+				s.SmtpServer = saved[1];
+				s.SmtpUser = saved[2];
+				s.SmtpPassword = saved[3];
+				Program.SmtpClient = null;
+				Program.InvalidatedAddressBook();
+			}
+			string[] mails = Directory.GetFiles(pickup);
+			Assert.Equal(2, mails.Length);
+			Assert.All(mails, mail => Assert.Matches(@"(?m)^To: .*client@example\.com", File.ReadAllText(mail)));
 		}
 	}
 }
