@@ -7,10 +7,11 @@ dotnet build BrabeVex.sln -nologo -v:q -clp:ErrorsOnly || exit 1
 out=tests/BrabeVex.Tests/bin/Debug
 cp -u "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.{console.exe,console.exe.config,runner.utility.net452.dll,runner.reporters.net452.dll} "$out"/
 results=$(mktemp -d)
-# A home of its own for the run: Mono keeps its registry, settings and file-dialog state there, and
-# its file dialog falls back to ~/Desktop.
-export HOME="$results/home"
-mkdir -p "$HOME/Desktop"
+# A home and a temporary folder of its own for the run: Mono keeps its registry, settings and
+# file-dialog state in the home, its file dialog falls back to ~/Desktop, and the tests' files go
+# to a temporary folder that holds nothing else.
+export HOME="$results/home" TMPDIR="$results/tmp"
+mkdir -p "$HOME/Desktop" "$TMPDIR"
 export MONO_IOMAP=all
 # Printing under Mono goes through CUPS: as root, start its daemon and add the PDF printer (cups-pdf) if missing.
 if [ "$(id -u)" = 0 ] && command -v cupsd >/dev/null && command -v lpadmin >/dev/null; then

@@ -31,7 +31,6 @@ namespace BrabeVex.Tests
 		{
 			Directory.CreateDirectory(folder);
 			LoadCatalogue();
-			InstallResources();
 			project = Project.CreateDefaultScaffolding();
 			project.Name = "Essai documents";
 			BrabeVex.Application.ProjectManager.ActiveProject = project;
@@ -57,22 +56,6 @@ namespace BrabeVex.Tests
 			field.SetValue(null, catalog);
 			Part.LoadData = (Part.LoadDataDelegate)Delegate.CreateDelegate(typeof(Part.LoadDataDelegate),
 				program.GetMethod("LoadPartData", BindingFlags.NonPublic | BindingFlags.Static));
-		}
-
-		/// <summary>
-		/// The documents read Resources\ beside the running program (here the test runner): put the
-		/// shipped placeholders there, as an installation does.
-		/// </summary>
-		internal static void InstallResources()
-		{
-			string source = Path.Combine(Path.GetDirectoryName(typeof(Project).Assembly.Location), "Resources");
-			string target = Path.Combine(System.Windows.Forms.Application.StartupPath, "Resources");
-			Directory.CreateDirectory(target);
-			foreach (string name in new[] { "BelvozaLogo.png", "CGV.pdf" })
-			{
-				if (!File.Exists(Path.Combine(target, name)))
-					File.Copy(Path.Combine(source, name), Path.Combine(target, name));
-			}
 		}
 
 		internal static string PdfText(string pdfFile)

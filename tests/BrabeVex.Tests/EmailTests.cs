@@ -21,7 +21,6 @@ namespace BrabeVex.Tests
 		{
 			Directory.CreateDirectory(pickup);
 			DocumentsTests.LoadCatalogue();
-			DocumentsTests.InstallResources();
 			var s = Settings.Default;
 			saved = new[] { s.Email, s.SmtpServer, s.SmtpUser, s.SmtpPassword };
 			s.Email = "bureau@example.com";

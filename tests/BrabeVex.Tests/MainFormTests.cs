@@ -288,7 +288,6 @@ namespace BrabeVex.Tests
 		{
 			string pickup = Path.Combine(catalogue.Folder, "mail");
 			Directory.CreateDirectory(pickup);
-			DocumentsTests.InstallResources();
 			Settings s = Settings.Default;
 			string[] saved = { s.Email, s.SmtpServer, s.SmtpUser, s.SmtpPassword };
 			s.Email = "bureau@example.com";

@@ -15,18 +15,10 @@ namespace BrabeVex.Tests
 	{
 		static DatasetCatalog catalog;
 
-		/// <summary>
-		/// Reads the shipped catalog.xml and hooks Program's own LoadPartData, as Program.LoadCatalog does.
-		/// </summary>
 		public ModelTests()
 		{
-			if (catalog != null) return;
-			catalog = new DatasetCatalog();
-			catalog.ReadXml(Path.Combine(Path.GetDirectoryName(typeof(Project).Assembly.Location), "catalog.xml"));
-			var program = typeof(Project).Assembly.GetType("BrabeVex.Program");
-			program.GetField("catalog", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, catalog);
-			Part.LoadData = (Part.LoadDataDelegate)Delegate.CreateDelegate(typeof(Part.LoadDataDelegate),
-				program.GetMethod("LoadPartData", BindingFlags.NonPublic | BindingFlags.Static));
+			DocumentsTests.LoadCatalogue();
+			catalog = (DatasetCatalog)typeof(Project).Assembly.GetType("BrabeVex.Program").GetField("catalog", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 		}
 
 		static DatasetCatalog.CatalogRow CatalogRow(string name)
