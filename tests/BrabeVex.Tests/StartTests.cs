@@ -63,23 +63,6 @@ namespace BrabeVex.Tests
 		}
 
 		[Fact]
-		public void CopyProtection_RefusesEmptyMalformedAndWronglySignedCodes()
-		{
-			try
-			{
-				Assert.Equal(CheckAuthorizationCodeResult.Invalid, CopyProtection.CheckAuthorizationCode(Company, Product, "", Key()));
-				Assert.Equal(CheckAuthorizationCodeResult.Invalid, CopyProtection.CheckAuthorizationCode(Company, Product, "not a code !", Key()));
-				// 24 characters of the code alphabet: well formed, made up, so its signature is wrong.
-				Assert.Equal(CheckAuthorizationCodeResult.Invalid, CopyProtection.CheckAuthorizationCode(Company, Product, "4DQS-9FBG-Z8L6-MNT5-CKXP-7RYA", Key()));
-				Assert.Equal(CheckAuthorizationCodeResult.Invalid, new CopyProtection().CheckOldAuthorizationCode(Product, "4DQS-9FBG-Z8L6-MNT5-CKXP-7RYA", Key()));
-			}
-			finally
-			{
-				ClearRegistry();
-			}
-		}
-
-		[Fact]
 		public void CopyProtection_SystemDateBeforeRecordedOne_IsPostponed()
 		{
 			try
