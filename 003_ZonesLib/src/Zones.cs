@@ -311,7 +311,7 @@ namespace ZonesLib
 				while (pos != 0)
 				{
 					pos--;
-					if (slZonesCities.GetKey(pos).ToString().IndexOf(pattern) != 0)
+					if (slZonesCities.GetKey(pos).ToString().ToLower().IndexOf(pattern) != 0)
 					{
 						pos++;
 						break;
@@ -321,7 +321,7 @@ namespace ZonesLib
 				while (pos_start != pos_end)
 				{
 					pos_start++;
-					if (slZonesCities.GetKey(pos_start).ToString().IndexOf(pattern) != 0)
+					if (slZonesCities.GetKey(pos_start).ToString().ToLower().IndexOf(pattern) != 0)
 					{
 						pos_start--;
 						break;

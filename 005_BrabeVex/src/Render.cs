@@ -172,11 +172,11 @@ namespace BrabeVex
                     //__________________________
                 }
 
-                // The plain title and the Label and colour variants all produce the same material list. All
+                // The plain title and the Label, Offer and colour variants all produce the same material list. All
                 // are saved under the plain title, so checking several writes the same temp path
                 // again.
                 if (item == BrabeVexStrings.PartsListPageTitle
-                    || item == GetPartListExportType(ExportType.Label) || item == GetPartListExportType(ExportType.PartList_FullColor) || item == GetPartListExportType(ExportType.PartList_Color) || item == GetPartListExportType(ExportType.PartList_BlackWhite))
+                    || item == GetPartListExportType(ExportType.Label) || item == GetPartListExportType(ExportType.Offer) || item == GetPartListExportType(ExportType.PartList_FullColor) || item == GetPartListExportType(ExportType.PartList_Color) || item == GetPartListExportType(ExportType.PartList_BlackWhite))
                 {
                     //__________ Material list __________
                     MigraDocCore.Rendering.PdfDocumentRenderer pdf = new MigraDocCore.Rendering.PdfDocumentRenderer(unicode: true);

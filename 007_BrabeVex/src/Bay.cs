@@ -82,6 +82,8 @@ namespace BrabeVex
 					if(hasBeenModified)
 						Scaffolding.PlaceBoardsAndLadders();
 				}
+				// The cells' part codes follow the bay width, so their lists are rebuilt too.
+				foreach(Cell cell in cells.Values) cell.InvalidatePartsList();
 				Increment3DModelRevision(); InvalidatePartsList(); MarkProjectAsModified();
 			}
 		}
@@ -348,9 +350,8 @@ namespace BrabeVex
 		void Increment3DModelRevision() { if(this.Scaffolding != null && this.Scaffolding.Project != null) this.Scaffolding.Project.Increment3DModelRevision(); }
 		public void InsertLadders() {
 			foreach(Cell c in cells.Values) {
-				if(c.Height == null) continue;
 				// A 2 m bottom cell takes a standard board in place of a ladder.
-				if(c.IsBottom) if(c.Height.Value.Meter == 2) { c.Board = BoardType.Standard; continue; }
+				if(c.IsBottom) if(c.Height != null && c.Height.Value.Meter == 2) { c.Board = BoardType.Standard; continue; }
 				if(!c.AcceptLadder) continue; c.InsertLadder();
 			}
 			Increment3DModelRevision(); MarkProjectAsModified();
@@ -358,10 +359,9 @@ namespace BrabeVex
 		void MarkProjectAsModified() { if(this.Scaffolding != null && this.Scaffolding.Project != null) this.Scaffolding.Project.Modified = true; }
 		public void RemoveLadders() {
 			foreach(Cell c in cells.Values) {
-				if(c.Height == null) continue;
 				// Removing ladders leaves a 2 m bottom cell with no board at all, not a standard
 				// one.
-				if(c.IsBottom) if(c.Height.Value.Meter == 2) { c.Board = BoardType.None; continue; }
+				if(c.IsBottom) if(c.Height != null && c.Height.Value.Meter == 2) { c.Board = BoardType.None; continue; }
 				if(c.Board != BoardType.LadderLeft && c.Board != BoardType.LadderRight) continue;
 				c.Board = BoardType.Standard;
 			}

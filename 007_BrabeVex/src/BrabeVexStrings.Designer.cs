@@ -876,7 +876,7 @@ namespace BrabeVex {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à Saisissez le nom de {0}..
+        ///   Recherche une chaîne localisée semblable à Saisissez le nom {0}..
         /// </summary>
         internal static string NeedName {
             get {

@@ -825,12 +825,11 @@ namespace BrabeVex {
 
 		public void PlaceCrossBraces() {
 			// Bays whose index is a multiple of 10 get LeftTopToRightBottom here and the others
-			// LeftBottomToRightTop, the opposite of the assignment in the ConsoleStreet setter. The field is written
-			// directly, so no parts list invalidation or modified flag follows from this call.
+			// LeftBottomToRightTop, the opposite of the assignment in the ConsoleStreet setter.
 			if (NeedCrossBrace)
-				crossBraceStreet = (bay.Index % 10) == 0 ? CrossBraceType.LeftTopToRightBottom : CrossBraceType.LeftBottomToRightTop;
+				CrossBraceStreet = (bay.Index % 10) == 0 ? CrossBraceType.LeftTopToRightBottom : CrossBraceType.LeftBottomToRightTop;
 			else
-				this.crossBraceStreet = CrossBraceType.None;
+				this.CrossBraceStreet = CrossBraceType.None;
 
 		}
 

@@ -141,6 +141,33 @@ namespace BrabeVex.Tests
 		}
 
 		[Fact]
+		public void PartsListTab_GetsANewPage_AfterTheListOrTheProjectInformationIsEdited()
+		{
+			OpenScaffoldingProject();
+			var partsListWindow = (PartsListWindow)form.FindView(ViewType.PartsList);
+			partsListWindow.Show(form.dockPanel);
+			object page = Ui.Get<object>(partsListWindow, "doc");
+			bool done = false;
+
+			Assert.Empty(Ui.Run(Ui.Get<ToolStripButton>(Ui.Get<object>(form, "actionPanel"), "tsbEditProjectPartsList").PerformClick, null, f => {
+				if (done) return;
+				done = true;
+				Ui.Get<DataGridView>(f, "dgvParts").Rows[0].Cells[Ui.Get<DataGridViewColumn>(f, "dgcQty").Index].Value = 1234m;
+				Ui.Get<Button>(f, "btOk").PerformClick();
+			}));
+			Assert.NotSame(page, page = Ui.Get<object>(partsListWindow, "doc"));
+
+			done = false;
+			Assert.Empty(Ui.Run(Menu("miProjectInfo"), null, f => {
+				if (done) return;
+				done = true;
+				Ui.Get<TextBox>(f, "tbProjectName").Text = "Chantier Essai";
+				Ui.Get<Button>(f, "btOK").PerformClick();
+			}));
+			Assert.NotSame(page, Ui.Get<object>(partsListWindow, "doc"));
+		}
+
+		[Fact]
 		public void CloseCurrentProject_ClosesItsTabs()
 		{
 			OpenScaffoldingProject();

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using BrabeVex.Exceptions;
 using BrabeVex.PartsListServices;
+using Welrotix.UnitsOfMeasure;
 using Xunit;
 
 namespace BrabeVex.Tests
@@ -126,6 +127,49 @@ namespace BrabeVex.Tests
 			s.WorkClass = WorkClassEnum.Class6;
 			s.Type = EquipmentTypeEnum.Metrix100;
 			Assert.Throws<ClassNotSupportedException>(() => s.Type = EquipmentTypeEnum.MetrixH);
+		}
+
+		[Fact]
+		public void NarrowerBayGivesItsOwnBoardsInThePartsList()
+		{
+			Project project = Project.CreateDefaultScaffolding();
+			decimal boards3m = project.PartsList.FindRowByPartName("KMC6").Quantity;
+
+			project.Scaffoldings[0].Bays[2].Width = Length.FromMeter(2m);
+
+			Assert.True(project.PartsList.FindRowByPartName("KMC4").Quantity > 0);
+			Assert.True(project.PartsList.FindRowByPartName("KMC6").Quantity < boards3m);
+		}
+
+		[Fact]
+		public void CrossBracePutBackByTheCheckIsCountedAndMarksTheProject()
+		{
+			Project project = Project.CreateDefaultScaffolding();
+			Scaffolding s = project.Scaffoldings[0];
+			Func<string[]> parts = () => project.PartsList.Select(r => r.Name + " " + r.Quantity).OrderBy(p => p).ToArray();
+			string[] expected = parts();
+			s.Bays.SelectMany(b => b.Cells.Values).First(c => c.CrossBraceStreet != CrossBraceType.None).CrossBraceStreet = CrossBraceType.None;
+			Assert.NotEqual(expected, parts());
+			project.Modified = false;
+
+			// What the scaffolding check does for "Il manque des diagonales".
+			s.PlaceCrossBraces();
+
+			Assert.Equal(expected, parts());
+			Assert.True(project.Modified);
+		}
+
+		[Fact]
+		public void LaddersAreRemovedAndInsertedOnTheTopLevelToo()
+		{
+			Scaffolding s = Project.CreateDefaultScaffolding().Scaffoldings[0];
+			Bay bay = s.Bays.First(b => b.TopCell.Board == BoardType.LadderLeft || b.TopCell.Board == BoardType.LadderRight);
+
+			bay.RemoveLadders();
+			Assert.Equal(BoardType.Standard, bay.TopCell.Board);
+
+			bay.InsertLadders();
+			Assert.NotEqual(BoardType.Standard, bay.TopCell.Board);
 		}
 
 		[Fact]

@@ -29,6 +29,13 @@ namespace BrabeVex.Tests
 		}
 
 		[Fact]
+		public void CityPrefixGivesTheZonesOfEveryMatchingCity()
+		{
+			// Bastia (4), Bordeaux (2), Brest (3).
+			Assert.Equal(new[] { 2, 3, 4 }, Zones.GetZones("b"));
+		}
+
+		[Fact]
 		public void EmptyCodeGivesEveryZoneButNoCity()
 		{
 			Assert.Equal(new[] { 1, 2, 3, 4 }, Zones.GetZoneNumber(""));

@@ -57,6 +57,7 @@ namespace BrabeVex.Commands
             {
                 partsList.Add(item);
             }
+            partsList.Revision++;
         }
 
         private void dgvParts_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)

@@ -23,7 +23,9 @@ namespace BrabeVex.Commands
                 if (form.ShowDialog() == DialogResult.OK)
                 {
                     // The main window is refreshed only when the dialog is confirmed; cancelling
-                    // leaves it untouched.
+                    // leaves it untouched. The parts-list page shows the name, number and
+                    // companies, so its revision changes.
+                    Application.ProjectManager.ActiveProject.PartsList.Revision++;
                     Program.MainForm.UpdateProject(false);
                 }
             }

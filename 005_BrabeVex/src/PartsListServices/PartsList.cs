@@ -12,7 +12,8 @@ namespace BrabeVex.PartsListServices
     public partial class PartsList : List<PartsListRow>
     {
         /// <summary>
-        /// Raised by Project on each rebuild; windows compare it to know whether to redraw.
+        /// Raised by Project on each rebuild and on each edit of the list or of the project's
+        /// information; windows compare it to know whether to redraw.
         /// </summary>
         public int Revision { get; set; }
 

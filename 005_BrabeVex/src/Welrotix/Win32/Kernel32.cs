@@ -13,8 +13,18 @@ namespace Welrotix.Lib.Win32 {
 	public static class Kernel32 {
 		/// <summary>
 		/// Moves a file; with DelayUntilReboot and a null new name the file is deleted at the next reboot.
+		/// On a system without kernel32 nothing is done and false is returned.
 		/// </summary>
-		[DllImport("kernel32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
-		public static extern bool MoveFileEx(String existingFileName, String newFileName, MoveFileExFlags flags);
+		public static bool MoveFileEx(String existingFileName, String newFileName, MoveFileExFlags flags) {
+			try {
+				return NativeMoveFileEx(existingFileName, newFileName, flags);
+			}
+			catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException) {
+				return false;
+			}
+		}
+
+		[DllImport("kernel32.dll", EntryPoint = "MoveFileEx", CharSet = CharSet.Unicode, SetLastError = true)]
+		static extern bool NativeMoveFileEx(String existingFileName, String newFileName, MoveFileExFlags flags);
 	}
 }
