@@ -51,6 +51,7 @@ namespace BrabeVex
             bsAddresses.DataSource = Program.AddressBook;
             bsAddresses.DataMember = "Addresses";
             bsAddresses.Sort = "name ASC";
+            dgvAddresses.DataSource = bsAddresses;
 
             bool manage = mode == Mode.Manage;
             Text = manage ? "Carnet d'adresses" : "Choisir une adresse";
@@ -168,7 +169,6 @@ namespace BrabeVex
             this.dgc_fax,
             this.dgc_mobile,
             this.dgc_email});
-            this.dgvAddresses.DataSource = this.bsAddresses;
             this.dgvAddresses.Location = new System.Drawing.Point(12, 12);
             this.dgvAddresses.MultiSelect = false;
             this.dgvAddresses.Name = "dgvAddresses";

@@ -38,6 +38,7 @@ namespace BrabeVex {
 				try {
 					if (File.Exists(AddressBookFileName)) {
 						addressBook.ReadXml(AddressBookFileName);
+						addressBook.AcceptChanges();
 					}
 				}
 				catch (Exception ex) {

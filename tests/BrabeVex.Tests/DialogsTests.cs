@@ -172,40 +172,88 @@ namespace BrabeVex.Tests
 			}
 		}
 
-		[Fact]
-		public void AddressAddedInManageModeIsReturnedBySelection()
+		// Types a text into a cell of the grid as the user would, through its editing control.
+		static void Type(DataGridView grid, int row, string column, string text)
+		{
+			grid.CurrentCell = grid.Rows[row].Cells[column];
+			grid.BeginEdit(true);
+			grid.EditingControl.Text = text;
+			grid.EndEdit();
+		}
+
+		// Runs the test on an address book file holding the given text (none if null), read afresh as at start-up.
+		static void WithAddressBook(string text, Action<string> test)
 		{
 			string file = (string)ProgramType.GetProperty("AddressBookFileName").GetValue(null);
 			byte[] before = File.Exists(file) ? File.ReadAllBytes(file) : null;
-			string name = "Test " + Guid.NewGuid().ToString("N");
 			try
 			{
-				using (var form = new AddressBookForm(AddressBookForm.Mode.Manage))
-				{
-					form.Show();
-					Get<Button>(form, "btAdd").PerformClick();
-					var current = (DataRowView)Get<BindingSource>(form, "bsAddresses").Current;
-					current["name"] = name;
-					current["city"] = "Lyon";
-					Ok(form);
-				}
-				Assert.Contains(name, File.ReadAllText(file));
-
-				using (var form = new AddressBookForm(AddressBookForm.Mode.Selection))
-				{
-					form.Show();
-					var bs = Get<BindingSource>(form, "bsAddresses");
-					bs.Position = bs.Find("name", name);
-					Ok(form);
-					Assert.Equal(name, form.SelectedAddress.Name);
-					Assert.Equal("Lyon", form.SelectedAddress.City);
-				}
+				if (text == null) File.Delete(file); else File.WriteAllText(file, text);
+				ProgramType.GetMethod("InvalidatedAddressBook").Invoke(null, null);
+				test(file);
 			}
 			finally
 			{
 				if (before == null) File.Delete(file); else File.WriteAllBytes(file, before);
 				ProgramType.GetMethod("InvalidatedAddressBook").Invoke(null, null);
 			}
+		}
+
+		[Fact]
+		public void AddressesTypedInTheGridAreSaved_AndShownForSelectionAfterARestart()
+		{
+			WithAddressBook(null, file =>
+			{
+				using (var form = new AddressBookForm(AddressBookForm.Mode.Manage))
+				{
+					form.Show();
+					var grid = Get<DataGridView>(form, "dgvAddresses");
+					foreach (string name in new[] { "Beta BTP", "Alpha SA" })
+					{
+						Get<Button>(form, "btAdd").PerformClick();
+						Type(grid, grid.Rows.Count - 1, "dgc_name", name);
+						Type(grid, grid.Rows.Count - 1, "dgc_city", "Lyon");
+					}
+					Ok(form);
+				}
+				var saved = new DsAddresses();
+				saved.ReadXml(file);
+				Assert.Equal(new[] { "Alpha SA", "Beta BTP" }, saved.Addresses.Rows.Cast<DsAddresses.AddressesRow>().Select(r => r.name).OrderBy(n => n));
+
+				ProgramType.GetMethod("InvalidatedAddressBook").Invoke(null, null);
+				using (var form = new AddressBookForm(AddressBookForm.Mode.Selection))
+				{
+					form.Show();
+					var grid = Get<DataGridView>(form, "dgvAddresses");
+					Assert.Equal("Alpha SA", grid.Rows[0].Cells["dgc_name"].Value);
+					grid.CurrentCell = grid.Rows[1].Cells["dgc_name"];
+					Ok(form);
+					Assert.Equal("Beta BTP", form.SelectedAddress.Name);
+					Assert.Equal("Lyon", form.SelectedAddress.City);
+				}
+			});
+		}
+
+		[Fact]
+		public void CancelAfterARestartDropsOnlyTheEditsOfThisVisit()
+		{
+			WithAddressBook("<DsAddresses xmlns=\"http://tempuri.org/DsAddresses.xsd\"><Addresses><name>Alpha SA</name></Addresses></DsAddresses>", file =>
+			{
+				using (var form = new AddressBookForm(AddressBookForm.Mode.Manage))
+				{
+					form.Show();
+					Type(Get<DataGridView>(form, "dgvAddresses"), 0, "dgc_name", "Gamma");
+					Get<Button>(form, "btCancel").PerformClick();
+					form.Close();
+				}
+				using (var form = new AddressBookForm(AddressBookForm.Mode.Manage))
+				{
+					form.Show();
+					Ok(form);
+				}
+				Assert.Contains("<name>Alpha SA</name>", File.ReadAllText(file));
+				Assert.DoesNotContain("Gamma", File.ReadAllText(file));
+			});
 		}
 
 		[Fact]
