@@ -64,14 +64,6 @@ namespace BrabeVex {
                 get { return (AddressesRow)Rows[index]; }
             }
             
-            public AddressesRow NewAddressesRow() {
-                return (AddressesRow)NewRow();
-            }
-            
-            public void AddAddressesRow(AddressesRow row) {
-                Rows.Add(row);
-            }
-            
             protected override DataTable CreateInstance() {
                 return new AddressesDataTable();
             }

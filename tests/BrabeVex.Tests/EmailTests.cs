@@ -70,10 +70,10 @@ namespace BrabeVex.Tests
 		public void SendEmail_PartsListAndLoads_SendsOnePdfToChosenRecipient()
 		{
 			var book = Program.AddressBook;
-			var row = book.Addresses.NewAddressesRow();
+			var row = (DsAddresses.AddressesRow)book.Addresses.NewRow();
 			row.name = "Client Essai";
 			row.email = "client@example.com";
-			book.Addresses.AddAddressesRow(row);
+			book.Addresses.Rows.Add(row);
 			try
 			{
 				var messages = Dialogs.Run(() => new Commands.SendEmail().Execute(),

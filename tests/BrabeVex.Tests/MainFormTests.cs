@@ -296,10 +296,10 @@ namespace BrabeVex.Tests
 			s.SmtpPassword = "secret";
 			s.UseDefaultEmailClient = false;
 			Program.SmtpClient = new SmtpClient { DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory, PickupDirectoryLocation = pickup };
-			var row = Program.AddressBook.Addresses.NewAddressesRow();
+			var row = (DsAddresses.AddressesRow)Program.AddressBook.Addresses.NewRow();
 			row.name = "Client";
 			row.email = "client@example.com";
-			Program.AddressBook.Addresses.AddAddressesRow(row);
+			Program.AddressBook.Addresses.Rows.Add(row);
 			try
 			{
 				OpenScaffoldingProject();
