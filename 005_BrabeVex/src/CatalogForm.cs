@@ -218,7 +218,6 @@ namespace BrabeVex
 			dgvCatalog.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
 			dgvCatalog.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			dgvCatalog.Columns.AddRange(new DataGridViewColumn[] { dgvcName, dgvcDescription, dgvcWeight, dgcvPrice, dgcvPriceForRent });
-			dgvCatalog.DataSource = bsCatalog;
 			dgvCatalog.Location = new Point(10, 58);
 			dgvCatalog.MultiSelect = false;
 			dgvCatalog.Name = "dgvCatalog";
@@ -601,6 +600,7 @@ namespace BrabeVex
 			bsCatalog.DataSource = Program.Catalog;
 			// Sorting uses the DataView column name, which must match the dataset's "name" column.
 			bsCatalog.Sort = "name ASC";
+			dgvCatalog.DataSource = bsCatalog;
 			UpdateCount();
 		}
 

@@ -134,11 +134,12 @@ namespace BrabeVex.Tests
 			get { return Program.Catalog.Catalog; }
 		}
 
-		private int FilterByName(string text)
+		// The names the grid shows once the name box holds the text.
+		private List<string> FilterByName(string text)
 		{
 			Ui.Get<TextBox>(form, "tbName").Text = text;
 			Ui.Call(form, "Filter");
-			return Ui.Get<BindingSource>(form, "bsCatalog").Count;
+			return Ui.Get<DataGridView>(form, "dgvCatalog").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["dgvcName"].Value).OrderBy(n => n).ToList();
 		}
 
 		private string WriteImportWorkbook(params object[][] rows)
@@ -164,11 +165,11 @@ namespace BrabeVex.Tests
 		{
 			string name = (string)Table.Rows[0]["name"];
 			string prefix = name.Substring(0, 2);
-			int expected = Table.Rows.Cast<DataRow>().Count(r => ((string)r["name"]).StartsWith(prefix, StringComparison.OrdinalIgnoreCase));
+			var names = Table.Rows.Cast<DataRow>().Select(r => (string)r["name"]).OrderBy(n => n).ToList();
 
-			Assert.Equal(expected, FilterByName(prefix));
-			Assert.Equal(0, FilterByName("O'[*%"));
-			Assert.Equal(Table.Rows.Count, FilterByName(""));
+			Assert.Equal(names.Where(n => n.StartsWith(prefix, StringComparison.OrdinalIgnoreCase)), FilterByName(prefix));
+			Assert.Empty(FilterByName("O'[*%"));
+			Assert.Equal(names, FilterByName(""));
 		}
 
 		[Fact]
