@@ -990,31 +990,28 @@ namespace BrabeVex
                                 Bold = true
                             }
                         };
-                        document.SetCellStyle(1, 1, 1, 6, bold);
+                        document.SetCellStyle(1, 1, 1, 5, bold);
                         document.SetCellValue(1, 1, "Nom");
-                        document.SetCellValue(1, 2, "Description");
-                        document.SetCellValue(1, 3, "Description courte");
-                        document.SetCellValue(1, 4, "Poids");
-                        document.SetCellValue(1, 5, "Prix de vente");
-                        document.SetCellValue(1, 6, "Prix location");
+                        document.SetCellValue(1, 2, "Description courte");
+                        document.SetCellValue(1, 3, "Poids");
+                        document.SetCellValue(1, 4, "Prix de vente");
+                        document.SetCellValue(1, 5, "Prix location");
                         // Iterates the table in storage order, ignoring the grid's sort and
                         // filter, so all items are exported.
                         for (var i = 0; i < Program.Catalog.Catalog.Rows.Count; i++)
                         {
                             var row = (DatasetCatalog.CatalogRow) Program.Catalog.Catalog.Rows[i];
-                            // Data starts at sheet row 2 under the header. The column order here
-                            // (name, description, short description, ...) differs from what import
-                            // reads, so an exported file does not import back unchanged.
-                            document.SetCellValue(2+i, 1, row.name);
-                            document.SetCellValue(2+i, 2, row.description);
-                            document.SetCellValue(2+i, 3, row.shortDescription);
-                            document.SetCellValue(2+i, 4, row.weight);
-                            document.SetCellValue(2+i, 5, row.price);
-                            document.SetCellValue(2+i, 6, row.priceForRent);
+                            // Data starts at sheet row 3 in the columns import reads, so an
+                            // exported file imports back.
+                            document.SetCellValue(3+i, 1, row.name);
+                            document.SetCellValue(3+i, 2, row.shortDescription);
+                            document.SetCellValue(3+i, 3, row.weight);
+                            document.SetCellValue(3+i, 4, row.price);
+                            document.SetCellValue(3+i, 5, row.priceForRent);
                             pgImportExport.PerformStep();
                             System.Windows.Forms.Application.DoEvents();
                         }
-                        document.AutoFitColumn(1, 6);
+                        document.AutoFitColumn(1, 5);
                         document.SaveAs(saveFileDialog.FileName);
                     }
                     finally

@@ -173,25 +173,22 @@ namespace BrabeVex.Tests
 		}
 
 		[Fact]
-		public void Export_WritesEveryCatalogueRowInSixColumns()
+		public void ExportedCatalogue_WithOnePriceChanged_ImportsBack_AndANewProjectGetsThatPrice()
 		{
 			string fileName = Path.Combine(catalogue.Folder, "export.xlsx");
 			Ui.Run(() => Ui.Call(form, "btExport_Click", null, EventArgs.Empty), fileName);
-
 			using (var document = new SLDocument(fileName))
 			{
-				Assert.Equal("Prix location", document.GetCellValueAsString(1, 6));
-				for (int i = 0; i < Table.Rows.Count; i++)
-				{
-					var row = (DatasetCatalog.CatalogRow)Table.Rows[i];
-					Assert.Equal(row.name, document.GetCellValueAsString(2 + i, 1));
-					Assert.Equal(row.description, document.GetCellValueAsString(2 + i, 2));
-					Assert.Equal(row.shortDescription, document.GetCellValueAsString(2 + i, 3));
-					Assert.Equal(row.weight, double.Parse(document.GetCellValueAsString(2 + i, 4), CultureInfo.InvariantCulture));
-					Assert.Equal(row.priceForRent, double.Parse(document.GetCellValueAsString(2 + i, 6), CultureInfo.InvariantCulture));
-				}
-				Assert.Equal("", document.GetCellValueAsString(2 + Table.Rows.Count, 1));
+				int line = 1;
+				while (document.GetCellValueAsString(++line, 1) != "KMC6") { }
+				document.SetCellValue(line, 4, 123.45);
+				document.SaveAs(fileName);
 			}
+			int count = Table.Rows.Count;
+
+			Assert.Equal(new[] { BrabeVexStrings.ImportEnded }, Ui.Run(() => Ui.Call(form, "btImport_Click", null, EventArgs.Empty), fileName));
+			Assert.Equal(count, Table.Rows.Count);
+			Assert.Equal(123.45m, Project.CreateDefaultScaffolding().PartsList.FindRowByPartName("KMC6").Price);
 		}
 
 		[Fact]
