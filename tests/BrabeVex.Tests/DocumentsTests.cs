@@ -86,9 +86,14 @@ namespace BrabeVex.Tests
 		}
 
 		[Fact]
-		public void MaterialList_RendersPartCodesAndTotalWeight()
+		public void MaterialList_RendersBothCompanyNamesPartCodesAndTotalWeight()
 		{
+			project.UserCompany = new Address { Name = "Loueur SA", City = "Lyon" };
+			project.InstallCompany = new Address { Name = "Monteur SARL", City = "Nice" };
 			string text = NoSpaces(PdfText(RenderToPdf(new MaterialList().MakeDoc(), "parts")));
+
+			Assert.Contains("LoueurSA", text);
+			Assert.Contains("MonteurSARL", text);
 
 			foreach (PartsListRow row in project.PartsList)
 			{
