@@ -134,11 +134,12 @@ namespace BrabeVex.Tests
 			get { return Program.Catalog.Catalog; }
 		}
 
-		private int FilterByName(string text)
+		// The names the grid shows once the name box holds the text.
+		private List<string> FilterByName(string text)
 		{
 			Ui.Get<TextBox>(form, "tbName").Text = text;
 			Ui.Call(form, "Filter");
-			return Ui.Get<BindingSource>(form, "bsCatalog").Count;
+			return Ui.Get<DataGridView>(form, "dgvCatalog").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["dgvcName"].Value).OrderBy(n => n).ToList();
 		}
 
 		private string WriteImportWorkbook(params object[][] rows)
@@ -164,33 +165,30 @@ namespace BrabeVex.Tests
 		{
 			string name = (string)Table.Rows[0]["name"];
 			string prefix = name.Substring(0, 2);
-			int expected = Table.Rows.Cast<DataRow>().Count(r => ((string)r["name"]).StartsWith(prefix, StringComparison.OrdinalIgnoreCase));
+			var names = Table.Rows.Cast<DataRow>().Select(r => (string)r["name"]).OrderBy(n => n).ToList();
 
-			Assert.Equal(expected, FilterByName(prefix));
-			Assert.Equal(0, FilterByName("O'[*%"));
-			Assert.Equal(Table.Rows.Count, FilterByName(""));
+			Assert.Equal(names.Where(n => n.StartsWith(prefix, StringComparison.OrdinalIgnoreCase)), FilterByName(prefix));
+			Assert.Empty(FilterByName("O'[*%"));
+			Assert.Equal(names, FilterByName(""));
 		}
 
 		[Fact]
-		public void Export_WritesEveryCatalogueRowInSixColumns()
+		public void ExportedCatalogue_WithOnePriceChanged_ImportsBack_AndANewProjectGetsThatPrice()
 		{
 			string fileName = Path.Combine(catalogue.Folder, "export.xlsx");
 			Ui.Run(() => Ui.Call(form, "btExport_Click", null, EventArgs.Empty), fileName);
-
 			using (var document = new SLDocument(fileName))
 			{
-				Assert.Equal("Prix location", document.GetCellValueAsString(1, 6));
-				for (int i = 0; i < Table.Rows.Count; i++)
-				{
-					var row = (DatasetCatalog.CatalogRow)Table.Rows[i];
-					Assert.Equal(row.name, document.GetCellValueAsString(2 + i, 1));
-					Assert.Equal(row.description, document.GetCellValueAsString(2 + i, 2));
-					Assert.Equal(row.shortDescription, document.GetCellValueAsString(2 + i, 3));
-					Assert.Equal(row.weight, double.Parse(document.GetCellValueAsString(2 + i, 4), CultureInfo.InvariantCulture));
-					Assert.Equal(row.priceForRent, double.Parse(document.GetCellValueAsString(2 + i, 6), CultureInfo.InvariantCulture));
-				}
-				Assert.Equal("", document.GetCellValueAsString(2 + Table.Rows.Count, 1));
+				int line = 1;
+				while (document.GetCellValueAsString(++line, 1) != "KMC6") { }
+				document.SetCellValue(line, 4, 123.45);
+				document.SaveAs(fileName);
 			}
+			int count = Table.Rows.Count;
+
+			Assert.Equal(new[] { BrabeVexStrings.ImportEnded }, Ui.Run(() => Ui.Call(form, "btImport_Click", null, EventArgs.Empty), fileName));
+			Assert.Equal(count, Table.Rows.Count);
+			Assert.Equal(123.45m, Project.CreateDefaultScaffolding().PartsList.FindRowByPartName("KMC6").Price);
 		}
 
 		[Fact]
