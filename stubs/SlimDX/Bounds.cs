@@ -51,7 +51,7 @@ namespace SlimDX
 
 		public static BoundingSphere FromBox(BoundingBox box)
 		{
-			return new BoundingSphere((box.Minimum + box.Maximum) / 2, Vector3.Distance(box.Minimum, box.Maximum) / 2);
+			return new BoundingSphere((box.Minimum + box.Maximum) / 2, (box.Maximum - box.Minimum).Length() / 2);
 		}
 
 		public static bool operator ==(BoundingSphere a, BoundingSphere b) { return a.Center == b.Center && a.Radius == b.Radius; }

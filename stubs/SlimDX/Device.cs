@@ -1,8 +1,7 @@
 // Stand-in for SlimDX (January 2012, 4.0.13.43), written from the program's calls.
-// Direct3D 9 draws nothing here: Direct3D and Device need no GPU; the device keeps the
-// states, transforms, lights, material and stream sources it is handed, and renders no pixel.
+// Direct3D 9 draws nothing here: Direct3D and Device need no GPU; the device takes the
+// states, transforms, lights and stream sources it is handed, and renders no pixel.
 using System;
-using System.Collections.Generic;
 
 namespace SlimDX.Direct3D9
 {
@@ -99,79 +98,26 @@ namespace SlimDX.Direct3D9
 
 	public class Device : IDisposable
 	{
-		readonly Dictionary<TransformState, Matrix> transforms = new Dictionary<TransformState, Matrix>();
-		readonly Dictionary<RenderState, int> renderStates = new Dictionary<RenderState, int>();
-		readonly Dictionary<int, Light> lights = new Dictionary<int, Light>();
-		readonly HashSet<int> enabledLights = new HashSet<int>();
-		readonly Dictionary<long, int> samplerStates = new Dictionary<long, int>();
-		PresentParameters presentParameters;
-		VertexBuffer streamSource;
-		int streamOffset, streamStride;
-
-		public Device(Direct3D direct3D, int adapter, DeviceType deviceType, IntPtr controlHandle, CreateFlags createFlags, params PresentParameters[] presentParameters)
-		{
-			Reset(presentParameters);
-		}
+		public Device(Direct3D direct3D, int adapter, DeviceType deviceType, IntPtr controlHandle, CreateFlags createFlags, params PresentParameters[] presentParameters) { }
 
 		public VertexFormat VertexFormat { get; set; }
 		public Material Material { get; set; }
 
 		public Result TestCooperativeLevel() { return ResultCode.Success; }
-
-		/// <summary>Keeps the new parameters (back buffer size).</summary>
-		public Result Reset(params PresentParameters[] presentParameters)
-		{
-			this.presentParameters = presentParameters[0].Clone();
-			return ResultCode.Success;
-		}
-
+		public Result Reset(params PresentParameters[] presentParameters) { return ResultCode.Success; }
 		public Result Clear(ClearFlags clearFlags, Color4 color, float zdepth, int stencil) { return ResultCode.Success; }
 		public Result BeginScene() { return ResultCode.Success; }
 		public Result EndScene() { return ResultCode.Success; }
 		public Result Present() { return ResultCode.Success; }
-
-		public Result SetTransform(TransformState state, Matrix value)
-		{
-			transforms[state] = value;
-			return ResultCode.Success;
-		}
-
-		public Result SetRenderState(RenderState state, int value)
-		{
-			renderStates[state] = value;
-			return ResultCode.Success;
-		}
-		public Result SetRenderState(RenderState state, bool value) { return SetRenderState(state, value ? 1 : 0); }
-		public Result SetRenderState(RenderState state, float value) { return SetRenderState(state, BitConverter.ToInt32(BitConverter.GetBytes(value), 0)); }
-		public Result SetRenderState<T>(RenderState state, T value) where T : struct, Enum { return SetRenderState(state, Convert.ToInt32(value)); }
-
-		Result SetSamplerState(int sampler, SamplerState type, int value)
-		{
-			samplerStates[((long)sampler << 32) | (long)type] = value;
-			return ResultCode.Success;
-		}
-		public Result SetSamplerState(int sampler, SamplerState type, TextureAddress value) { return SetSamplerState(sampler, type, (int)value); }
-
-		public Result SetLight(int index, Light light)
-		{
-			lights[index] = light;
-			return ResultCode.Success;
-		}
-
-		public Result EnableLight(int index, bool enable)
-		{
-			if (enable) enabledLights.Add(index); else enabledLights.Remove(index);
-			return ResultCode.Success;
-		}
-
-		public Result SetStreamSource(int stream, VertexBuffer streamData, int offsetInBytes, int stride)
-		{
-			streamSource = streamData;
-			streamOffset = offsetInBytes;
-			streamStride = stride;
-			return ResultCode.Success;
-		}
-
+		public Result SetTransform(TransformState state, Matrix value) { return ResultCode.Success; }
+		public Result SetRenderState(RenderState state, int value) { return ResultCode.Success; }
+		public Result SetRenderState(RenderState state, bool value) { return ResultCode.Success; }
+		public Result SetRenderState(RenderState state, float value) { return ResultCode.Success; }
+		public Result SetRenderState<T>(RenderState state, T value) where T : struct, Enum { return ResultCode.Success; }
+		public Result SetSamplerState(int sampler, SamplerState type, TextureAddress value) { return ResultCode.Success; }
+		public Result SetLight(int index, Light light) { return ResultCode.Success; }
+		public Result EnableLight(int index, bool enable) { return ResultCode.Success; }
+		public Result SetStreamSource(int stream, VertexBuffer streamData, int offsetInBytes, int stride) { return ResultCode.Success; }
 		public Result DrawPrimitives(PrimitiveType primitiveType, int startVertex, int primitiveCount) { return ResultCode.Success; }
 
 		public void Dispose() { }

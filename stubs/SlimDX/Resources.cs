@@ -1,6 +1,6 @@
 // Stand-in for SlimDX (January 2012, 4.0.13.43), written from the program's calls.
 // Direct3D 9 draws nothing here. Vertex buffers and meshes keep their bytes in memory: what is
-// written through Lock can be read back. Textures, sprites and fonts keep their sizes and draw nothing;
+// written through Lock can be read back. Textures, sprites and fonts draw nothing;
 // Font.MeasureString measures with GDI+.
 using System;
 using System.Drawing;
@@ -127,20 +127,9 @@ namespace SlimDX.Direct3D9
 
 	public class Texture : IDisposable
 	{
-		readonly int width, height;
+		public Texture(Device device, int width, int height, int levelCount, Usage usage, Format format, Pool pool) { }
 
-		public Texture(Device device, int width, int height, int levelCount, Usage usage, Format format, Pool pool)
-		{
-			this.width = width;
-			this.height = height;
-		}
-
-		/// <summary>Reads the image only for its size.</summary>
-		public static Texture FromFile(Device device, string fileName)
-		{
-			using (var image = Image.FromFile(fileName))
-				return new Texture(device, image.Width, image.Height, 1, Usage.None, Format.A8R8G8B8, Pool.Managed);
-		}
+		public static Texture FromFile(Device device, string fileName) { return new Texture(device, 0, 0, 1, Usage.None, Format.A8R8G8B8, Pool.Managed); }
 
 		public Surface GetSurfaceLevel(int level) { return new Surface(); }
 		public void Dispose() { }

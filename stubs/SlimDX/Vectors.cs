@@ -49,7 +49,6 @@ namespace SlimDX
 		{
 			return new Vector3(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
 		}
-		public static float Distance(Vector3 a, Vector3 b) { return (a - b).Length(); }
 		public static Vector3 Minimize(Vector3 a, Vector3 b) { return new Vector3(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Min(a.Z, b.Z)); }
 		public static Vector3 Maximize(Vector3 a, Vector3 b) { return new Vector3(Math.Max(a.X, b.X), Math.Max(a.Y, b.Y), Math.Max(a.Z, b.Z)); }
 
@@ -78,23 +77,6 @@ namespace SlimDX
 				v.X * m.M11 + v.Y * m.M21 + v.Z * m.M31,
 				v.X * m.M12 + v.Y * m.M22 + v.Z * m.M32,
 				v.X * m.M13 + v.Y * m.M23 + v.Z * m.M33);
-		}
-
-		/// <summary>Object space to screen space (D3DXVec3Project with a single world-view-projection matrix).</summary>
-		public static Vector3 Project(Vector3 v, float x, float y, float width, float height, float minZ, float maxZ, Matrix worldViewProjection)
-		{
-			Vector3 p = TransformCoordinate(v, worldViewProjection);
-			return new Vector3(x + (1 + p.X) * width / 2, y + (1 - p.Y) * height / 2, minZ + p.Z * (maxZ - minZ));
-		}
-
-		/// <summary>Screen space to object space (D3DXVec3Unproject with a single world-view-projection matrix).</summary>
-		public static Vector3 Unproject(Vector3 v, float x, float y, float width, float height, float minZ, float maxZ, Matrix worldViewProjection)
-		{
-			var p = new Vector3(
-				(v.X - x) / width * 2 - 1,
-				1 - (v.Y - y) / height * 2,
-				(v.Z - minZ) / (maxZ - minZ));
-			return TransformCoordinate(p, Matrix.Invert(worldViewProjection));
 		}
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.X + b.X, a.Y + b.Y, a.Z + b.Z); }
@@ -146,11 +128,9 @@ namespace SlimDX
 		{
 			return (Byte(Alpha) << 24) | (Byte(Red) << 16) | (Byte(Green) << 8) | Byte(Blue);
 		}
-		public System.Drawing.Color ToColor() { return System.Drawing.Color.FromArgb(ToArgb()); }
 		static int Byte(float f) { return (int)(Math.Max(0f, Math.Min(1f, f)) * 255 + 0.5f); }
 
 		public static implicit operator Color4(System.Drawing.Color color) { return new Color4(color); }
-		public static explicit operator System.Drawing.Color(Color4 color) { return color.ToColor(); }
 		public static bool operator ==(Color4 a, Color4 b) { return a.Alpha == b.Alpha && a.Red == b.Red && a.Green == b.Green && a.Blue == b.Blue; }
 		public static bool operator !=(Color4 a, Color4 b) { return !(a == b); }
 		public bool Equals(Color4 other) { return this == other; }
