@@ -31,31 +31,6 @@ namespace WeifenLuo.WinFormsUI.Docking
 			}
 			tabs.SelectedIndexChanged += Tabs_SelectedIndexChanged;
 
-			var menu = new ContextMenuStrip();
-			var miFloat = new ToolStripMenuItem("Flottant");
-			var miDock = new ToolStripMenuItem("Ancrer");
-			var miClose = new ToolStripMenuItem("Fermer");
-			menu.Items.AddRange(new ToolStripItem[] { miFloat, miDock, miClose });
-			menu.Opening += (s, e) =>
-			{
-				var content = ActiveContent as DockContent;
-				if (content == null)
-				{
-					e.Cancel = true;
-					return;
-				}
-				miFloat.Visible = DockState != DockState.Float && content.IsDockStateValid(DockState.Float);
-				miDock.Visible = DockState == DockState.Float && DockPanel.DockedStateOf(content) != DockState.Unknown;
-				miClose.Visible = content.CloseButton && content.CloseButtonVisible;
-			};
-			miFloat.Click += (s, e) => ((DockContent)ActiveContent).DockState = DockState.Float;
-			miDock.Click += (s, e) =>
-			{
-				var content = (DockContent)ActiveContent;
-				content.DockState = DockPanel.DockedStateOf(content);
-			};
-			miClose.Click += (s, e) => DockPanel.CloseContentByUser((DockContent)ActiveContent);
-			tabs.ContextMenuStrip = menu;
 			tabs.DoubleClick += (s, e) =>
 			{
 				var content = ActiveContent as DockContent;
@@ -152,6 +127,11 @@ namespace WeifenLuo.WinFormsUI.Docking
 			}
 			page.Dispose();
 			content.Pane = null;
+			// Mono's tab control does not show the page that takes the place of the removed one.
+			if (tabs.SelectedTab != null)
+			{
+				tabs.SelectedTab.Show();
+			}
 		}
 
 		/// <summary>Brings the content's tab to the front.</summary>

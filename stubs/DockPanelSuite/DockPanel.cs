@@ -54,8 +54,6 @@ namespace WeifenLuo.WinFormsUI.Docking
 
 		public event EventHandler ActiveDocumentChanged;
 
-		public event EventHandler ActiveContentChanged;
-
 		public IDockContent ActiveAutoHideContent { get; set; }
 
 		public Color DockBackColor { get; set; }
@@ -371,12 +369,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 
 		private void SetActiveContent(IDockContent content)
 		{
-			if (activeContent == content)
-			{
-				return;
-			}
 			activeContent = content;
-			ActiveContentChanged?.Invoke(this, EventArgs.Empty);
 		}
 
 		/// <summary>

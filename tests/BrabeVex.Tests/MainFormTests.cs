@@ -215,7 +215,7 @@ namespace BrabeVex.Tests
 			DrawingWindow deleted = DrawingTabs()[0];
 			deleted.Show(form.dockPanel);
 			Assert.Empty(Ui.Run(Ui.Get<ToolStripButton>(Ui.Get<object>(form, "actionPanel"), "tsbDeleteDrawing").PerformClick));
-			Assert.Single(DrawingTabs());
+			Assert.True(DrawingTabs().Single().Visible);
 			Assert.DoesNotContain(deleted.View, views);
 		}
 
