@@ -1,7 +1,7 @@
 // Stand-in for MigraDoc.RtfRendering.RtfDocumentRenderer (classic MigraDoc's RTF writer; no served
-// package writes RTF from this object model): a plain writer putting the document's paragraphs and
-// table rows (cells separated by tabs) into an RTF file, without layout or styles. Only the
-// members BrabeVex calls.
+// package writes RTF from this object model): a plain writer putting each section's primary header,
+// body and primary footer, as paragraphs and table rows (cells separated by tabs), into an RTF
+// file, without layout or styles. Only the members BrabeVex calls.
 using System.IO;
 using System.Text;
 using MigraDocCore.DocumentObjectModel;
@@ -17,7 +17,11 @@ namespace MigraDoc.RtfRendering
 			var rtf = new StringBuilder();
 			rtf.Append( @"{\rtf1\ansi\ansicpg1252\deff0{\fonttbl{\f0\fswiss Arial;}}\f0\fs20" ).Append( "\r\n" );
 			foreach( Section section in doc.Sections )
+			{
+				WriteElements( rtf, section.Headers.Primary.Elements );
 				WriteElements( rtf, section.Elements );
+				WriteElements( rtf, section.Footers.Primary.Elements );
+			}
 			rtf.Append( "}" );
 			File.WriteAllText( file, rtf.ToString(), Encoding.ASCII );
 		}

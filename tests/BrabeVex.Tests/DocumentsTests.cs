@@ -148,6 +148,7 @@ namespace BrabeVex.Tests
 
 			string rtf = File.ReadAllText(Path.Combine(folder, BrabeVexStrings.PartsListPageTitle + ".rtf"));
 			Assert.StartsWith(@"{\rtf1", rtf);
+			Assert.Contains(project.Name, rtf);
 			foreach (PartsListRow row in project.PartsList)
 			{
 				if (!row.Hidden)
