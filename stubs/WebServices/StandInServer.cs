@@ -2,10 +2,8 @@
 // One small HTTP server on localhost:
 //   POST /register            always refuses: no licence code is ever delivered
 //   GET  /version             the version text given on the command line
-//   GET  /download            a short page saying no download is served here
-//   POST /api/<project>/store/ (or /crash) answers {"id": "<new event id>"} and keeps the report
+//   POST /api/<project>/store/ answers {"id": "<new event id>"} and keeps the report in the reports folder
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -22,19 +20,9 @@ namespace WebServices
         private readonly string reportsFolder;
         private Thread thread;
 
-        /// <summary>
-        /// Requests received, as "METHOD /path".
-        /// </summary>
-        public List<string> Requests { get; } = new List<string>();
-
-        /// <summary>
-        /// Crash reports received, by event id.
-        /// </summary>
-        public Dictionary<string, string> Reports { get; } = new Dictionary<string, string>();
-
         /// <param name="prefix">e.g. http://localhost:8765/</param>
         /// <param name="version">text served at /version (none: 404)</param>
-        /// <param name="reportsFolder">where crash reports are also written as &lt;id&gt;.json (may be null)</param>
+        /// <param name="reportsFolder">where crash reports are written as &lt;id&gt;.json (may be null)</param>
         public StandInServer(string prefix, string version, string reportsFolder)
         {
             this.version = version;
@@ -82,8 +70,6 @@ namespace WebServices
             using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
                 body = reader.ReadToEnd();
             string path = request.Url.AbsolutePath.TrimEnd('/');
-            lock (Requests)
-                Requests.Add(request.HttpMethod + " " + path);
             Console.WriteLine("{0} {1} {2}", DateTime.Now.ToString("HH:mm:ss"), request.HttpMethod, request.Url.PathAndQuery);
 
             if (path == "/register")
@@ -94,15 +80,9 @@ namespace WebServices
             {
                 Reply(context, 200, "text/plain", version);
             }
-            else if (path == "/download")
-            {
-                Reply(context, 200, "text/plain", "Aucun téléchargement n'est servi par ce serveur local.");
-            }
-            else if (request.HttpMethod == "POST" && (path == "/crash" || (path.StartsWith("/api/") && path.EndsWith("/store"))))
+            else if (request.HttpMethod == "POST" && path.StartsWith("/api/") && path.EndsWith("/store"))
             {
                 string id = Guid.NewGuid().ToString("N");
-                lock (Reports)
-                    Reports[id] = body;
                 if (reportsFolder != null)
                     File.WriteAllText(Path.Combine(reportsFolder, id + ".json"), body);
                 Reply(context, 200, "application/json", "{\"id\": \"" + id + "\"}");

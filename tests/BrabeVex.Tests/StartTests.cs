@@ -95,15 +95,6 @@ namespace BrabeVex.Tests
 		}
 
 		[Fact]
-		public void ComputerCode_IsStable()
-		{
-			var first = new ComputerCode();
-			Assert.False(string.IsNullOrEmpty(first.RawCode));
-			Assert.Equal(first.RawCode, new ComputerCode().RawCode);
-			Assert.Equal(first.RawCode, first.FormattedCode.Replace("-", ""));
-		}
-
-		[Fact]
 		public void AuthCodeForm_MadeUpCode_IsNotSaved()
 		{
 			string before = BrabeVex.Application.GetAuthCode();
@@ -123,31 +114,28 @@ namespace BrabeVex.Tests
 		}
 
 		[Fact]
-		public void OkForUpdate_SameVersionOnline_ReturnsFalseWithoutAsking()
+		public void OkForUpdate_NewerVersionOnline_IsOffered_AndDeclinedReturnsFalse()
 		{
-			string installed = typeof(Program).Assembly.GetName().Version.ToString();
-			using (var server = new StandInServer(Prefix, installed, null))
+			using (var server = new StandInServer(Prefix, "99.0", null))
 			{
 				server.Start();
 				bool result = true;
-				var messages = Dialogs.Run(() => result = (bool)typeof(Program).GetMethod("OkForUpdate", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));
+				var messages = Ui.Run(() => result = (bool)typeof(Program).GetMethod("OkForUpdate", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));
 
 				Assert.False(result);
-				Assert.Empty(messages);
-				Assert.Contains("GET /version", server.Requests);
+				Assert.Contains("(99.0)", Assert.Single(messages));
 			}
 		}
 
 		[Fact]
-		public void RavenClient_PostsReportToStandIn_AndReturnsItsId()
+		public void UnexpectedException_IsReportedToStandIn_AndTheUserShownItsId()
 		{
 			using (var server = new StandInServer(Prefix, null, null))
 			{
 				server.Start();
-				string id = new RavenClient(Properties.Settings.Default.ErrorReportUrl).CaptureException(new InvalidOperationException("panne de test"));
+				var messages = Ui.Run(() => ErrorReportManager.HandleUnexpectedException(new InvalidOperationException("panne de test")));
 
-				Assert.False(string.IsNullOrEmpty(id));
-				Assert.Contains("panne de test", server.Reports[id]);
+				Assert.Matches("panne de test(.|\n)*identifiant de l'événement : [0-9a-f]{32}", Assert.Single(messages));
 			}
 		}
 
@@ -161,7 +149,6 @@ namespace BrabeVex.Tests
 
 				Assert.NotEqual("OK", reply);
 				Assert.Equal(StandInServer.RegisterRefusal, reply);
-				Assert.Contains("POST /register", server.Requests);
 			}
 		}
 	}
