@@ -10,9 +10,6 @@ namespace BrabeVex.Exceptions
 		public NullMemberException(string memberName)
 			: base(string.Format("Le membre {0} n'est pas renseigné.", memberName))
 		{
-			MemberName = memberName;
 		}
-
-		public string MemberName { get; private set; }
 	}
 }
