@@ -72,7 +72,6 @@ namespace Welrotix.Wizard
             // Brings the page above sibling controls such as the button panel so it fills the
             // client area.
             _activePage.BringToFront();
-            UpdateButtons();
             
       
         }
@@ -193,11 +192,10 @@ namespace Welrotix.Wizard
 
         internal void UpdateButtons()
         {
-            // Back is enabled where a previous page exists, Next where a next page exists or the
-            // current page finishes the wizard.
-            int index = Pages.IndexOf(_activePage);
-            btBack.Enabled = index > 0;
-            btNext.Enabled = index != -1 && (index < Pages.Count - 1 || _activePage.IsFinishPage);
+            // Back and Next are enabled together once there are two or more pages, whatever the
+            // current position; NextPage and PrevPage themselves stop at the ends.
+            btBack.Enabled = _pages.Count > 1;
+            btNext.Enabled = _pages.Count > 1;
      
         }
 
