@@ -10,7 +10,6 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Welrotix.Lib40;
 using Welrotix.Wizard;
 using Xunit;
 
@@ -124,16 +123,20 @@ namespace BrabeVex.Tests
 		}
 
 		[Fact]
-		public void WizardTerminateThatIsCancelledKeepsTheWizardOpen()
+		public void WizardTerminateOnTheTypePageAppliesTheChosenTypeAndCloses()
 		{
 			using (var form = new ScaffoldingWizardForm(Project.CreateDefaultScaffolding()))
 			{
+				DialogResult result = DialogResult.None;
+				form.FormClosed += (s, e) => result = form.DialogResult;
 				form.Show();
 				var wizard = Get<Wizard>(form, "wizard");
-				wizard.CloseFromTerminate += (s, e) => e.Cancel = true;
+				wizard.NextPage();
+				Pick(Get<ComboBox>(Get<EquipmentTypeAndRailing>(form, "equipmentTypeAndRailing"), "cbEquipmentType"), 1);
 				wizard.btTerminate.PerformClick();
-				Assert.True(form.Visible);
-				Assert.False(form.IsDisposed);
+
+				Assert.Equal(DialogResult.OK, result);
+				Assert.Equal(EquipmentTypeEnum.Metrix70, form.Project.Scaffoldings[0].Type);
 			}
 		}
 
@@ -239,11 +242,11 @@ namespace BrabeVex.Tests
 		}
 
 		[Fact]
-		public void SmtpTestReadsTheGreetingOfTheServer()
+		public void PrefsFormTestButtonShowsThatTheServerGreets()
 		{
 			var listener = new TcpListener(IPAddress.Loopback, 0);
 			listener.Start();
-			Task server = Task.Run(() =>
+			Task.Run(() =>
 			{
 				using (TcpClient client = listener.AcceptTcpClient())
 				using (var writer = new StreamWriter(client.GetStream()))
@@ -254,26 +257,23 @@ namespace BrabeVex.Tests
 					reader.ReadLine();
 				}
 			});
-			string message;
-			bool ok = SmtpDirect.Test("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, out message);
-			server.Wait(5000);
-			listener.Stop();
-
-			Assert.True(ok);
-			Assert.StartsWith("220", message);
-		}
-
-		[Fact]
-		public void SmtpTestReportsTheErrorOfAClosedPort()
-		{
-			var listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-
-			string message;
-			Assert.False(SmtpDirect.Test("127.0.0.1", port, out message));
-			Assert.False(string.IsNullOrEmpty(message));
+			try
+			{
+				using (var form = new PrefsForm())
+				{
+					form.Show();
+					Get<CheckBox>(form, "chUseDefaultEmailClient").Checked = false;
+					Get<TextBox>(form, "tbSmtp").Text = "127.0.0.1";
+					Get<TextBox>(form, "tbPort").Text = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
+					Assert.Equal(new[] { BrabeVexStrings.SmtpConnectionTestSuccess }, Ui.Run(Get<Button>(form, "btTest").PerformClick));
+					// Closed without saving.
+					form.DialogResult = DialogResult.Cancel;
+				}
+			}
+			finally
+			{
+				listener.Stop();
+			}
 		}
 	}
 }
