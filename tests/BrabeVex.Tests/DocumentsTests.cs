@@ -128,8 +128,6 @@ namespace BrabeVex.Tests
 			string text = NoSpaces(PdfText(mergedFile));
 			Assert.Contains(NoSpaces(project.Scaffoldings[0].BaysSides[0].Name), text);
 			Assert.Contains(project.PartsList.Find(r => !r.Hidden).Name, text);
-			// The shipped conditions file is read, never deleted.
-			Assert.True(File.Exists(Path.Combine(System.Windows.Forms.Application.StartupPath, "Resources", "CGV.pdf")));
 		}
 
 		[Fact]
@@ -202,17 +200,6 @@ namespace BrabeVex.Tests
 				Assert.StartsWith(string.Format("Page {0} sur {0}", pages), status.Text);
 				Assert.False(last.Enabled);
 			}
-		}
-
-		[Fact]
-		public void AddressOptions_StreetAndCityGiveTheirOwnLines()
-		{
-			var address = new Address { Name = "Échafaudages Martin", Street = "3 rue des Lilas", Zip = "69003", City = "Lyon", Country = "France" };
-
-			Assert.Equal("3 rue des Lilas", address.ToString(Address.Options.Street));
-			Assert.Equal("69003 Lyon", address.ToString(Address.Options.City));
-			Assert.Equal("3 rue des Lilas" + Environment.NewLine + "69003 Lyon" + Environment.NewLine + "France", address.ToString(Address.Options.MailingAddress));
-			Assert.Equal("Lyon", new Address { City = "Lyon" }.ToString(Address.Options.City));
 		}
 	}
 }

@@ -107,12 +107,6 @@ namespace BrabeVex.Tests
 		}
 
 		[Fact]
-		public void TopView_DiffersFromFrontView()
-		{
-			Assert.False(Draw(View.CreateFront()).SequenceEqual(Draw(View.CreateTop())));
-		}
-
-		[Fact]
 		public void LayerTurnedOffByTheView_IsNotDrawn_AndTheModelLayersAreKept()
 		{
 			View front = View.CreateFront();

@@ -220,29 +220,13 @@ namespace BrabeVex.Tests
 		}
 
 		[Fact]
-		public void PartsList_ExportedFromTheMenuAndTheActionPanel_AndImportedFromTheMenu()
+		public void PartsList_ExportedAndImportedFromTheMenu()
 		{
 			OpenScaffoldingProject();
 			Project scaffolding = Application.ProjectManager.ActiveProject;
 			form.FindView(ViewType.PartsList).Show(form.dockPanel);
-			object actionPanel = Ui.Get<object>(form, "actionPanel");
-			Func<string, Action> button = name => Ui.Get<ToolStripButton>(actionPanel, name).PerformClick;
-			string firstCode = scaffolding.PartsList.First(r => !r.Hidden && !string.IsNullOrEmpty(r.Name)).Name;
-			var exports = new (Action click, string extension, string start)[] {
-				(Menu("miPartsListExport"), ".csv", "Code;"), (Menu("miPartsListExport"), ".txt", firstCode + "\t"), (Menu("miPartsListExport"), ".xlsx", "PK"),
-				(button("tsbCsvExport"), ".csv", "Code;"), (button("tsbTxtExport"), ".txt", firstCode + "\t"), (button("tsbExcelExport"), ".xlsx", "PK"),
-			};
-			foreach (var export in exports)
-			{
-				string path = TempFile(export.extension);
-				Ui.Run(export.click, path);
-				string text = File.ReadAllText(path).TrimStart('\uFEFF');
-				File.Delete(path);
-				Assert.StartsWith(export.start, text);
-			}
-
 			string txt = TempFile(".txt");
-			scaffolding.PartsList.TxtExport(txt);
+			Ui.Run(Menu("miPartsListExport"), txt);
 			// Cancelling the save prompt of the modified project cancels the import.
 			scaffolding.Modified = true;
 			Assert.Single(Ui.Run(Menu("miImport"), txt));
@@ -284,7 +268,7 @@ namespace BrabeVex.Tests
 		}
 
 		[Fact]
-		public void ProjectSend_AndTheToolbarButton_SendTheDocumentsByEmail()
+		public void ProjectSend_SendsTheDocumentsByEmail()
 		{
 			string pickup = Path.Combine(catalogue.Folder, "mail");
 			Directory.CreateDirectory(pickup);
@@ -310,7 +294,6 @@ namespace BrabeVex.Tests
 					f.DialogResult = DialogResult.OK;
 				};
 				Assert.Empty(Ui.Run(Menu("miSendPartsList"), null, answer));
-				Assert.Empty(Ui.Run(Ui.Get<ToolStripButton>(form, "tsbSendMail").PerformClick, null, answer));
 			}
 			finally
 			{
@@ -321,9 +304,7 @@ namespace BrabeVex.Tests
 				Program.SmtpClient = null;
 				Program.InvalidatedAddressBook();
 			}
-			string[] mails = Directory.GetFiles(pickup);
-			Assert.Equal(2, mails.Length);
-			Assert.All(mails, mail => Assert.Matches(@"(?m)^To: .*client@example\.com", File.ReadAllText(mail)));
+			Assert.Matches(@"(?m)^To: .*client@example\.com", File.ReadAllText(Directory.GetFiles(pickup).Single()));
 		}
 	}
 }

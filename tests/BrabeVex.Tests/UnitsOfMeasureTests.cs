@@ -22,7 +22,7 @@ namespace BrabeVex.Tests
 			Force f = (Length.FromMeter(3) * Length.FromMeter(0.7m)) / 2 * Pressure.FromKiloNewtonPerSquareMeter(2);
 			Assert.Equal(210m, f.DecaNewton);
 			Assert.Equal("315 daN", (f * 1.5m).ToString());
-			Assert.True(f + f > f);
+			Assert.Equal(420m, (f + f).DecaNewton);
 		}
 
 		[Fact]
