@@ -137,7 +137,7 @@ namespace BrabeVex
         {
             if (value == Scaffolding.SoleBoardTypes.AMX1)
             {
-                // With no sole board the field shows a fixed 8 cm and is locked.
+                // With the AMX1 sole board the field shows a fixed 8 cm and is locked.
                 udSoleBoardHeight.Value = 8.0M;
                 udSoleBoardHeight.Enabled = false;
             }

@@ -140,7 +140,7 @@ namespace BrabeVex
             {
                 if (item == BrabeVexStrings.BusinessProposal)
                 {
-                    MigraDocCore.Rendering.PdfDocumentRenderer pdfEstimateLetter = new MigraDocCore.Rendering.PdfDocumentRenderer(unicode: true); //https://pdfsharp.codeplex.com/workitem/16439
+                    MigraDocCore.Rendering.PdfDocumentRenderer pdfEstimateLetter = new MigraDocCore.Rendering.PdfDocumentRenderer(unicode: true);
                     LetterServices.EstimateLetter estimateLetter = new LetterServices.EstimateLetter();
                     pdfEstimateLetter.Document = estimateLetter.MakeDoc();
                     pdfFiles.Add(

@@ -4,8 +4,8 @@ using System.Text;
 
 namespace BrabeVex.CopyProtectionServices {
   /// <summary>
-  /// Code ordinateur : empreinte de cet ordinateur, tirée de ce que le framework en dit, identique
-  /// d'un lancement à l'autre.
+  /// Computer code: a fingerprint of this computer, made from what the framework tells of it, the
+  /// same from one start to the next.
   /// </summary>
   public class ComputerCode {
     /// <summary>
