@@ -33,7 +33,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 
 		public bool HideOnClose { get; set; }
 
-		/// <summary>Whether the user may close the content (tab menu, floating window).</summary>
+		/// <summary>Whether the user may close the content (floating window).</summary>
 		public bool CloseButton { get; set; }
 
 		public bool CloseButtonVisible { get; set; }

@@ -312,7 +312,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 			RefreshActive();
 		}
 
-		/// <summary>What the close button or menu does: hide or close, if the content allows it.</summary>
+		/// <summary>What the close button does: hide or close, if the content allows it.</summary>
 		internal void CloseContentByUser(DockContent content)
 		{
 			if (!content.CloseButton || !content.CloseButtonVisible)

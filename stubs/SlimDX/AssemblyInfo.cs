@@ -1,5 +1,5 @@
 // Stand-in for SlimDX (January 2012, 4.0.13.43), written from the program's calls.
-// Direct3D 9 draws nothing here: the device keeps what it is handed and renders no pixel.
+// Direct3D 9 draws nothing here: the device renders no pixel.
 using System.Reflection;
 
 [assembly: AssemblyTitle("SlimDX (stand-in)")]
