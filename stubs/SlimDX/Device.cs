@@ -61,8 +61,6 @@ namespace SlimDX.Direct3D9
 		public IntPtr DeviceWindowHandle { get; set; }
 		public bool EnableAutoDepthStencil { get; set; }
 		public Format AutoDepthStencilFormat { get; set; }
-
-		public PresentParameters Clone() { return (PresentParameters)MemberwiseClone(); }
 	}
 
 	public struct Viewport
