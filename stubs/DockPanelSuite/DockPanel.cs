@@ -54,8 +54,6 @@ namespace WeifenLuo.WinFormsUI.Docking
 
 		public event EventHandler ActiveDocumentChanged;
 
-		public event EventHandler ActiveContentChanged;
-
 		public IDockContent ActiveAutoHideContent { get; set; }
 
 		public Color DockBackColor { get; set; }
@@ -314,7 +312,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 			RefreshActive();
 		}
 
-		/// <summary>What the close button or menu does: hide or close, if the content allows it.</summary>
+		/// <summary>What the close button does: hide or close, if the content allows it.</summary>
 		internal void CloseContentByUser(DockContent content)
 		{
 			if (!content.CloseButton || !content.CloseButtonVisible)
@@ -371,12 +369,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 
 		private void SetActiveContent(IDockContent content)
 		{
-			if (activeContent == content)
-			{
-				return;
-			}
 			activeContent = content;
-			ActiveContentChanged?.Invoke(this, EventArgs.Empty);
 		}
 
 		/// <summary>
