@@ -192,6 +192,14 @@ namespace BrabeVex {
             /// </summary>
             City = 32,
             /// <summary>
+            /// Affiche le nom, sur une ligne.
+            /// </summary>
+            OneLine = Name,
+            /// <summary>
+            /// Affiche le nom et l'adresse postale, sur plusieurs lignes.
+            /// </summary>
+            MultiLine = Name | MailingAddress,
+            /// <summary>
             /// Affiche tout.
             /// </summary>
             All = Name | MailingAddress | Phones | Email

@@ -82,7 +82,7 @@ namespace BrabeVex.LetterServices
                 var vellavoSiteAddress = new StringBuilder();
                 // The company is written twice: once on one line as a name, then in full as a
                 // left-aligned block with line breaks.
-                var companyName = project.UserCompany != null ? project.UserCompany.ToString(Address.Options.Name) : "";
+                var companyName = project.UserCompany != null ? project.UserCompany.ToString(Address.Options.OneLine) : "";
                 vellavoSiteAddress.AppendLine(companyName);
                 var companyAddress = project.UserCompany != null ? project.UserCompany.ToString((Address.Options.MailingAddress)) : "";
                 vellavoSiteAddress.AppendLine(companyAddress);

@@ -72,7 +72,7 @@ namespace BrabeVex.PartsListServices
             addr_site.AppendLine("");
             // A missing project or address leaves the block's heading with blank lines under it
             // instead of failing.
-            string tempString = ((project != null && project.SiteAddress != null) ? project.SiteAddress.ToString(Address.Options.Name | Address.Options.MailingAddress) : "");
+            string tempString = ((project != null && project.SiteAddress != null) ? project.SiteAddress.ToString(Address.Options.MultiLine) : "");
             addr_site.AppendLine(tempString);
 
             row2.Cells[0].AddParagraph(addr_site.ToString());
@@ -83,7 +83,7 @@ namespace BrabeVex.PartsListServices
             // For both companies the city line comes first, then the name and the mailing address.
             string tempString1 = ((project != null && project.UserCompany != null) ? project.UserCompany.ToString(Address.Options.City) : "");
             addr_user.AppendLine(tempString1);
-            string tempString2 = ((project != null && project.UserCompany != null) ? project.UserCompany.ToString(Address.Options.Name | Address.Options.MailingAddress) : "");
+            string tempString2 = ((project != null && project.UserCompany != null) ? project.UserCompany.ToString(Address.Options.MultiLine) : "");
             addr_user.AppendLine(tempString2);
 
             row2.Cells[2].AddParagraph(addr_user.ToString());
@@ -93,7 +93,7 @@ namespace BrabeVex.PartsListServices
             addr_install.AppendLine("");
             string tempString3 = ((project != null && project.InstallCompany != null) ? project.InstallCompany.ToString(Address.Options.City) : "");
             addr_install.AppendLine(tempString3);
-            string tempString4 = ((project != null && project.InstallCompany != null) ? project.InstallCompany.ToString(Address.Options.Name | Address.Options.MailingAddress) : "");
+            string tempString4 = ((project != null && project.InstallCompany != null) ? project.InstallCompany.ToString(Address.Options.MultiLine) : "");
             addr_install.AppendLine(tempString4);
 
             row2.Cells[4].AddParagraph(addr_install.ToString());
