@@ -1758,6 +1758,7 @@ namespace BrabeVex
                 if (bay.Cells.ContainsKey(z))
                 {
                     bay.Cells.Remove(z);
+                    bay.InvalidatePartsList();
                 }
             }
 

@@ -295,6 +295,26 @@ namespace BrabeVex.Tests
 		}
 
 		[Fact]
+		public void LevelDelete_FromTheCellMenu_TakesTheLevelOutOfThePartsListAndItsTab()
+		{
+			OpenScaffoldingProject();
+			var partsListWindow = (PartsListWindow)form.FindView(ViewType.PartsList);
+			partsListWindow.Show(form.dockPanel);
+			Project project = Application.ProjectManager.ActiveProject;
+			Scaffolding scaffolding = project.Scaffoldings[0];
+			int cells = scaffolding.Bays.Sum(bay => bay.Cells.Count);
+			decimal weight = project.PartsList.TotalWeight;
+			// A cell of the 2 m level: taking it out changes no tie.
+			form.boundingBoxSelection.SelectedItem = form.boundingBoxSelection.Items.First(i => ((Cell)i.Tag).BoardZ.Meter == 2);
+
+			Assert.Empty(Ui.Run(Ui.Get<ToolStripMenuItem>(form.FindView(ViewType.Model3d), "miLevelDelete").PerformClick));
+
+			Assert.Equal(cells - scaffolding.Bays.Count, scaffolding.Bays.Sum(bay => bay.Cells.Count));
+			Assert.True(project.PartsList.TotalWeight < weight);
+			Assert.Equal(project.PartsList.Revision, Ui.Get<int>(partsListWindow, "partsListRevision"));
+		}
+
+		[Fact]
 		public void ProjectSend_SendsTheDocumentsByEmail()
 		{
 			string pickup = Path.Combine(catalogue.Folder, "mail");
