@@ -167,8 +167,9 @@ namespace ZonesLib
 		/// </summary>
 		private void ZoneFromPoint(Point point)
 		{
-			Bitmap bmp = new Bitmap(pbMap.Image);
-			Color pixel = bmp.GetPixel(point.X, point.Y);
+			Color pixel;
+			using (Bitmap bmp = new Bitmap(pbMap.Image))
+				pixel = bmp.GetPixel(point.X, point.Y);
 			if (pixel == zone1)
 				Zone = 1;
 			else if (pixel == zone2)
