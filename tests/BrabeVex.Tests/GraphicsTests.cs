@@ -174,6 +174,35 @@ namespace BrabeVex.Tests
 		}
 
 		[Fact]
+		public void CameraAnglesReadBackAndMovesKeepOrbitingTheTarget()
+		{
+			var camera = new Camera();
+			camera.Pan(new Vector2(1, 1));
+
+			camera.Target = new Vector3(1, 2, 3);
+			camera.Position = camera.Target + camera.ComputePosition(10, -60, 30);
+			Assert.Equal(10f, camera.Distance, 4);
+			Assert.Equal(-60f, camera.AngleXY, 3);
+			Assert.Equal(30f, camera.ElevationAngle, 3);
+			camera.AngleXY = 120;
+			Assert.Equal(30f, camera.ElevationAngle, 3);
+
+			camera.RightView();
+			Assert.Equal(180f, Math.Abs(camera.Yaw.Degrees), 3);
+			camera.TopView();
+			Assert.Equal(-Math.PI / 2, camera.Pitch.Radians, 4);
+
+			// Orbiting after a move keeps the target and the distance, and panning still works.
+			camera.FrontView();
+			camera.Crab(new Vector3(0, 0, 2));
+			camera.RotateX((float)Math.PI / 4);
+			camera.RotateZ((float)Math.PI / 4);
+			Assert.Equal(new Vector3(0, 0, 2), camera.Target);
+			Assert.Equal(1f, camera.Distance, 4);
+			camera.Pan(new Vector2(1, 1));
+		}
+
+		[Fact]
 		public void TextExportWritesOneInvariantLinePerPart()
 		{
 			string fileName = Path.Combine(folder, "model.txt");

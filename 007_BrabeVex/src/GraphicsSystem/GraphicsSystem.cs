@@ -163,10 +163,10 @@ namespace BrabeVex.GraphicsSystem.SlimDX
         private Matrix viewMatrix;
         private Vector3 position = new Vector3(-1, -1, 1);
         private Vector3 target = Vector3.Zero;
-        private Vector3 up = new Vector3(1, 1, 1);
+        private Vector3 up = new Vector3(1, 1, 2);
         /// <summary>
-        /// The default position is the same as SWView, but its up vector (1,1,1) is only normalized
-        /// here, not made perpendicular to the view.
+        /// The default position and up vector are the same as SWView: up (1,1,2) is perpendicular
+        /// to the view direction (1,1,-1) and is normalized here.
         /// </summary>
         public Camera()
         {
@@ -175,7 +175,9 @@ namespace BrabeVex.GraphicsSystem.SlimDX
         public Camera(float radialDistance, float angleXY, float elevationAngle)
         {
             Position = ComputePosition(radialDistance, angleXY, elevationAngle);
-            up.Normalize();
+            // The unit vector a quarter turn above the position, seen from the target, is
+            // perpendicular to the view.
+            up = ComputePosition(1, angleXY + 180, 90 - elevationAngle);
         }
         public Vector3 Position { get { return position; } set { if (value == position) { return; } position = value; } }
         public Vector3 Right { get { var result = Vector3.Cross(Direction, up); result.Normalize(); return result; } }
@@ -195,9 +197,8 @@ namespace BrabeVex.GraphicsSystem.SlimDX
                 // When the camera is straight above or below the target, the XY angle is undefined
                 // and 0 is returned.
                 if (Math.Abs(dOC.X - 0) < EPSILON && Math.Abs(dOC.Y - 0) < EPSILON) return 0;
-                // Acos only returns 0 to 180 degrees, so positions with negative Y read back the
-                // same as their mirror with positive Y.
-                return (float)Geometry.Utility.RadianToDegree(Math.Acos(dOC.X / Distance));
+                // Atan2 of the horizontal offset gives -180 to 180 degrees, whatever the elevation.
+                return (float)Geometry.Utility.RadianToDegree(Math.Atan2(dOC.Y, dOC.X));
             }
             set
             {
@@ -237,10 +238,8 @@ namespace BrabeVex.GraphicsSystem.SlimDX
                 // With no height difference the elevation is reported as 0 without dividing.
                 if (Math.Abs(dOC.Z - 0) < EPSILON) return 0;
                 var dOp = new Vector2(dOC.X, dOC.Y);
-                // This angle is measured from the vertical axis, while ComputePosition takes
-                // elevation from the horizontal plane: distance 10 with horizontal projection 10
-                // gives 90 here.
-                return (float)Geometry.Utility.RadianToDegree(Math.Asin(dOp.Length() / Distance));
+                // Measured from the horizontal plane, as ComputePosition takes it.
+                return (float)Geometry.Utility.RadianToDegree(Math.Atan2(dOC.Z, dOp.Length()));
             }
             set
             {
@@ -274,9 +273,8 @@ namespace BrabeVex.GraphicsSystem.SlimDX
             get
             {
                 var result = Direction;
-                // Atan of Y/X covers only -90 to 90 degrees, so opposite directions share a yaw; X
-                // of zero divides by zero.
-                return new Geometry.Float.AngleF((float)Math.Atan(result.Y / result.X));
+                // Atan2 covers -180 to 180 degrees, so opposite directions differ and X may be zero.
+                return new Geometry.Float.AngleF((float)Math.Atan2(result.Y, result.X));
             }
         }
         /// <summary>
@@ -349,10 +347,10 @@ namespace BrabeVex.GraphicsSystem.SlimDX
         }
         public Vector3 ComputePosition(float radialDistance, float angleXY, float elevationAngle)
         {
-            // Spherical to Cartesian with angles in degrees. X and Y are not scaled by the
-            // elevation cosine, so the result has length radialDistance only at elevation 0; for
-            // example, (10, 0, 90) gives (10, 0, 10).
-            return new Vector3((float)(Math.Cos(Geometry.Utility.DegreeToRadian(angleXY)) * radialDistance), (float)(Math.Sin(Geometry.Utility.DegreeToRadian(angleXY)) * radialDistance), (float)(Math.Sin(Geometry.Utility.DegreeToRadian(elevationAngle)) * radialDistance));
+            // Spherical to Cartesian with angles in degrees, the elevation taken from the horizontal
+            // plane; for example, (10, 0, 90) gives (0, 0, 10).
+            var horizontalDistance = Math.Cos(Geometry.Utility.DegreeToRadian(elevationAngle)) * radialDistance;
+            return new Vector3((float)(Math.Cos(Geometry.Utility.DegreeToRadian(angleXY)) * horizontalDistance), (float)(Math.Sin(Geometry.Utility.DegreeToRadian(angleXY)) * horizontalDistance), (float)(Math.Sin(Geometry.Utility.DegreeToRadian(elevationAngle)) * radialDistance));
         }
         /// <summary>
         /// Creates a shallow copy of this camera.
@@ -430,22 +428,23 @@ namespace BrabeVex.GraphicsSystem.SlimDX
         public void RotateX(float angle)
         {
             var transform = Matrix.RotationAxis(Right, angle);
-            // The rotation axis passes through the world origin, not the target, so this only
-            // orbits the target when the target is at the origin.
-            position = Vector3.TransformCoordinate(position, transform);
+            // The rotation axis passes through the target, so the camera orbits it; up turns
+            // with the camera and stays perpendicular to the view.
+            position = Vector3.TransformCoordinate(position, Matrix.Translation(Vector3.Negate(Target)) * transform * Matrix.Translation(Target));
+            up = Vector3.TransformNormal(up, transform);
         }
         public void RotateZ(float angle)
         {
             var transform = Matrix.RotationAxis(up, angle);
-            position = Vector3.TransformCoordinate(position, transform);
+            position = Vector3.TransformCoordinate(position, Matrix.Translation(Vector3.Negate(Target)) * transform * Matrix.Translation(Target));
         }
         public void SWView()
         {
             position = new Vector3(-1, -1, 1);
             target = Vector3.Zero;
             // Up is the cross product of the view direction (1,1,-1) and a horizontal vector, so
-            // it is perpendicular to the view. Unlike Up's setter, it is not normalized here.
-            up = Vector3.Cross(new Vector3(1, 1, -1), new Vector3(-1, 1, 0));
+            // it is perpendicular to the view; it is normalized like Up's setter does.
+            up = Vector3.Normalize(Vector3.Cross(new Vector3(1, 1, -1), new Vector3(-1, 1, 0)));
         }
         public void TopView()
         {

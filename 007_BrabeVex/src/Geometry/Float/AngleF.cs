@@ -3,7 +3,7 @@ using System;
 namespace BrabeVex.Geometry.Float
 {
   /// <summary>
-  /// Holds an angle value; Radians reads it as degrees and Degrees reads it as radians.
+  /// Holds an angle in radians, as Camera.Pitch and Camera.Yaw create it.
   /// </summary>
   public struct AngleF
   {
@@ -16,7 +16,7 @@ namespace BrabeVex.Geometry.Float
 
     public float Radians
     {
-      get { return (float)(angle * Math.PI / 180); }
+      get { return angle; }
     }
 
     public float Degrees
