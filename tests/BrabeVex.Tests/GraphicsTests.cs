@@ -203,6 +203,29 @@ namespace BrabeVex.Tests
 		}
 
 		[Fact]
+		public void TurnedOccurrenceBoxHoldsTheTurnedPart()
+		{
+			var definition = new GraphicsSystem.SlimDX.ComponentDefinition { BoundingBox = new BoundingBox(new Vector3(0, 0, 0), new Vector3(2, 1, 1)) };
+			var occurrence = new ComponentOccurrence(definition) { Transformation = Matrix.RotationZ((float)Math.PI / 4) };
+
+			BoundingBox box = occurrence.BoundingBox;
+
+			float s = (float)Math.Sqrt(0.5);
+			Assert.Equal(-s, box.Minimum.X, 4);
+			Assert.Equal(2 * s, box.Maximum.X, 4);
+			Assert.Equal(0f, box.Minimum.Y, 4);
+			Assert.Equal(3 * s, box.Maximum.Y, 4);
+		}
+
+		[Fact]
+		public void ParallelVectorsMakeAnAngleOfZeroOrPi()
+		{
+			var v = new Vector3(0, 3, 3);
+			Assert.Equal(0f, Extension.Angle(v, v));
+			Assert.Equal((float)Math.PI, Extension.Angle(v, -v));
+		}
+
+		[Fact]
 		public void TextExportWritesOneInvariantLinePerPart()
 		{
 			string fileName = Path.Combine(folder, "model.txt");

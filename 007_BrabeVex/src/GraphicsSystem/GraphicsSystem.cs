@@ -55,9 +55,9 @@ namespace BrabeVex.GraphicsSystem
 
         public bool Contains(KeyValuePair<string, Layer> item)
         {
-            // Only the key is compared; a pair with the same name but a different layer still
-            // counts as contained and Remove will delete it.
-            return layers.ContainsKey(item.Key);
+            // The pair is contained only when its name holds this very layer.
+            Layer layer;
+            return layers.TryGetValue(item.Key, out layer) && layer == item.Value;
         }
 
         public void CopyTo(KeyValuePair<string, Layer>[] array, int arrayIndex)
@@ -67,7 +67,7 @@ namespace BrabeVex.GraphicsSystem
 
         public bool Remove(KeyValuePair<string, Layer> item)
         {
-            return layers.Remove(item.Key);
+            return Contains(item) && layers.Remove(item.Key);
         }
 
         public int Count
@@ -515,12 +515,18 @@ namespace BrabeVex.GraphicsSystem.SlimDX
         {
             get
             {
-                // Only the two corners are transformed, so the box is exact for turns by multiples
-                // of a right angle only; FromPoints keeps min below max.
-                return BoundingBox.FromPoints(new[] {
-                    Vector3.TransformCoordinate(Definition.BoundingBox.Minimum, Transformation),
-                    Vector3.TransformCoordinate(Definition.BoundingBox.Maximum, Transformation)
-                    });
+                // All eight corners are transformed, so the box holds the turned definition box;
+                // FromPoints keeps min below max.
+                var box = Definition.BoundingBox;
+                var corners = new Vector3[8];
+                for (int i = 0; i < 8; i++)
+                {
+                    corners[i] = Vector3.TransformCoordinate(new Vector3(
+                        (i & 1) == 0 ? box.Minimum.X : box.Maximum.X,
+                        (i & 2) == 0 ? box.Minimum.Y : box.Maximum.Y,
+                        (i & 4) == 0 ? box.Minimum.Z : box.Maximum.Z), Transformation);
+                }
+                return BoundingBox.FromPoints(corners);
             }
         }
 
@@ -531,10 +537,12 @@ namespace BrabeVex.GraphicsSystem.SlimDX
         {
             get
             {
-                // Radius is kept as is, so this is exact only for transformations without scaling.
+                // Radius is scaled by the largest scaling of the transformation's axes.
+                float scale = Math.Max(Vector3.TransformNormal(new Vector3(1, 0, 0), Transformation).Length(),
+                    Math.Max(Vector3.TransformNormal(new Vector3(0, 1, 0), Transformation).Length(), Vector3.TransformNormal(new Vector3(0, 0, 1), Transformation).Length()));
                 return new BoundingSphere(
                     Vector3.TransformCoordinate(Definition.BoundingSphere.Center, Transformation),
-                    Definition.BoundingSphere.Radius);
+                    Definition.BoundingSphere.Radius * scale);
             }
         }
     }
@@ -550,7 +558,7 @@ namespace BrabeVex.GraphicsSystem.SlimDX
         {
             get
             {
-                // The font is created lazily on first use and released in Dispose.
+                // The font is created lazily on first use and released in Dispose or Reset.
                 return font ?? (font = new Font(d3DDevice, new System.Drawing.Font("Arial", 32)));
             }
         }
@@ -619,9 +627,9 @@ namespace BrabeVex.GraphicsSystem.SlimDX
             //draw the text in the texture
             using (var renderTexture = new RenderToSurface(d3DDevice, textRectangle.Width, textRectangle.Height, Format.A8R8G8B8))
             {
-                var surface = newTexture.Texture.GetSurfaceLevel(0);
                 // If the scene cannot begin, the texture is still cached and returned, with
                 // undefined content.
+                using (var surface = newTexture.Texture.GetSurfaceLevel(0))
                 if (renderTexture.BeginScene(surface, new global::SlimDX.Direct3D9.Viewport(0, 0, textRectangle.Width, textRectangle.Height)).IsSuccess)
                 {
                     d3DDevice.Clear(ClearFlags.Target, (Color4)backgroundColor, 1.0f, 0);
@@ -656,10 +664,15 @@ namespace BrabeVex.GraphicsSystem.SlimDX
         /// <param name="height">The new height of the backbuffer.</param>
         public void Reset(int width, int height)
         {
-            // Texts' textures are render targets in Pool.Default, so they must be released before
-            // Reset or the device reset fails; the cache starts empty afterwards and
-            // GetTextTexture rebuilds entries on demand.
+            // Texts' textures are render targets in Pool.Default, and the font holds device
+            // resources too, so they must be released before Reset or the device reset fails; the
+            // cache starts empty afterwards and GetTextTexture and Font rebuild them on demand.
             DisposeTextsTextures();
+            if (font != null)
+            {
+                font.Dispose();
+                font = null;
+            }
             presentParameters.BackBufferWidth = width;
             presentParameters.BackBufferHeight = height;
             d3DDevice.Reset(presentParameters);

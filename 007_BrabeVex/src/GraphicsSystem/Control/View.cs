@@ -85,7 +85,12 @@ namespace BrabeVex.GraphicsSystem.Control
         public float Zoom
         {
             get { return zoom; }
-            set { zoom = value; Invalidate(); }
+            set
+            {
+                zoom = value;
+                if (viewport != null) viewport.Zoom = value;
+                Invalidate();
+            }
         }
 
         public event CreateDeviceEventHandler OnCreateDevice;
@@ -178,8 +183,8 @@ namespace BrabeVex.GraphicsSystem.Control
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
             base.OnMouseDoubleClick(e);
-            // Middle double-click fits the whole scene in view.
-            if (e.Button == MouseButtons.Middle)
+            // Middle double-click fits the whole scene in view, once Init has created the viewport.
+            if (e.Button == MouseButtons.Middle && viewport != null)
             {
                 viewport.ZoomExtents();
                 Invalidate();
@@ -203,7 +208,7 @@ namespace BrabeVex.GraphicsSystem.Control
         {
             base.OnMouseMove(e);
             var m = GetMouseMode(e);
-            if (m == MouseMode.None)
+            if (m == MouseMode.None || viewport == null)
                 return;
             switch (m)
             {
@@ -219,17 +224,20 @@ namespace BrabeVex.GraphicsSystem.Control
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
-            // Only a middle release ends capture here; a left drag keeps the mode's cursor.
+            // Only a middle release ends capture here; a left drag keeps the mode's cursor, which
+            // the middle release puts back.
             if (e.Button == MouseButtons.Middle)
             {
                 Capture = false;
-                Cursor = initialCursor;
+                MouseMode = mouseMode;
             }
         }
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             // Each wheel notch scales zoom around the pointer: delta 120 multiplies by 1.2 and
-            // -120 by 100/120, about 0.83, so one notch up and one down cancel out.
+            // -120 by 100/120, about 0.83, so one notch up and one down cancel out. Before Init
+            // there is no viewport to zoom.
+            if (viewport == null) return;
             viewport.ZoomOn(e.Location, viewport.Zoom * (float)(e.Delta > 0 ? Math.Abs(e.Delta) / 100.0 : 100.0 / Math.Abs(e.Delta)));
             Invalidate();
         }

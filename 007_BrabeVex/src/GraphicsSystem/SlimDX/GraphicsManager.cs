@@ -5,14 +5,13 @@ namespace BrabeVex.GraphicsSystem.SlimDX
     public class GraphicsManager
     {
         /// <summary>
-        /// The field is per instance, so each instance keeps its own lazily created
-        /// GraphicsManager.
+        /// The single GraphicsManager, created lazily and shared by all callers.
         /// </summary>
-        private GraphicsManager _instance = null;
+        private static GraphicsManager _instance = null;
 
         private GraphicsManager() { }
 
-        public GraphicsManager Instance
+        public static GraphicsManager Instance
         {
             get
             {

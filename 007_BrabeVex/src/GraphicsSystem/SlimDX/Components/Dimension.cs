@@ -66,7 +66,7 @@ namespace BrabeVex.GraphicsSystem.SlimDX.Components
             displayList.AddPoint(end_prov, 5.0f, color, Layer);
             displayList.AddLine(start_prov, end_prov, color, Layer);
 
-            string separator_decimal = CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator;
+            string separator_decimal = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
 
             // With precision 2 and length 12.5, "N2" gives "12.50", and trimming yields "12.5"; a
             // length of 12 gives "12.00", then "12.". The separator is trimmed too, leaving "12".
