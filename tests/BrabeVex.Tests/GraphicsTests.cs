@@ -102,12 +102,14 @@ namespace BrabeVex.Tests
 		}
 
 		[Fact]
-		public void WptFileLoadsBackWithItsBoxAndOneMeshPerColour()
+		public void WptFileLoadsBackWithItsBoxLinesAndOneMeshPerColour()
 		{
 			var writer = new WptFileWriter();
 			var up = new Vector3dF(0, 0, 1);
 			writer.AddSmoothFace(new Point3dF(1, 2, 3), up, new Point3dF(4, 2, 3), up, new Point3dF(1, 5, 3), up, Color.Red);
 			writer.AddSmoothFace(new Point3dF(1, 2, 6), up, new Point3dF(4, 2, 6), up, new Point3dF(1, 5, 6), up, Color.Blue);
+			writer.AddLine(new Point3dF(1, 2, 3), new Point3dF(1, 2, 6), Color.Red);
+			writer.AddFace(new Point3dF(4, 5, 3), new Point3dF(4, 5, 6), new Point3dF(4, 2, 6), Color.Green);
 			string fileName = Path.Combine(folder, "part.wpt");
 			writer.Write(fileName);
 			var displayList = new DisplayList(device);
@@ -116,7 +118,8 @@ namespace BrabeVex.Tests
 
 			Assert.Equal(new Vector3(1, 2, 3), definition.BoundingBox.Minimum);
 			Assert.Equal(new Vector3(4, 5, 6), definition.BoundingBox.Maximum);
-			Assert.Equal(2, definition.Meshes.Count);
+			Assert.Equal(3, definition.Meshes.Count);
+			Assert.Equal(new Vector3(1, 2, 6), definition.Lines.Single().end);
 			Assert.Same(definition, displayList.ComponentsDefinitions[definition.Name]);
 		}
 

@@ -158,14 +158,15 @@ namespace BrabeVex.GraphicsSystem.IO
             bw = new BinaryWriter(fs);
             try
             {
-                // The file order is bounding box, colour table, then meshes. Only smooth-face
-                // meshes are written here; lines and flat faces added through AddLine and AddFace
-                // are not written by this method.
+                // The file order is bounding box, colour table, smooth-face meshes, then the lines
+                // and flat faces added through AddLine and AddFace.
                 WriteBoundingBox();
                 WriteColorTable();
 
                 // Mailles
                 WriteMeshes(meshes);
+                WriteLists(BlockType.LineList);
+                WriteLists(BlockType.FaceList);
             }
             finally
             {
