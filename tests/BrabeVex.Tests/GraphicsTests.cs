@@ -102,12 +102,14 @@ namespace BrabeVex.Tests
 		}
 
 		[Fact]
-		public void WptFileLoadsBackWithItsBoxAndOneMeshPerColour()
+		public void WptFileLoadsBackWithItsBoxLinesAndOneMeshPerColour()
 		{
 			var writer = new WptFileWriter();
 			var up = new Vector3dF(0, 0, 1);
 			writer.AddSmoothFace(new Point3dF(1, 2, 3), up, new Point3dF(4, 2, 3), up, new Point3dF(1, 5, 3), up, Color.Red);
 			writer.AddSmoothFace(new Point3dF(1, 2, 6), up, new Point3dF(4, 2, 6), up, new Point3dF(1, 5, 6), up, Color.Blue);
+			writer.AddLine(new Point3dF(1, 2, 3), new Point3dF(1, 2, 6), Color.Red);
+			writer.AddFace(new Point3dF(4, 5, 3), new Point3dF(4, 5, 6), new Point3dF(4, 2, 6), Color.Green);
 			string fileName = Path.Combine(folder, "part.wpt");
 			writer.Write(fileName);
 			var displayList = new DisplayList(device);
@@ -116,7 +118,8 @@ namespace BrabeVex.Tests
 
 			Assert.Equal(new Vector3(1, 2, 3), definition.BoundingBox.Minimum);
 			Assert.Equal(new Vector3(4, 5, 6), definition.BoundingBox.Maximum);
-			Assert.Equal(2, definition.Meshes.Count);
+			Assert.Equal(3, definition.Meshes.Count);
+			Assert.Equal(new Vector3(1, 2, 6), definition.Lines.Single().end);
 			Assert.Same(definition, displayList.ComponentsDefinitions[definition.Name]);
 		}
 
@@ -171,6 +174,58 @@ namespace BrabeVex.Tests
 			object before = selection.GetObject(viewport.MakeRay(at)).Tag;
 			viewport.ZoomOn(at, viewport.Zoom * 3);
 			Assert.Same(before, selection.GetObject(viewport.MakeRay(at)).Tag);
+		}
+
+		[Fact]
+		public void CameraAnglesReadBackAndMovesKeepOrbitingTheTarget()
+		{
+			var camera = new Camera();
+			camera.Pan(new Vector2(1, 1));
+
+			camera.Target = new Vector3(1, 2, 3);
+			camera.Position = camera.Target + camera.ComputePosition(10, -60, 30);
+			Assert.Equal(10f, camera.Distance, 4);
+			Assert.Equal(-60f, camera.AngleXY, 3);
+			Assert.Equal(30f, camera.ElevationAngle, 3);
+			camera.AngleXY = 120;
+			Assert.Equal(30f, camera.ElevationAngle, 3);
+
+			camera.RightView();
+			Assert.Equal(180f, Math.Abs(camera.Yaw.Degrees), 3);
+			camera.TopView();
+			Assert.Equal(-Math.PI / 2, camera.Pitch.Radians, 4);
+
+			// Orbiting after a move keeps the target and the distance, and panning still works.
+			camera.FrontView();
+			camera.Crab(new Vector3(0, 0, 2));
+			camera.RotateX((float)Math.PI / 4);
+			camera.RotateZ((float)Math.PI / 4);
+			Assert.Equal(new Vector3(0, 0, 2), camera.Target);
+			Assert.Equal(1f, camera.Distance, 4);
+			camera.Pan(new Vector2(1, 1));
+		}
+
+		[Fact]
+		public void TurnedOccurrenceBoxHoldsTheTurnedPart()
+		{
+			var definition = new GraphicsSystem.SlimDX.ComponentDefinition { BoundingBox = new BoundingBox(new Vector3(0, 0, 0), new Vector3(2, 1, 1)) };
+			var occurrence = new ComponentOccurrence(definition) { Transformation = Matrix.RotationZ((float)Math.PI / 4) };
+
+			BoundingBox box = occurrence.BoundingBox;
+
+			float s = (float)Math.Sqrt(0.5);
+			Assert.Equal(-s, box.Minimum.X, 4);
+			Assert.Equal(2 * s, box.Maximum.X, 4);
+			Assert.Equal(0f, box.Minimum.Y, 4);
+			Assert.Equal(3 * s, box.Maximum.Y, 4);
+		}
+
+		[Fact]
+		public void ParallelVectorsMakeAnAngleOfZeroOrPi()
+		{
+			var v = new Vector3(0, 3, 3);
+			Assert.Equal(0f, Extension.Angle(v, v));
+			Assert.Equal((float)Math.PI, Extension.Angle(v, -v));
 		}
 
 		[Fact]
