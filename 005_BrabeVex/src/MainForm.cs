@@ -150,8 +150,12 @@ namespace BrabeVex
                 if (res == DialogResult.Yes)
                 {
                     SaveProject(false);
-                    // Le résultat est différent de DialogResult.Cancel,
-                    // donc on continue la procédure de fermeture du projet courant.
+                    // Un projet encore modifié n'a pas été enregistré (nom de fichier annulé
+                    // ou écriture refusée) : la fermeture est annulée.
+                    if (Application.ProjectManager.ActiveProject.Modified)
+                    {
+                        return false;
+                    }
                 }
                 else if (res == DialogResult.Cancel)
                 {
@@ -709,6 +713,8 @@ namespace BrabeVex
                     Program.Messenger.Error("L'accés au fichier " + saveFileDialog.FileName +
                         " est refusé.\n\n" +
                         "Essayez d'enregistrer votre fichier à un autre emplacement.");
+                    // Rien n'est écrit : le projet garde son nom de fichier et reste modifié.
+                    return;
                 }
 
 
@@ -735,6 +741,7 @@ namespace BrabeVex
                     Program.Messenger.Error("L'accés au fichier " + Application.ProjectManager.ActiveProject.FullFileName +
                         " est refusé.\n\n" +
                         "Essayez d'enregistrer votre fichier à un autre emplacement.");
+                    return;
                 }
             }
             //\\suppress the modification tag
@@ -1179,6 +1186,8 @@ namespace BrabeVex
                     return;
                 }
                 Application.ProjectManager.ActiveProject = projectToCreate;
+                // Le projet importé n'est pas en lecture seule, quel que soit le précédent.
+                projectCatalogIsUpToDate = true;
 
                 ShowPartsList();
                 UpdateUI();

@@ -108,6 +108,14 @@ namespace BrabeVex.Tests
 			Assert.True(IsDocument(ViewType.CalculationsLoads));
 			Assert.StartsWith(path + " - ", form.Text);
 			Assert.EndsWith(Program.Version, form.Text);
+
+			// A save the file refuses shows its error and leaves the project modified, under its name.
+			Application.ProjectManager.ActiveProject.Modified = true;
+			File.Delete(path);
+			Directory.CreateDirectory(path);
+			Assert.Single(Ui.Run(Menu("miSave")));
+			Assert.True(Application.ProjectManager.ActiveProject.Modified);
+			Assert.Equal(path, Application.ProjectManager.ActiveProject.FullFileName);
 		}
 
 		[Fact]
@@ -119,6 +127,43 @@ namespace BrabeVex.Tests
 
 			Assert.Contains(BrabeVexStrings.ReadOnly, form.Text);
 			Assert.True(IsDocument(ViewType.Model3d));
+
+			// A text file imported next is not read-only.
+			string txt = TempFile(".txt");
+			Ui.Run(Menu("miPartsListExport"), txt);
+			Assert.Empty(Ui.Run(Menu("miImport"), txt));
+			File.Delete(txt);
+			Assert.DoesNotContain(BrabeVexStrings.ReadOnly, form.Text);
+		}
+
+		[Fact]
+		public void SavePrompt_CancelledOrItsFileDialogCancelled_KeepsTheModifiedProject()
+		{
+			string path = OpenScaffoldingProject();
+			Project scaffolding = Application.ProjectManager.ActiveProject;
+			scaffolding.Modified = true;
+			// Opening a file: Ui.Run cancels the save prompt.
+			Assert.Single(Ui.Run(() => Ui.Call(form, "OpenProject", path)));
+			Assert.Same(scaffolding, Application.ProjectManager.ActiveProject);
+			Assert.True(IsDocument(ViewType.Model3d));
+
+			// Closing a new project: Yes to the save prompt, then Cancel in the file dialog.
+			scaffolding.Modified = false;
+			Ui.Run(form.NewPartsListProject);
+			Project partsList = Application.ProjectManager.ActiveProject;
+			partsList.Modified = true;
+			using (var timer = new Timer { Interval = 100 })
+			{
+				timer.Tick += (s, e) => {
+					foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+						if (f.GetType().Name == "MessageBoxForm" || f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
+							f.Controls.OfType<Button>().First(b => b.Text == (f.GetType().Name == "MessageBoxForm" ? "Yes" : "Cancel")).PerformClick();
+				};
+				timer.Start();
+				form.Close();
+			}
+			Assert.True(form.Visible);
+			Assert.Same(partsList, Application.ProjectManager.ActiveProject);
 		}
 
 		[Fact]
