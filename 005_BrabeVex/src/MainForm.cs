@@ -792,8 +792,10 @@ namespace BrabeVex
         private void miAddresses_Click(object sender, EventArgs e)
         {
             UseWaitCursor = true;
-            var form = new AddressBookForm(AddressBookForm.Mode.Manage);
-            form.ShowDialog();
+            using (var form = new AddressBookForm(AddressBookForm.Mode.Manage))
+            {
+                form.ShowDialog();
+            }
             UseWaitCursor = false;
         }
 
@@ -1066,8 +1068,10 @@ namespace BrabeVex
 
         private void miPrefs_Click(object sender, EventArgs e)
         {
-            var form = new PrefsForm();
-            form.ShowDialog();
+            using (var form = new PrefsForm())
+            {
+                form.ShowDialog();
+            }
         }
 
         private void miSendPartsList_Click(object sender, EventArgs e)
@@ -1098,7 +1102,7 @@ namespace BrabeVex
             {
                 // XlsxRenderer takes the name by ref. The name it leaves there is the one opened
                 // afterwards.
-                switch (Path.GetExtension(fileName))
+                switch (Path.GetExtension(fileName).ToLowerInvariant())
                 {
                     case ".csv":
                         Application.ProjectManager.ActiveProject.PartsList.CsvExport(fileName);
