@@ -150,8 +150,12 @@ namespace BrabeVex
                 if (res == DialogResult.Yes)
                 {
                     SaveProject(false);
-                    // Le résultat est différent de DialogResult.Cancel,
-                    // donc on continue la procédure de fermeture du projet courant.
+                    // Un projet encore modifié n'a pas été enregistré (nom de fichier annulé
+                    // ou écriture refusée) : la fermeture est annulée.
+                    if (Application.ProjectManager.ActiveProject.Modified)
+                    {
+                        return false;
+                    }
                 }
                 else if (res == DialogResult.Cancel)
                 {
@@ -709,6 +713,8 @@ namespace BrabeVex
                     Program.Messenger.Error("L'accés au fichier " + saveFileDialog.FileName +
                         " est refusé.\n\n" +
                         "Essayez d'enregistrer votre fichier à un autre emplacement.");
+                    // Rien n'est écrit : le projet garde son nom de fichier et reste modifié.
+                    return;
                 }
 
 
@@ -735,6 +741,7 @@ namespace BrabeVex
                     Program.Messenger.Error("L'accés au fichier " + Application.ProjectManager.ActiveProject.FullFileName +
                         " est refusé.\n\n" +
                         "Essayez d'enregistrer votre fichier à un autre emplacement.");
+                    return;
                 }
             }
             //\\suppress the modification tag
@@ -785,8 +792,10 @@ namespace BrabeVex
         private void miAddresses_Click(object sender, EventArgs e)
         {
             UseWaitCursor = true;
-            var form = new AddressBookForm(AddressBookForm.Mode.Manage);
-            form.ShowDialog();
+            using (var form = new AddressBookForm(AddressBookForm.Mode.Manage))
+            {
+                form.ShowDialog();
+            }
             UseWaitCursor = false;
         }
 
@@ -1059,8 +1068,10 @@ namespace BrabeVex
 
         private void miPrefs_Click(object sender, EventArgs e)
         {
-            var form = new PrefsForm();
-            form.ShowDialog();
+            using (var form = new PrefsForm())
+            {
+                form.ShowDialog();
+            }
         }
 
         private void miSendPartsList_Click(object sender, EventArgs e)
@@ -1091,7 +1102,7 @@ namespace BrabeVex
             {
                 // XlsxRenderer takes the name by ref. The name it leaves there is the one opened
                 // afterwards.
-                switch (Path.GetExtension(fileName))
+                switch (Path.GetExtension(fileName).ToLowerInvariant())
                 {
                     case ".csv":
                         Application.ProjectManager.ActiveProject.PartsList.CsvExport(fileName);
@@ -1179,6 +1190,8 @@ namespace BrabeVex
                     return;
                 }
                 Application.ProjectManager.ActiveProject = projectToCreate;
+                // Le projet importé n'est pas en lecture seule, quel que soit le précédent.
+                projectCatalogIsUpToDate = true;
 
                 ShowPartsList();
                 UpdateUI();
