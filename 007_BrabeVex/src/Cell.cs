@@ -248,11 +248,10 @@ namespace BrabeVex {
 				InvalidatePartsList();
 				MarkProjectAsModified();
 
-				// Street cross brace here uses LeftBottomToRightTop when the bay index is a multiple
-				// of 10 and LeftTopToRightBottom otherwise, the reverse of PlaceCrossBraces. A cell can
-				// therefore end up with a different brace depending on which path set it last.
+				// Street cross brace here uses LeftTopToRightBottom when the bay index is a multiple
+				// of 10 and LeftBottomToRightTop otherwise, as PlaceCrossBraces does.
 				if (bay != null && NeedCrossBrace)
-					crossBraceStreet = (bay.Index % 10) == 0 ? CrossBraceType.LeftBottomToRightTop : CrossBraceType.LeftTopToRightBottom;
+					crossBraceStreet = (bay.Index % 10) == 0 ? CrossBraceType.LeftTopToRightBottom : CrossBraceType.LeftBottomToRightTop;
 				else
 					crossBraceStreet = CrossBraceType.None;
 
@@ -825,7 +824,7 @@ namespace BrabeVex {
 
 		public void PlaceCrossBraces() {
 			// Bays whose index is a multiple of 10 get LeftTopToRightBottom here and the others
-			// LeftBottomToRightTop, the opposite of the assignment in the ConsoleStreet setter.
+			// LeftBottomToRightTop, as in the ConsoleStreet setter.
 			if (NeedCrossBrace)
 				CrossBraceStreet = (bay.Index % 10) == 0 ? CrossBraceType.LeftTopToRightBottom : CrossBraceType.LeftBottomToRightTop;
 			else

@@ -428,13 +428,17 @@ namespace BrabeVex
             }
         }
 
-        /// <summary>
-        /// Unlike the other setters, this one does not set Modified.
-        /// </summary>
         public Address SiteAddress
         {
             get { return siteAddress; }
-            set { siteAddress = value; }
+            set
+            {
+                if (!ReferenceEquals(siteAddress, value))
+                {
+                    siteAddress = value;
+                    Modified = true;
+                }
+            }
         }
 
         public Address UserCompany

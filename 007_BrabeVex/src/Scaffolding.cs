@@ -71,6 +71,7 @@ namespace BrabeVex
 			bays = new ChildItemCollection<Scaffolding, Bay>(this);
 			baysSides = new ChildItemCollection<Scaffolding, BaySide>(this);
 			views = new ViewManager(this);
+			cylinder.OnChange += new Cylinder.ChangeEventHandler(_cylinder_OnChange);
 		}
 
 		public Scaffolding(Frontage frontage) : this()
@@ -571,11 +572,9 @@ namespace BrabeVex
 					return;
 				}
 
-				// Both bounds are compared against the old levelsNumber with &&, so this condition
-				// can never be true.
-				if (levelsNumber < minLevelCount && levelsNumber > maxLevelCount)
+				if (value < minLevelCount || value > maxLevelCount)
 				{
-					throw new ApplicationException(string.Format("Le nombre de niveaux d'un échafaudage doit être compris entre %d et %d.",
+					throw new ApplicationException(string.Format("Le nombre de niveaux d'un échafaudage doit être compris entre {0} et {1}.",
 						 minLevelCount, maxLevelCount));
 				}
 
@@ -801,8 +800,7 @@ namespace BrabeVex
 				{
 					// Each new level sits 2 m above that bay's own top board, so bays with
 					// different tops stay offset. A FloorTooHighException shows a message and
-					// stops before any accessories are placed, but cells already added stay in
-					// place.
+					// takes back the cells already added, so no bay gets the new level.
 					decimal z = bay.TopCell.BoardZ.Meter + 2;
 					Cell cell = bay.AddCell(z);
 					addedCells.Add(cell);
@@ -810,6 +808,8 @@ namespace BrabeVex
 			}
 			catch (FloorTooHighException ex)
 			{
+				foreach (Cell cell in addedCells)
+					cell.Bay.Cells.Remove(cell.BoardZ.Meter);
 				MessageBox.Show(ex.Message, System.Windows.Forms.Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
@@ -1123,21 +1123,20 @@ namespace BrabeVex
 		/// </summary>
 		public void PlaceBoardsAndLadders()
 		{
+			decimal[] levels = Levels;
+
 			// board at the first level
 			foreach (Bay bay in bays)
 			{
 				if (bay.Cells.Count > 0)
 				{
-					// This reads Levels[1], so at least two distinct levels must exist once any
-					// bay has a cell, or an IndexOutOfRangeException is thrown. Cells[0] is the
-					// lowest cell, whose board is finally set by the last loop below.
-					bay.Cells[0].Board = Levels[1] >= 2 ? BoardType.Standard : BoardType.None;
+					// A single level has no second one to look at, so its board is left out.
+					// Cells[0] is the lowest cell, whose board is finally set by the last loop below.
+					bay.Cells[0].Board = levels.Length > 1 && levels[1] >= 2 ? BoardType.Standard : BoardType.None;
 				}
 			}
 
 			// every cell above the first level
-			decimal[] levels = Levels;
-
 			List<Cell> cells = new List<Cell>();
 
 			foreach (decimal height in levels)
@@ -1762,6 +1761,8 @@ namespace BrabeVex
                 }
             }
 
+            PlaceBoardsAndLadders();
+            PlaceGuardRails();
             PlaceTies();
         }
 

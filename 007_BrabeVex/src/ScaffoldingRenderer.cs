@@ -731,7 +731,7 @@ namespace BrabeVex
 								, rightFrontage.Add(new Vector3dF(0f, y, 0f)) /* position */
 								, (float)(Math.PI) /* rotation */
 								);
-						if (cell.NeedStreetFootCare)
+						if (cell.NeedFrontageFootCare)
 							target.InsertComponent(Scaffolding.GetFullPartName("KPI", bay.Width.Meter) /* name */ 
 								, rightFrontage.Add(new Vector3dF(0f, y, 0f)) /* position */
 								, (float)(Math.PI) /* rotation */

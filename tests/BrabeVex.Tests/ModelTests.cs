@@ -2,8 +2,11 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Xml;
+using System.Xml.Serialization;
 using BrabeVex.Exceptions;
 using BrabeVex.PartsListServices;
+using BrabeVex.RendererServices;
 using Welrotix.UnitsOfMeasure;
 using Xunit;
 
@@ -189,6 +192,78 @@ namespace BrabeVex.Tests
 			after.ResetQuantity();
 			Assert.Equal(after.Quantity, after.CurrentQuantity);
 			Assert.Null(project.PartsList.FindRowByPartName("XXXX"));
+		}
+
+		[Fact]
+		public void LevelCountStaysInRangeAndARemovedLevelReplacesBoardsLaddersAndRails()
+		{
+			Project project = Project.CreateDefaultScaffolding();
+			Scaffolding s = project.Scaffoldings[0];
+			Assert.Throws<ApplicationException>(() => s.LevelsCount = 1);
+			Assert.Throws<ApplicationException>(() => s.LevelsCount = 15);
+			Func<Scaffolding, string[]> cells = x => x.Bays.SelectMany(b => b.Cells.Values.Select(c =>
+				c.Board + "/" + c.GuardRailStreet + "/" + c.GuardRailLeft + "/" + c.GuardRailRight)).ToArray();
+
+			// Without the 2 m level, the ground boards and the first ladder go, as on a scaffolding built so.
+			s.RemoveLevel(2m);
+
+			Scaffolding built = Scaffolding.Create(new[] {3m, 3m, 3m, 3m, 3m}, new[] {0m, 4m, 6m});
+			Assert.Equal(cells(built), cells(s));
+			Assert.Equal(built.PartsList.Select(r => r.Name + " " + r.Quantity), project.PartsList.Select(r => r.Name + " " + r.Quantity));
+			// Down to the ground level alone, boards are still placed.
+			s.RemoveLevel(6m);
+			s.RemoveLevel(4m);
+			s.PlaceBoardsAndLadders();
+			Assert.All(s.Bays, b => Assert.Equal(BoardType.None, b.Cells[0m].Board));
+		}
+
+		[Fact]
+		public void FrontageGuardRailGetsItsToeBoardInTheDrawing()
+		{
+			Project project = Project.CreateDefaultScaffolding();
+			Cell cell = project.Scaffoldings[0].Bays[1].Cells[4m];
+			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+			Func<int> toeBoards = () =>
+			{
+				using (var target = new TextRenderTarget(path))
+					new ScaffoldingRenderer(project).RenderTo(target);
+				return File.ReadAllLines(path).Count(l => l.StartsWith("KPI6;"));
+			};
+			try
+			{
+				// No street rail here, so the street side needs no toe board while the frontage does.
+				cell.GuardRailStreet = GuardRailTypeEnum.None;
+				int before = toeBoards();
+				cell.GuardRailFrontage = GuardRailTypeEnum.Ledgers;
+				Assert.Equal(before + 1, toeBoards());
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
+
+		[Fact]
+		public void DictionariesReadBackFromIndentedXmlWithDatesAndNestedKeys()
+		{
+			var dates = new XmlSerializableDictionnary<BoardType, DateTime>
+			{
+				{BoardType.Standard, new DateTime(2026, 12, 14, 3, 42, 31, 250, DateTimeKind.Utc)},
+				{BoardType.LadderLeft, new DateTime(2026, 1, 2, 10, 0, 0, 5, DateTimeKind.Local)}
+			};
+			var serializer = new XmlSerializer(typeof(XmlSerializableDictionnary<BoardType, DateTime>));
+			var text = new StringWriter();
+			serializer.Serialize(text, dates);
+
+			// A reader that reports the indentation as whitespace nodes.
+			var read = (XmlSerializableDictionnary<BoardType, DateTime>)serializer.Deserialize(XmlReader.Create(new StringReader(text.ToString())));
+
+			Assert.Equal(dates, read);
+			Assert.Equal(dates.Values.Select(d => d.Kind), read.Values.Select(d => d.Kind));
+			// A date written before keeps reading back the same.
+			var old = (XmlSerializableSortedList<DateTime, int>)new XmlSerializer(typeof(XmlSerializableSortedList<DateTime, int>))
+				.Deserialize(new StringReader("<SortedList><Item Key=\"12/14/2026 03:42:31\" Value=\"1\" /></SortedList>"));
+			Assert.Equal(new DateTime(2026, 12, 14, 3, 42, 31), old.Keys.Single());
 		}
 	}
 }
