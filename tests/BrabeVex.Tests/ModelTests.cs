@@ -204,16 +204,15 @@ namespace BrabeVex.Tests
 			Func<Scaffolding, string[]> cells = x => x.Bays.SelectMany(b => b.Cells.Values.Select(c =>
 				c.Board + "/" + c.GuardRailStreet + "/" + c.GuardRailLeft + "/" + c.GuardRailRight)).ToArray();
 
-			// Without the 2 m level, the ground boards and the first ladder go, as on a scaffolding built so.
-			s.RemoveLevel(2m);
-
-			Scaffolding built = Scaffolding.Create(new[] {3m, 3m, 3m, 3m, 3m}, new[] {0m, 4m, 6m});
-			Assert.Equal(cells(built), cells(s));
-			Assert.Equal(built.PartsList.Select(r => r.Name + " " + r.Quantity), project.PartsList.Select(r => r.Name + " " + r.Quantity));
-			// Down to the ground level alone, boards are still placed.
+			// Top levels taken out, as on a scaffolding built without them.
 			s.RemoveLevel(6m);
 			s.RemoveLevel(4m);
-			s.PlaceBoardsAndLadders();
+
+			Scaffolding built = Scaffolding.Create(new[] {3m, 3m, 3m, 3m, 3m}, new[] {0m, 2m});
+			Assert.Equal(cells(built), cells(s));
+			Assert.Equal(built.PartsList.Select(r => r.Name + " " + r.Quantity), project.PartsList.Select(r => r.Name + " " + r.Quantity));
+			// Down to the ground level alone: the board under the last ladder goes with it.
+			s.RemoveLevel(2m);
 			Assert.All(s.Bays, b => Assert.Equal(BoardType.None, b.Cells[0m].Board));
 		}
 
