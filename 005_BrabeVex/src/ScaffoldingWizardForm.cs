@@ -1137,6 +1137,12 @@ namespace BrabeVex
 
 		private void btDivideApply_Click(object sender, EventArgs e)
 		{
+			// Nothing is selected when the left bay's width is not in the list: there is nothing to divide by.
+			if (this.cbCellLengths.SelectedItem == null)
+			{
+				this.cbCellLengths.Focus();
+				return;
+			}
 			double value = System.Convert.ToDouble(this.cbCellLengths.SelectedItem);
 			if ((int) Math.Floor(this.scaffolding.Frontage.ScaffoldingMaxLength.Meter / (decimal) value) < 1)
 			{
@@ -1160,11 +1166,12 @@ namespace BrabeVex
 		/// <summary>
 		/// Splits the scaffold's maximum length into bays of the selected width. The bay grid gains
 		/// or loses trailing columns until one column exists per piece, and then the widths are
-		/// written in. Does nothing once the user has edited a width by hand.
+		/// written in. Does nothing once the user has edited a width by hand, or while no width is
+		/// selected.
 		/// </summary>
 		private void GenerateBays()
 		{
-			if (this.customLengths)
+			if (this.customLengths || this.cbCellLengths.SelectedItem == null)
 			{
 				return;
 			}
@@ -1206,8 +1213,8 @@ namespace BrabeVex
 
 		/// <summary>
 		/// Rebuilds the level grid from the left bay, top level first. The bottom row gets an
-		/// editable combo for the first rise. It reads Cells.Values[1], so at least two levels are
-		/// needed.
+		/// editable combo for the first rise, read from Cells.Values[1]; a ground level alone has no
+		/// rise and shows "-".
 		/// </summary>
 		private void GenerateLevels()
 		{
@@ -1225,7 +1232,7 @@ namespace BrabeVex
 					(this.scaffolding.FirstLevelZ + cell.BoardZ).ToString(),
 					cell.IsTop ? "-" : (cell.TopCell.BoardZ - cell.BoardZ).Meter.ToString()
 					);
-				if (i == 0)
+				if (i == 0 && !cell.IsTop)
 				{
 					var comboBoxCell = new DataGridViewComboBoxCell();
 					this.dgvLevels.Rows[rowId].Cells[2] = comboBoxCell;
@@ -1627,15 +1634,17 @@ namespace BrabeVex
 
 		/// <summary>
 		/// The up-down range is set from the new jack type before the value, so that a value
-		/// outside the old range does not throw.
+		/// outside the old range does not throw. The jack's height is read first: a range that
+		/// clamps the old value raises ValueChanged, which writes the clamped value to the new jack.
 		/// </summary>
 		private void cbCylinders_SelectionChangeCommitted(object sender, EventArgs e)
 		{
 			Cylinder selection = ((CylinderTypeComboBoxItem) ((ComboBox) sender).SelectedItem).value;
+			decimal height = selection.Height.Centimeter;
 			this.scaffolding.Cylinder = selection;
 			this.udCylinderHeight.Minimum = selection.MinHeight.Centimeter;
 			this.udCylinderHeight.Maximum = selection.MaxHeight.Centimeter;
-			this.udCylinderHeight.Value = selection.Height.Centimeter;
+			this.udCylinderHeight.Value = height;
 			this.lbCylinderHeight.Text = string.Format(@"cm (de {0} à {1} cm)", selection.MinHeight.Centimeter, selection.MaxHeight.Centimeter);
 		}
 

@@ -123,6 +123,53 @@ namespace BrabeVex.Tests
 		}
 
 		[Fact]
+		public void WizardWithoutADivisionWidthOrWithTheGroundLevelAloneKeepsGoing()
+		{
+			using (new MessageBoxCloser())
+			using (var form = new ScaffoldingWizardForm(Project.CreateDefaultScaffolding()))
+			{
+				form.Show();
+				var wizard = Get<Wizard>(form, "wizard");
+				wizard.NextPage();
+				wizard.NextPage();
+				var length = Get<NumericUpDown>(form, "udFacadeLength");
+				length.Value = 10;
+				Validated(length);
+				wizard.NextPage();
+				// 10 m is divided into 3, 3, 3 and 0.7 m; without the first three bays the left one
+				// has a width that the division list lacks.
+				var bays = Get<DataGridView>(form, "dgvBays");
+				for (int i = 0; i < 3; i++)
+				{
+					bays.CurrentCell = bays.Rows[0].Cells[1];
+					Get<Button>(form, "btRemoveBays").PerformClick();
+				}
+				bays.EndEdit();
+				wizard.PrevPage();
+				wizard.PrevPage();
+				wizard.PrevPage();
+				var cellLengths = Get<ComboBox>(form, "cbCellLengths");
+				Pick(Get<ComboBox>(form, "cbWorkClass"), 2);
+				Assert.Null(cellLengths.SelectedItem);
+				wizard.NextPage();
+				wizard.NextPage();
+				wizard.NextPage();
+				Get<Button>(form, "btDivideApply").PerformClick();
+				Assert.Same(Get<WizardPage>(form, "wpLength"), wizard.Page);
+				Assert.Equal(0.7m, form.scaffolding.LeftBay.Width.Meter);
+
+				wizard.NextPage();
+				var levels = Get<DataGridView>(form, "dgvLevels");
+				foreach (DataGridViewRow row in levels.Rows)
+					row.Selected = row.Index < levels.RowCount - 1;
+				Get<Button>(form, "btDeleteLevels").PerformClick();
+				Get<NumericUpDown>(form, "udCylinderHeight").Value = 10;
+				Assert.Equal(1, levels.RowCount);
+				Assert.Single(form.scaffolding.LeftBay.Cells);
+			}
+		}
+
+		[Fact]
 		public void WizardTerminateOnTheTypePageAppliesTheChosenTypeAndCloses()
 		{
 			using (var form = new ScaffoldingWizardForm(Project.CreateDefaultScaffolding()))
