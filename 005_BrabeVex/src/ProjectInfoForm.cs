@@ -175,10 +175,6 @@ namespace BrabeVex
                 e.Cancel = true;
                 return;
             }
-            // The name is written to Project before the number is checked. A number that is too
-            // long cancels the close but leaves the new name on Project.
-            Project.Name = this.tbProjectName.Text;
-
             if (tbProjectNumber.Text.Length > 15)
             {
                 Messages.Stop(string.Format(BrabeVexStrings.ProjectNumberLength, 15));
@@ -186,6 +182,7 @@ namespace BrabeVex
                 e.Cancel = true;
                 return;
             }
+            Project.Name = this.tbProjectName.Text;
             // An empty number is stored as null, so the next Load offers a fresh number from
             // Estimate.getNextNumberproject() instead of an empty box.
             Project.Number = tbProjectNumber.Text != "" ? tbProjectNumber.Text : null;
@@ -322,32 +319,36 @@ namespace BrabeVex
 
         private void btUserCompany_Click(object sender, EventArgs e)
         {
-            var addressBookForm = new AddressBookForm(AddressBookForm.Mode.Selection);
-            if (addressBookForm.ShowDialog() == DialogResult.Cancel)
+            using (var addressBookForm = new AddressBookForm(AddressBookForm.Mode.Selection))
             {
-                return;
+                if (addressBookForm.ShowDialog() == DialogResult.Cancel)
+                {
+                    return;
+                }
+                var sb = new StringBuilder();
+                sb.AppendLine(addressBookForm.SelectedAddress.ToString(Address.Options.Street));
+                sb.AppendLine(addressBookForm.SelectedAddress.ToString(Address.Options.City));
+                tbUserCompany.Text = sb.ToString();
+                // The selection goes onto Project at once, not when OK is pressed. Closing with Cancel
+                // does not undo it.
+                this.Project.UserCompany = addressBookForm.SelectedAddress;
             }
-            var sb = new StringBuilder();
-            sb.AppendLine(addressBookForm.SelectedAddress.ToString(Address.Options.Street));
-            sb.AppendLine(addressBookForm.SelectedAddress.ToString(Address.Options.City));
-            tbUserCompany.Text = sb.ToString();
-            // The selection goes onto Project at once, not when OK is pressed. Closing with Cancel
-            // does not undo it.
-            this.Project.UserCompany = addressBookForm.SelectedAddress;
         }
 
         private void btInstallCompany_Click(object sender, EventArgs e)
         {
-            var addressBookForm = new AddressBookForm(AddressBookForm.Mode.Selection);
-            if (addressBookForm.ShowDialog() == DialogResult.Cancel)
+            using (var addressBookForm = new AddressBookForm(AddressBookForm.Mode.Selection))
             {
-                return;
+                if (addressBookForm.ShowDialog() == DialogResult.Cancel)
+                {
+                    return;
+                }
+                var sb = new StringBuilder();
+                sb.AppendLine(addressBookForm.SelectedAddress.ToString(Address.Options.Street));
+                sb.AppendLine(addressBookForm.SelectedAddress.ToString(Address.Options.City));
+                tbInstallCompany.Text = sb.ToString();
+                this.Project.InstallCompany = addressBookForm.SelectedAddress;
             }
-            var sb = new StringBuilder();
-            sb.AppendLine(addressBookForm.SelectedAddress.ToString(Address.Options.Street));
-            sb.AppendLine(addressBookForm.SelectedAddress.ToString(Address.Options.City));
-            tbInstallCompany.Text = sb.ToString();
-            this.Project.InstallCompany = addressBookForm.SelectedAddress;
         }
 
         private void btDelInstallCompany_Click(object sender, EventArgs e)
