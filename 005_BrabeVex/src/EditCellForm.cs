@@ -93,6 +93,7 @@ namespace BrabeVex {
                     if (cell.IsTop) {
                         cbLadder.Enabled = false;
                     } else {
+                        cbLadder.Enabled = true;
                         // The ladder is read from the deck of the bay above, not this one. Indices
                         // follow the designer list: 0 "Sans", 1 "A gauche", 2 "A droite".
                         switch (cell.TopCell.Board) {

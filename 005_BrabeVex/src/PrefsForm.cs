@@ -102,12 +102,12 @@ namespace BrabeVex
         }
 
         /// <summary>
-        /// Returns -1 after showing an error unless the text parses as an integer above zero.
+        /// Returns -1 after showing an error unless the text parses as an integer from 1 to 65535.
         /// </summary>
         private int ValidatePort()
         {
             int port;
-            if (!int.TryParse(tbPort.Text, out port) || port <= 0)
+            if (!int.TryParse(tbPort.Text, out port) || port <= 0 || port > 65535)
             {
                 MessageBox.Show(BrabeVexStrings.InvalidPortNumber,
                                 BrabeVexStrings.InvalidPortNumberTitle,
