@@ -18,16 +18,16 @@ namespace Welrotix.Wizard
         {
             base.OnPaint(e);
             // The top 64 pixels form a white header band, and the title is drawn over it.
-            e.Graphics.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, Width, 64));
+            e.Graphics.FillRectangle(Brushes.White, new Rectangle(0, 0, Width, 64));
 
             if (!string.IsNullOrEmpty(Title))
             {
-                Font f = new Font("Tahoma", 8.25f, FontStyle.Bold);
-                e.Graphics.DrawString(Title, f, new SolidBrush(SystemColors.WindowText), 5f, 5f);
+                using (Font f = new Font("Tahoma", 8.25f, FontStyle.Bold))
+                    e.Graphics.DrawString(Title, f, SystemBrushes.WindowText, 5f, 5f);
              }
 
             // Draws a separator at y = 62, just inside the 64-pixel header band.
-            e.Graphics.DrawLine(new Pen(SystemColors.ControlDark), 0, 62, Width, 62);
+            e.Graphics.DrawLine(SystemPens.ControlDark, 0, 62, Width, 62);
         }
 
         public WizardPage()
