@@ -172,18 +172,35 @@ namespace BrabeVex.Tests
 		[Fact]
 		public void WizardTerminateOnTheTypePageAppliesTheChosenTypeAndCloses()
 		{
-			using (var form = new ScaffoldingWizardForm(Project.CreateDefaultScaffolding()))
+			Project project = Project.CreateDefaultScaffolding();
+			project.Scaffoldings[0].Type = EquipmentTypeEnum.Metrix100;
+			using (var form = new ScaffoldingWizardForm(project))
 			{
 				DialogResult result = DialogResult.None;
 				form.FormClosed += (s, e) => result = form.DialogResult;
 				form.Show();
 				var wizard = Get<Wizard>(form, "wizard");
 				wizard.NextPage();
-				Pick(Get<ComboBox>(Get<EquipmentTypeAndRailing>(form, "equipmentTypeAndRailing"), "cbEquipmentType"), 1);
+				// The type set before the page is first shown is still selected once the page sets its work class.
+				var types = Get<ComboBox>(Get<EquipmentTypeAndRailing>(form, "equipmentTypeAndRailing"), "cbEquipmentType");
+				Assert.Equal(EquipmentTypeEnum.Metrix100, ((EquipmentTypeComboBoxItem)types.SelectedItem).Value);
+				Pick(types, 1);
 				wizard.btTerminate.PerformClick();
 
 				Assert.Equal(DialogResult.OK, result);
 				Assert.Equal(EquipmentTypeEnum.Metrix70, form.Project.Scaffoldings[0].Type);
+			}
+		}
+
+		[Fact]
+		public void EquipmentTypeAndRailingShowsTheTypeSetBeforeItIsShown()
+		{
+			using (var form = new Form())
+			{
+				var control = new EquipmentTypeAndRailing { WorkClass = WorkClassEnum.Class3, EquipmentType = EquipmentTypeEnum.Metrix70 };
+				form.Controls.Add(control);
+				form.Show();
+				Assert.Equal(EquipmentTypeEnum.Metrix70, ((EquipmentTypeComboBoxItem)Get<ComboBox>(control, "cbEquipmentType").SelectedItem).Value);
 			}
 		}
 
