@@ -1932,6 +1932,8 @@ namespace BrabeVex
 			this.cbCellLengths.SelectedIndex = this.cbCellLengths.Items.IndexOf(newBayWidth);
 			this.cbCellLengths.EndUpdate();
 
+            // A width cell left in edit mode would have its open list refilled, which throws.
+            this.dgvBays.EndEdit();
             for (int i = 1; i < this.dgvBays.ColumnCount; i++)
             {
                 ((DataGridViewComboBoxColumn) this.dgvBays.Columns[i]).Items.Clear();

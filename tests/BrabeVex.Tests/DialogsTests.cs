@@ -144,7 +144,6 @@ namespace BrabeVex.Tests
 					bays.CurrentCell = bays.Rows[0].Cells[1];
 					Get<Button>(form, "btRemoveBays").PerformClick();
 				}
-				bays.EndEdit();
 				wizard.PrevPage();
 				wizard.PrevPage();
 				wizard.PrevPage();
