@@ -850,11 +850,12 @@ namespace BrabeVex
 							System.Windows.Forms.Application.DoEvents();
 						}
 
-						// removing existing catalog items not found in import file
+						// removing existing catalog items not found in import file; after an error
+						// the rows below it were never read, so nothing is removed
 						var itemsToRemove = new HashSet<DatasetCatalog.CatalogRow>();
 						foreach (DatasetCatalog.CatalogRow row in Program.Catalog.Catalog.Rows)
 						{
-							if (!newCatalogNames.Contains(row.name))
+							if (!fError && !newCatalogNames.Contains(row.name))
 							{
 								itemsToRemove.Add(row);
 							}

@@ -219,6 +219,7 @@ namespace BrabeVex.Tests
 		public void Import_BadWeightCell_IsReported_AndTheUserCatalogueIsNotRewritten()
 		{
 			string before = File.ReadAllText(catalogue.UserFile);
+			int count = Table.Rows.Count;
 			string fileName = WriteImportWorkbook(new object[] { (string)Table.Rows[0]["name"], "plancher", "lourd", 30.0 });
 
 			List<string> messages = Ui.Run(() => Ui.Call(form, "btImport_Click", null, EventArgs.Empty), fileName);
@@ -226,6 +227,8 @@ namespace BrabeVex.Tests
 			Assert.Single(messages);
 			Assert.Contains("C3", messages[0]);
 			Assert.Equal(before, File.ReadAllText(catalogue.UserFile));
+			// The rows the import never reached stay in the catalogue.
+			Assert.Equal(count, Table.Rows.Count);
 		}
 	}
 }

@@ -133,5 +133,39 @@ namespace BrabeVex.Tests
 			Assert.Contains(edited + "\t1234", File.ReadAllLines(txt));
 			Assert.DoesNotContain(File.ReadAllLines(txt), l => l.StartsWith(hidden + "\t"));
 		}
+
+		[Fact]
+		public void EditPartsListForm_ResetQuantity_UpdatesTheTotals_AndMarksTheProjectModified()
+		{
+			PartsListRow overridden = project.PartsList.First(r => r.Name != null && r.Price != 0);
+			overridden.CurrentQuantity = overridden.Quantity + 10;
+			BrabeVex.Application.ProjectManager.ActiveProject = project;
+			project.Modified = false;
+			string total = null;
+			try
+			{
+				using (var form = new EditPartsListForm(project.PartsList, project.Type))
+				{
+					bool done = false;
+					Ui.Run(() => form.ShowDialog(), onModalForm: f => {
+						if (done) return;
+						done = true;
+						var grid = Ui.Get<DataGridView>(form, "dgvParts");
+						grid.ClearSelection();
+						grid.Rows.Cast<DataGridViewRow>().First(r => ((ObjectView<PartsListRow>)r.DataBoundItem).Object.Name == overridden.Name).Selected = true;
+						Ui.Call(form, "miResetQty_Click", null, EventArgs.Empty);
+						total = Ui.Get<Label>(form, "lbPartsTotalPrice").Text;
+						Ui.Get<Button>(form, "btOk").PerformClick();
+					});
+				}
+				Assert.False(project.PartsList.FindRowByPartName(overridden.Name).QuantityIsOverriden);
+				Assert.Equal(project.PartsList.TotalPrice.ToString("c"), total);
+				Assert.True(project.Modified);
+			}
+			finally
+			{
+				BrabeVex.Application.ProjectManager.ActiveProject = null;
+			}
+		}
 	}
 }

@@ -219,6 +219,7 @@ namespace BrabeVex.Commands
                 cell.ToolTipText = "";
                 cell.Style.BackColor = SystemColors.Window;
             }
+            UpdateTotals();
         }
 
         private void dgvParts_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
