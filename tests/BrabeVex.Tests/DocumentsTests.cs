@@ -206,5 +206,23 @@ namespace BrabeVex.Tests
 				Assert.False(last.Enabled);
 			}
 		}
+
+		[Fact]
+		public void PartsListWindow_ShowsTheNewActiveProject_WhenItsListHasTheSameRevision()
+		{
+			using (var window = new PartsListWindow(new MaterialList().MakeDoc()))
+			{
+				window.UpdateContent();
+				Project other = Project.CreateDefaultScaffolding();
+				other.Name = "Autre projet";
+				Assert.Equal(project.PartsList.Revision, other.PartsList.Revision);
+				BrabeVex.Application.ProjectManager.ActiveProject = other;
+
+				window.UpdateContent();
+
+				var preview = (MigraDoc.Rendering.Forms.DocumentPreview)typeof(MigraDocPreviewForm).GetField("documentPreview", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+				Assert.Equal("Autre projet", preview.Document.Info.Subject);
+			}
+		}
 	}
 }

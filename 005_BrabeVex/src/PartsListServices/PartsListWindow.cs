@@ -29,6 +29,10 @@ namespace BrabeVex.PartsListServices
         /// -1 forces a build on the first update.
         /// </summary>
         private int partsListRevision = -1;
+        /// <summary>
+        /// The list the preview was built from, so a switch to another project rebuilds it.
+        /// </summary>
+        private PartsList partsList;
         public PartsListWindow(MigraDocCore.DocumentObjectModel.Document doc)
             : base(doc)
         {
@@ -50,9 +54,9 @@ namespace BrabeVex.PartsListServices
                     (BrabeVexStrings.NoActiveProject);
             }
 
-            // Only the revision number is compared, so a switch to another project with the same
-            // revision keeps the old preview.
-            if (partsListRevision ==
+            // The list and its revision number are compared, so a switch to another project
+            // rebuilds the preview even when its revision is the same.
+            if (partsList == Application.ProjectManager.ActiveProject.PartsList && partsListRevision ==
                 Application.ProjectManager.ActiveProject.PartsList.Revision)
             {
                 // Don't waste time re-generating the document if nothing
@@ -60,16 +64,17 @@ namespace BrabeVex.PartsListServices
                 return;
             }
 
-            // Records the revision before building, so if the build throws, the next call with
-            // that revision still returns early.
-            partsListRevision =
-                Application.ProjectManager.ActiveProject.PartsList.Revision;
-
             MaterialList materialList = new MaterialList();
 
             doc = materialList.MakeDoc();
 
             WriteContent(doc);
+
+            // Records the list and its revision only once built, so if the build throws, the next
+            // call with that revision builds again.
+            partsList = Application.ProjectManager.ActiveProject.PartsList;
+            partsListRevision =
+                Application.ProjectManager.ActiveProject.PartsList.Revision;
         }
 
 
