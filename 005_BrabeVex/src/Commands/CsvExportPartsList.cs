@@ -23,27 +23,29 @@ namespace BrabeVex.Commands
             if( Application.ProjectManager.ActiveProject == null )
                 throw new CommandException( "Aucun projet ouvert.", "CsvExportPartsList" );
 
-            SaveFileDialog saveFileDialog = new SaveFileDialog { Filter = BrabeVexStrings.CsvFilter };
-            string projectFileName = Application.ProjectManager.ActiveProject.FullFileName;
-            // With an unsaved project the dialog keeps its own defaults; otherwise it proposes the
-            // project's folder and name with ".csv".
-            if( !string.IsNullOrEmpty( projectFileName ) )
+            using( SaveFileDialog saveFileDialog = new SaveFileDialog { Filter = BrabeVexStrings.CsvFilter } )
             {
-                saveFileDialog.InitialDirectory = Path.GetDirectoryName( projectFileName );
-                saveFileDialog.FileName = Path.GetFileNameWithoutExtension( projectFileName ) + ".csv";
-            }
-            if( saveFileDialog.ShowDialog() != DialogResult.OK )
-                return;
+                string projectFileName = Application.ProjectManager.ActiveProject.FullFileName;
+                // With an unsaved project the dialog keeps its own defaults; otherwise it proposes the
+                // project's folder and name with ".csv".
+                if( !string.IsNullOrEmpty( projectFileName ) )
+                {
+                    saveFileDialog.InitialDirectory = Path.GetDirectoryName( projectFileName );
+                    saveFileDialog.FileName = Path.GetFileNameWithoutExtension( projectFileName ) + ".csv";
+                }
+                if( saveFileDialog.ShowDialog() != DialogResult.OK )
+                    return;
 
-            Application.ProjectManager.ActiveProject.PartsList.CsvExport( saveFileDialog.FileName );
+                Application.ProjectManager.ActiveProject.PartsList.CsvExport( saveFileDialog.FileName );
 
-            try
-            {
-                Process.Start( saveFileDialog.FileName );
-            }
-            catch( Win32Exception )
-            {
-                Messages.Error( BrabeVexStrings.CsvFileCanNotBeDisplayed, System.Windows.Forms.Application.ProductName );
+                try
+                {
+                    Process.Start( saveFileDialog.FileName );
+                }
+                catch( Win32Exception )
+                {
+                    Messages.Error( BrabeVexStrings.CsvFileCanNotBeDisplayed, System.Windows.Forms.Application.ProductName );
+                }
             }
         }
 

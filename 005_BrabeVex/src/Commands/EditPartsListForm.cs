@@ -17,6 +17,7 @@ namespace BrabeVex.Commands
 
         private BindingListView<PartsListRow> blvPartsList;
         private bool partsListModified;
+        private bool quantityEdited;
         private readonly Color hiddenRowForeColor = SystemColors.ControlDark;
 
         public EditPartsListForm(PartsList partsList, ProjectType projectType)
@@ -117,8 +118,8 @@ namespace BrabeVex.Commands
             lbPartsTotalWeight.Left = dgvParts.Right - dgcTotalPrice.Width - lbPartsTotalWeight.Width;
             lbPartsTotalPrice.Text = partsListClone.TotalPrice.ToString("c");
             lbPartsTotalPrice.Left = dgvParts.Right - lbPartsTotalPrice.Width;
-            // Every caller is an edit, so refreshing the totals also records that the list
-            // changed.
+            // Every caller but cell validation, which restores the flag itself, is an edit, so
+            // refreshing the totals also records that the list changed.
             partsListModified = true;
         }
 
@@ -128,7 +129,12 @@ namespace BrabeVex.Commands
             PartsListRow partsListRow = (PartsListRow) ((ObjectView<PartsListRow>) row.DataBoundItem).Object;
             // The cell shows the current quantity, while the tooltip gives the model's quantity.
             row.Cells[e.ColumnIndex].ToolTipText = $"Quantité issue du modèle : {partsListRow.Quantity}";
+            bool modified = partsListModified || quantityEdited;
             UpdateTotals();
+            // Validation also runs when the focus merely moves, so only an edited quantity marks
+            // the list modified.
+            partsListModified = modified;
+            quantityEdited = false;
         }
 
         private void btAdd_Click(object sender, EventArgs e)
@@ -233,6 +239,7 @@ namespace BrabeVex.Commands
                 Messages.Error(BrabeVexStrings.NeedPositiveInteger, System.Windows.Forms.Application.ProductName);
                 e.Cancel = true;
             }
+            quantityEdited = dgvParts.IsCurrentCellDirty || e.FormattedValue.ToString() != dgvParts[e.ColumnIndex, e.RowIndex].FormattedValue?.ToString();
         }
 
         private void cbName_Enter(object sender, EventArgs e)
