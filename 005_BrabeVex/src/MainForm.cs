@@ -1048,7 +1048,9 @@ namespace BrabeVex
                         {
                             showStartupWizard = false;
                             OpenProject(fileNameToOpen);
-                            ShowDocumentSelectionDialog(DocumentSelectionForm.PrintExportType.Print, BrabeVexStrings.Print);
+                            // A file that could not be opened leaves no project to print.
+                            if (Application.ProjectManager.ActiveProject != null)
+                                ShowDocumentSelectionDialog(DocumentSelectionForm.PrintExportType.Print, BrabeVexStrings.Print);
                             return true;
                         }
                         Messages.Error("Ce type de fichier (" + fileExtension + ") en peut pas être ouvert avec BrabeVex.",BrabeVexStrings.CmdLineArgInvalid);
