@@ -166,15 +166,13 @@ namespace Welrotix.Wizard
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            using (StringFormat format = new StringFormat())
-            {
-                format.Alignment = StringAlignment.Center;
-                format.LineAlignment = StringAlignment.Center;
-
-                // The text is drawn on the control surface whenever it paints; pages docked over the
-                // surface cover it, so it shows only when no page is visible.
-                e.Graphics.DrawString("Pas de pages", Font, SystemBrushes.WindowText, Width / 2, Height / 2, format);
-            }
+            using StringFormat format = new StringFormat();
+            format.Alignment = StringAlignment.Center;
+            format.LineAlignment = StringAlignment.Center;
+                
+            // The text is drawn on the control surface whenever it paints; pages docked over the
+            // surface cover it, so it shows only when no page is visible.
+            e.Graphics.DrawString("Pas de pages", Font, SystemBrushes.WindowText, Width / 2, Height / 2, format);
         }
 
         public void PrevPage()

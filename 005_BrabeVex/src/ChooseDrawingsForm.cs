@@ -173,14 +173,12 @@ namespace BrabeVex
       if (image != null)
       e.Graphics.DrawImage(image, e.Bounds.Left + 2, e.Bounds.Top + 2);
 
-      using (StringFormat format = new StringFormat())
-      using (SolidBrush brush = new SolidBrush(e.ForeColor))
-      {
-        format.LineAlignment = StringAlignment.Center;
-        // The x offset of 20 leaves room for the icon. With centered alignment, y = Top + 10 puts
-        // the text in the middle of the 20-pixel row.
-        e.Graphics.DrawString(list.Items[e.Index].ToString(), e.Font, brush, e.Bounds.Left + 20, e.Bounds.Top + 10, format);
-      }
+      using StringFormat format = new StringFormat();
+      using SolidBrush brush = new SolidBrush(e.ForeColor);
+      format.LineAlignment = StringAlignment.Center;
+      // The x offset of 20 leaves room for the icon. With centered alignment, y = Top + 10 puts
+      // the text in the middle of the 20-pixel row.
+      e.Graphics.DrawString(list.Items[e.Index].ToString(), e.Font, brush, e.Bounds.Left + 20, e.Bounds.Top + 10, format);
 
     }
 

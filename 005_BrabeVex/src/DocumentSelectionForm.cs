@@ -117,90 +117,87 @@ namespace BrabeVex
                     }
                     // The file name defaults to the project name, or to the generic project label
                     // when the name is null or empty.
-                    using (var sfd = new SaveFileDialog
-                                  {
-                                      Filter = BrabeVexStrings.PdfFilter,
-                                      FileName = String.IsNullOrEmpty(Application.ProjectManager.ActiveProject.Name)
-                                          ? BrabeVexStrings.Project
-                                          : Application.ProjectManager.ActiveProject.Name,
-                                      InitialDirectory = Path.GetDirectoryName(System.Windows.Forms.Application.StartupPath)
-                                  })
+                    var sfd = new SaveFileDialog
+                              {
+                                  Filter = BrabeVexStrings.PdfFilter,
+                                  FileName = String.IsNullOrEmpty(Application.ProjectManager.ActiveProject.Name)
+                                      ? BrabeVexStrings.Project
+                                      : Application.ProjectManager.ActiveProject.Name
+                              };
+                    sfd.InitialDirectory = Path.GetDirectoryName(System.Windows.Forms.Application.StartupPath);
+                    // Cancelling the save dialog returns the user to the selection instead of
+                    // closing.
+                    if (sfd.ShowDialog() == DialogResult.Cancel)
                     {
-                        // Cancelling the save dialog returns the user to the selection instead of
-                        // closing.
-                        if (sfd.ShowDialog() == DialogResult.Cancel)
-                        {
-                            e.Cancel = true;
-                            return;
-                        }
-                        // All ticked names are handed over together, so they end up in one PDF
-                        // document.
-                        PdfDocument pdfDoc = Render.GenerateDoc(clbSheet.CheckedItems);
-                        string pdfFile = sfd.FileName;
-                        try
-                        {
-                            pdfDoc.Save(pdfFile);
-                        }
-                        catch (IOException)
-                        {
-                            MessageBox.Show("Le fichier " + pdfFile + " ne peut pas étre généré car il est en cours d'utilisation par un autre processus.\nIl est certainement ouvert dans le visualisateur de fichiers PDF.\n\nFermez le ou choisissez un autre nom de fichier.", BrabeVexStrings.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                            e.Cancel = true;
-                            break;
-                        }
-                        // Opening the saved PDF with its associated program is best effort. A failure
-                        // is only traced, and the file stays saved.
-                        try
-                        {
-                            Process.Start(pdfFile);
-                        }
-                        catch (Exception ex)
-                        {
-                            Trace.WriteLine(ex);
-                        }
+                        e.Cancel = true;
+                        return;
+                    }
+
+                    // All ticked names are handed over together, so they end up in one PDF
+                    // document.
+                    PdfDocument pdfDoc = Render.GenerateDoc(clbSheet.CheckedItems);
+                    string pdfFile = sfd.FileName;
+                    try
+                    {
+                        pdfDoc.Save(pdfFile);
+                    }
+                    catch (IOException)
+                    {
+                        MessageBox.Show("Le fichier " + pdfFile + " ne peut pas étre généré car il est en cours d'utilisation par un autre processus.\nIl est certainement ouvert dans le visualisateur de fichiers PDF.\n\nFermez le ou choisissez un autre nom de fichier.", BrabeVexStrings.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        e.Cancel = true;
+                        break;
+                    }
+                    // Opening the saved PDF with its associated program is best effort. A failure
+                    // is only traced, and the file stays saved.
+                    try
+                    {
+                        Process.Start(pdfFile);
+                    }
+                    catch (Exception ex)
+                    {
+                        Trace.WriteLine(ex);
                     }
                     break;
                 case PrintExportType.RTF:
-                    using (var fbd = new FolderBrowserDialog
-                                  {
-                                      SelectedPath = Path.GetDirectoryName(System.Windows.Forms.Application.StartupPath),
-                                      Description = String.Format(BrabeVexStrings.FolderToExport, "RTF")
-                                  })
+                    var fbd = new FolderBrowserDialog
+                              {
+                                  SelectedPath = Path.GetDirectoryName(System.Windows.Forms.Application.StartupPath),
+                                  Description = String.Format(BrabeVexStrings.FolderToExport, "RTF")
+                              };
+                    // Cancelling the folder choice keeps the selection dialog open.
+                    if (fbd.ShowDialog() == DialogResult.Cancel)
                     {
-                        // Cancelling the folder choice keeps the selection dialog open.
-                        if (fbd.ShowDialog() == DialogResult.Cancel)
-                        {
-                            e.Cancel = true;
-                            return;
-                        }
+                        e.Cancel = true;
+                        return;
+                    }
 
-                        foreach (string documentSheet in clbSheet.CheckedItems)
+                    foreach (string documentSheet in clbSheet.CheckedItems)
+                    {
+                        if (documentSheet == BrabeVexStrings.BusinessProposal)
                         {
-                            if (documentSheet == BrabeVexStrings.BusinessProposal)
-                            {
-                                var wait = UseWaitCursor; // first save current behaviour
-                                UseWaitCursor = true; // display the waiting mouse
-                                var est = new EstimateLetter();
-                                // Each document becomes its own RTF file in the chosen folder. The
-                                // file is named after the document's title.
-                                Render.RenderToRTF(est.MakeDoc(), fbd.SelectedPath, BrabeVexStrings.BusinessProposal);
-                                UseWaitCursor = wait; // restore previous behaviour
-                            }
-                            if (documentSheet == BrabeVexStrings.CalculationsLoadsPageTitle)
-                            {
-                                var wait = UseWaitCursor; // first save current behaviour
-                                UseWaitCursor = true; // display the waiting mouse
-                                var cal = new CalculationsLoads();
-                                Render.RenderToRTF(cal.MakeDoc(), fbd.SelectedPath, BrabeVexStrings.CalculationsLoadsPageTitle);
-                                UseWaitCursor = wait; // restore previous behaviour
-                            }
-                            if (documentSheet == BrabeVexStrings.PartsListPageTitle)
-                            {
-                                var wait = UseWaitCursor; // first save current behaviour
-                                UseWaitCursor = true; // display the waiting mouse
-                                var mat = new MaterialList();
-                                Render.RenderToRTF(mat.MakeDoc(), fbd.SelectedPath, BrabeVexStrings.PartsListPageTitle);
-                                UseWaitCursor = wait; // restore previous behaviour
-                            }
+                            var wait = UseWaitCursor; // first save current behaviour
+                            UseWaitCursor = true; // display the waiting mouse
+                            var est = new EstimateLetter();
+                            // Each document becomes its own RTF file in the chosen folder. The
+                            // file is named after the document's title.
+                            Render.RenderToRTF(est.MakeDoc(), fbd.SelectedPath, BrabeVexStrings.BusinessProposal);
+                            UseWaitCursor = wait; // restore previous behaviour
+                        }
+                        if (documentSheet == BrabeVexStrings.CalculationsLoadsPageTitle)
+                        {
+                            var wait = UseWaitCursor; // first save current behaviour
+                            UseWaitCursor = true; // display the waiting mouse
+                            var cal = new CalculationsLoads();
+                            Render.RenderToRTF(cal.MakeDoc(), fbd.SelectedPath, BrabeVexStrings.CalculationsLoadsPageTitle);
+                            UseWaitCursor = wait; // restore previous behaviour
+                        }
+                        if (documentSheet == BrabeVexStrings.PartsListPageTitle)
+                        {
+                            var wait = UseWaitCursor; // first save current behaviour
+                            UseWaitCursor = true; // display the waiting mouse
+                            var mat = new MaterialList();
+                            Render.RenderToRTF(mat.MakeDoc(), fbd.SelectedPath, BrabeVexStrings.PartsListPageTitle);
+                            UseWaitCursor = wait; // restore previous behaviour
                         }
                     }
                     break;

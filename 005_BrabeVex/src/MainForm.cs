@@ -792,10 +792,8 @@ namespace BrabeVex
         private void miAddresses_Click(object sender, EventArgs e)
         {
             UseWaitCursor = true;
-            using (var form = new AddressBookForm(AddressBookForm.Mode.Manage))
-            {
-                form.ShowDialog();
-            }
+            using var form = new AddressBookForm(AddressBookForm.Mode.Manage);
+            form.ShowDialog();
             UseWaitCursor = false;
         }
 
@@ -1070,10 +1068,8 @@ namespace BrabeVex
 
         private void miPrefs_Click(object sender, EventArgs e)
         {
-            using (var form = new PrefsForm())
-            {
-                form.ShowDialog();
-            }
+            using var form = new PrefsForm();
+            form.ShowDialog();
         }
 
         private void miSendPartsList_Click(object sender, EventArgs e)

@@ -28,53 +28,51 @@ namespace BrabeVex
     {
       if (Application.ProjectManager.ActiveProject == null) return;
       var scaffolding = Application.ProjectManager.ActiveProject.Scaffoldings[0];
-      using (var lForm = new ScaffoldingCheckForm())
+      using var lForm = new ScaffoldingCheckForm();
+      // Each row starts ticked, and its Tag selects the matching case in the switch below.
+      if (!scaffolding.CheckCrossBraces())
       {
-        // Each row starts ticked, and its Tag selects the matching case in the switch below.
-        if (!scaffolding.CheckCrossBraces())
+        var row = lForm.dataGridView.Rows.Add("Il manque des diagonales. Il faut une diagonale sur chaque niveau toutes les 5 travées.", true);
+        lForm.dataGridView.Rows[row].Tag = 1;
+      }
+      if (!scaffolding.CheckGuardRails())
+      {
+        var row = lForm.dataGridView.Rows.Add("Il manque des gardes-corps.", true);
+        lForm.dataGridView.Rows[row].Tag = 2;
+      }
+      if (!scaffolding.CheckLadders())
+      {
+        var row = lForm.dataGridView.Rows.Add("Il manque des accès.", true);
+        lForm.dataGridView.Rows[row].Tag = 3;
+      }
+      if (scaffolding.CheckTies().Count > 0)
+      {
+        var row = lForm.dataGridView.Rows.Add("Il manque des amarrages.", true);
+        lForm.dataGridView.Rows[row].Tag = 4;
+      }
+      // The dialog appears only when at least one check failed.
+      if (lForm.dataGridView.Rows.Count > 0)
+      {
+        if (lForm.ShowDialog() == DialogResult.Cancel) return;
+        foreach (DataGridViewRow row in lForm.dataGridView.Rows)
         {
-          var row = lForm.dataGridView.Rows.Add("Il manque des diagonales. Il faut une diagonale sur chaque niveau toutes les 5 travées.", true);
-          lForm.dataGridView.Rows[row].Tag = 1;
-        }
-        if (!scaffolding.CheckGuardRails())
-        {
-          var row = lForm.dataGridView.Rows.Add("Il manque des gardes-corps.", true);
-          lForm.dataGridView.Rows[row].Tag = 2;
-        }
-        if (!scaffolding.CheckLadders())
-        {
-          var row = lForm.dataGridView.Rows.Add("Il manque des accès.", true);
-          lForm.dataGridView.Rows[row].Tag = 3;
-        }
-        if (scaffolding.CheckTies().Count > 0)
-        {
-          var row = lForm.dataGridView.Rows.Add("Il manque des amarrages.", true);
-          lForm.dataGridView.Rows[row].Tag = 4;
-        }
-        // The dialog appears only when at least one check failed.
-        if (lForm.dataGridView.Rows.Count > 0)
-        {
-          if (lForm.ShowDialog() == DialogResult.Cancel) return;
-          foreach (DataGridViewRow row in lForm.dataGridView.Rows)
-          {
-            // Cells[1] is the tick box added with each row. Only ticked rows are placed.
-            if ((bool)row.Cells[1].Value)
-              switch ((int)row.Tag)
-              {
-                case 1:
-                  scaffolding.PlaceCrossBraces();
-                  break;
-                case 2:
-                  scaffolding.PlaceGuardRails();
-                  break;
-                case 3:
-                  scaffolding.PlaceBoardsAndLadders();
-                  break;
-                case 4:
-                  scaffolding.PlaceTies();
-                  break;
-              }
-          }
+          // Cells[1] is the tick box added with each row. Only ticked rows are placed.
+          if ((bool)row.Cells[1].Value)
+            switch ((int)row.Tag)
+            {
+              case 1:
+                scaffolding.PlaceCrossBraces();
+                break;
+              case 2:
+                scaffolding.PlaceGuardRails();
+                break;
+              case 3:
+                scaffolding.PlaceBoardsAndLadders();
+                break;
+              case 4:
+                scaffolding.PlaceTies();
+                break;
+            }
         }
       }
     }

@@ -319,36 +319,32 @@ namespace BrabeVex
 
         private void btUserCompany_Click(object sender, EventArgs e)
         {
-            using (var addressBookForm = new AddressBookForm(AddressBookForm.Mode.Selection))
+            using var addressBookForm = new AddressBookForm(AddressBookForm.Mode.Selection);
+            if (addressBookForm.ShowDialog() == DialogResult.Cancel)
             {
-                if (addressBookForm.ShowDialog() == DialogResult.Cancel)
-                {
-                    return;
-                }
-                var sb = new StringBuilder();
-                sb.AppendLine(addressBookForm.SelectedAddress.ToString(Address.Options.Street));
-                sb.AppendLine(addressBookForm.SelectedAddress.ToString(Address.Options.City));
-                tbUserCompany.Text = sb.ToString();
-                // The selection goes onto Project at once, not when OK is pressed. Closing with Cancel
-                // does not undo it.
-                this.Project.UserCompany = addressBookForm.SelectedAddress;
+                return;
             }
+            var sb = new StringBuilder();
+            sb.AppendLine(addressBookForm.SelectedAddress.ToString(Address.Options.Street));
+            sb.AppendLine(addressBookForm.SelectedAddress.ToString(Address.Options.City));
+            tbUserCompany.Text = sb.ToString();
+            // The selection goes onto Project at once, not when OK is pressed. Closing with Cancel
+            // does not undo it.
+            this.Project.UserCompany = addressBookForm.SelectedAddress;
         }
 
         private void btInstallCompany_Click(object sender, EventArgs e)
         {
-            using (var addressBookForm = new AddressBookForm(AddressBookForm.Mode.Selection))
+            using var addressBookForm = new AddressBookForm(AddressBookForm.Mode.Selection);
+            if (addressBookForm.ShowDialog() == DialogResult.Cancel)
             {
-                if (addressBookForm.ShowDialog() == DialogResult.Cancel)
-                {
-                    return;
-                }
-                var sb = new StringBuilder();
-                sb.AppendLine(addressBookForm.SelectedAddress.ToString(Address.Options.Street));
-                sb.AppendLine(addressBookForm.SelectedAddress.ToString(Address.Options.City));
-                tbInstallCompany.Text = sb.ToString();
-                this.Project.InstallCompany = addressBookForm.SelectedAddress;
+                return;
             }
+            var sb = new StringBuilder();
+            sb.AppendLine(addressBookForm.SelectedAddress.ToString(Address.Options.Street));
+            sb.AppendLine(addressBookForm.SelectedAddress.ToString(Address.Options.City));
+            tbInstallCompany.Text = sb.ToString();
+            this.Project.InstallCompany = addressBookForm.SelectedAddress;
         }
 
         private void btDelInstallCompany_Click(object sender, EventArgs e)

@@ -23,29 +23,27 @@ namespace BrabeVex.Commands
             if( Application.ProjectManager.ActiveProject == null )
                 throw new CommandException( "Aucun projet ouvert.", "CsvExportPartsList" );
 
-            using( SaveFileDialog saveFileDialog = new SaveFileDialog { Filter = BrabeVexStrings.CsvFilter } )
+            using SaveFileDialog saveFileDialog = new SaveFileDialog { Filter = BrabeVexStrings.CsvFilter };
+            string projectFileName = Application.ProjectManager.ActiveProject.FullFileName;
+            // With an unsaved project the dialog keeps its own defaults; otherwise it proposes the
+            // project's folder and name with ".csv".
+            if( !string.IsNullOrEmpty( projectFileName ) )
             {
-                string projectFileName = Application.ProjectManager.ActiveProject.FullFileName;
-                // With an unsaved project the dialog keeps its own defaults; otherwise it proposes the
-                // project's folder and name with ".csv".
-                if( !string.IsNullOrEmpty( projectFileName ) )
-                {
-                    saveFileDialog.InitialDirectory = Path.GetDirectoryName( projectFileName );
-                    saveFileDialog.FileName = Path.GetFileNameWithoutExtension( projectFileName ) + ".csv";
-                }
-                if( saveFileDialog.ShowDialog() != DialogResult.OK )
-                    return;
+                saveFileDialog.InitialDirectory = Path.GetDirectoryName( projectFileName );
+                saveFileDialog.FileName = Path.GetFileNameWithoutExtension( projectFileName ) + ".csv";
+            }
+            if( saveFileDialog.ShowDialog() != DialogResult.OK )
+                return;
 
-                Application.ProjectManager.ActiveProject.PartsList.CsvExport( saveFileDialog.FileName );
+            Application.ProjectManager.ActiveProject.PartsList.CsvExport( saveFileDialog.FileName );
 
-                try
-                {
-                    Process.Start( saveFileDialog.FileName );
-                }
-                catch( Win32Exception )
-                {
-                    Messages.Error( BrabeVexStrings.CsvFileCanNotBeDisplayed, System.Windows.Forms.Application.ProductName );
-                }
+            try
+            {
+                Process.Start( saveFileDialog.FileName );
+            }
+            catch( Win32Exception )
+            {
+                Messages.Error( BrabeVexStrings.CsvFileCanNotBeDisplayed, System.Windows.Forms.Application.ProductName );
             }
         }
 

@@ -133,32 +133,28 @@ namespace BrabeVex.Commands
         /// </summary>
         private static string FindSketchUpInstallLocation()
         {
-            using( RegistryKey sketchUpKey = Registry.LocalMachine.OpenSubKey( SKETCHUP_SUB_KEY_PATH ) )
-            {
-                if( sketchUpKey == null )
-                    return null; // not found
+            using RegistryKey sketchUpKey = Registry.LocalMachine.OpenSubKey( SKETCHUP_SUB_KEY_PATH );
+            if( sketchUpKey == null )
+                return null; // not found
 
-                int latestVersion = GetLatestVersion( sketchUpKey );
-                if( latestVersion == 0 )
-                    return null; // not found
-                else
-                {
-                    string installLocation = ( string )Registry.GetValue( string.Format( @"HKEY_LOCAL_MACHINE\SOFTWARE\SketchUp\SketchUp {0}\InstallLocation", latestVersion ), "", null );
-                    return installLocation;
-                }
+            int latestVersion = GetLatestVersion( sketchUpKey );
+            if( latestVersion == 0 )
+                return null; // not found
+            else
+            {
+                string installLocation = ( string )Registry.GetValue( string.Format( @"HKEY_LOCAL_MACHINE\SOFTWARE\SketchUp\SketchUp {0}\InstallLocation", latestVersion ), "", null );
+                return installLocation;
             }
         }
 
         private static int FindSketchUpVersion()
         {
-            using( RegistryKey sketchUpKey = Registry.LocalMachine.OpenSubKey( SKETCHUP_SUB_KEY_PATH ) )
-            {
-                if( sketchUpKey == null )
-                    return 0;
+            using RegistryKey sketchUpKey = Registry.LocalMachine.OpenSubKey( SKETCHUP_SUB_KEY_PATH );
+            if( sketchUpKey == null )
+                return 0;
 
-                int latestVersion = GetLatestVersion( sketchUpKey );
-                return latestVersion;
-            }
+            int latestVersion = GetLatestVersion( sketchUpKey );
+            return latestVersion;
         }
 
         /// <summary>
