@@ -6,10 +6,10 @@
 # stand-in update.exe beside the program.
 set -e
 cd "$(dirname "$0")"
-dotnet build 005_BrabeVex/BrabeVex.csproj -nologo -v:q -clp:ErrorsOnly
+dotnet build BrabeVex/BrabeVex.csproj -nologo -v:q -clp:ErrorsOnly
 dotnet build stubs/WebServices/WebServices.csproj -nologo -v:q -clp:ErrorsOnly
 dotnet build stubs/update/update.csproj -nologo -v:q -clp:ErrorsOnly
-out=005_BrabeVex/bin/Debug
+out=BrabeVex/bin/Debug
 run=bin/run
 export MONO_IOMAP=all
 
@@ -24,7 +24,7 @@ rm -f "$run/SlimDX.dll"
 # program's references, and laid out as <prefix>/lib/mono/gac/<name>/<version>__<token>/<name>.dll
 # for exactly the name, version and token Program's check asks (Mono finds the entry by its folder
 # name; the stand-in cannot carry the real token).
-asked=$(sed -n 's/.*IsAssemblyInGAC("\([^"]*\)").*/\1/p' 005_BrabeVex/src/Program.cs)
+asked=$(sed -n 's/.*IsAssemblyInGAC("\([^"]*\)").*/\1/p' BrabeVex/src/Program.cs)
 name=${asked%%,*}
 version=$(echo "$asked" | sed -n 's/.*Version=\([^,]*\).*/\1/p')
 token=$(echo "$asked" | sed -n 's/.*PublicKeyToken=\([^,]*\).*/\1/p')
@@ -38,7 +38,7 @@ export MONO_GAC_PREFIX="$gac${MONO_GAC_PREFIX:+:$MONO_GAC_PREFIX}"
 # bin/crash-reports). The version served is this program's own, or $BRABEVEX_ONLINE_VERSION.
 server=
 if ! (exec 3<>/dev/tcp/127.0.0.1/8765) 2>/dev/null; then
-  own=$(sed -n 's/.*AssemblyVersion("\([^"]*\)").*/\1/p' 005_BrabeVex/src/AssemblyInfo.cs)
+  own=$(sed -n 's/.*AssemblyVersion("\([^"]*\)").*/\1/p' BrabeVex/src/AssemblyInfo.cs)
   mono stubs/WebServices/bin/Debug/WebServices.exe --port 8765 --version "${BRABEVEX_ONLINE_VERSION:-$own}" \
     --reports "$PWD/bin/crash-reports" > "$PWD/bin/webservices.log" 2>&1 &
   server=$!

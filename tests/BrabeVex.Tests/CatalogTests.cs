@@ -41,7 +41,7 @@ namespace BrabeVex.Tests
 		{
 			for (var dir = new DirectoryInfo(Path.GetDirectoryName(typeof(Program).Assembly.Location)); dir != null; dir = dir.Parent)
 			{
-				foreach (string candidate in new[] { Path.Combine(dir.FullName, "catalog.xml"), Path.Combine(dir.FullName, "005_BrabeVex", "catalog.xml") })
+				foreach (string candidate in new[] { Path.Combine(dir.FullName, "catalog.xml"), Path.Combine(dir.FullName, "BrabeVex", "catalog.xml") })
 					if (File.Exists(candidate))
 						return candidate;
 			}
