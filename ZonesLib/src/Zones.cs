@@ -283,7 +283,7 @@ namespace ZonesLib
 				}
 
 				SortedList sl = new SortedList();
-				for (int i=pos; i<=(int)pos_start; i++)
+				for (int i=pos; i<=pos_start; i++)
 				{
 					// Keying by zone drops duplicates.
 					sl[((ZoneEntry)slZones.GetByIndex(i)).zone] = ((ZoneEntry)slZones.GetByIndex(i)).zone;
@@ -329,7 +329,7 @@ namespace ZonesLib
 				}
 
 				SortedList sl = new SortedList();
-				for (int i=pos; i<=(int)pos_start; i++)
+				for (int i=pos; i<=pos_start; i++)
 				{
 					sl[((ZoneEntry)slZonesCities.GetByIndex(i)).zone] = ((ZoneEntry)slZonesCities.GetByIndex(i)).zone;
 				}
