@@ -30,17 +30,17 @@ namespace BrabeVex.Documents
 			migraDocDocument.Info.Title = title;
 
 			// Default page setup
-			migraDocDocument.DefaultPageSetup.LeftMargin = (Unit) "15mm";
-			migraDocDocument.DefaultPageSetup.RightMargin = (Unit) "15mm";
+			migraDocDocument.DefaultPageSetup.LeftMargin = "15mm";
+			migraDocDocument.DefaultPageSetup.RightMargin = "15mm";
 			// topMargin must be a string MigraDoc can parse as a Unit, e.g. "40mm".
-			migraDocDocument.DefaultPageSetup.TopMargin = (Unit) topMargin;
-			migraDocDocument.DefaultPageSetup.BottomMargin = (Unit) "15mm";
+			migraDocDocument.DefaultPageSetup.TopMargin = topMargin;
+			migraDocDocument.DefaultPageSetup.BottomMargin = "15mm";
 
 			migraDocDocument.DefaultPageSetup.PageFormat = PageFormat.A4;
 			// Header and footer sit 10 mm from the page edge, 5 mm inside the 15 mm top and bottom
 			// margins.
-			migraDocDocument.DefaultPageSetup.HeaderDistance = (Unit) "10mm";
-			migraDocDocument.DefaultPageSetup.FooterDistance = (Unit) "10mm";
+			migraDocDocument.DefaultPageSetup.HeaderDistance = "10mm";
+			migraDocDocument.DefaultPageSetup.FooterDistance = "10mm";
 		}
 
 		//----------------------------------------------------------------------
@@ -73,7 +73,7 @@ namespace BrabeVex.Documents
 			var footer = section.Footers.Primary.AddTable();
 			footer.Borders.Visible = false;
 			// A plain number converts to points, so footer text is 8 pt.
-			footer.Format.Font.Size = ( Unit ) 8;
+			footer.Format.Font.Size = 8;
 			// The "Table" style is added by DefineStyles.
 			footer.Style = "Table";
 
