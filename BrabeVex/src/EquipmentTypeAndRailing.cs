@@ -179,8 +179,8 @@ namespace BrabeVex
 		protected void UpdateEquipmentTypeDescription()
 		{
 			// Needs a selected item. Unboxing a null SelectedItem throws.
-			var c = BrabeVex.EquipmentType.Create( ( (EquipmentTypeComboBoxItem) cbEquipmentType.SelectedItem ).Value );
-			lbEquipmentInfo.Text = c.Description;
+			var equipmentType = BrabeVex.EquipmentType.Create( ( (EquipmentTypeComboBoxItem) cbEquipmentType.SelectedItem ).Value );
+			lbEquipmentInfo.Text = equipmentType.Description;
 		}
 
 		protected void UpdateGuardRailsDescription()
