@@ -54,10 +54,9 @@ namespace BrabeVex.GraphicsSystem
 
                         foreach (SmoothFace smoothFace in mesh.SmoothFaces)
                         {
-                            SmoothFace sf = smoothFace;
-                            _boundingBox.Add(sf.V1.Position);
-                            _boundingBox.Add(sf.V2.Position);
-                            _boundingBox.Add(sf.V3.Position);
+                            _boundingBox.Add(smoothFace.V1.Position);
+                            _boundingBox.Add(smoothFace.V2.Position);
+                            _boundingBox.Add(smoothFace.V3.Position);
                         }
                     }
                 }

@@ -78,10 +78,9 @@ namespace BrabeVex.GraphicsSystem
 
                             foreach (SmoothFace smoothFace in mesh.SmoothFaces)
                             {
-                                SmoothFace sf = smoothFace;
-                                _boundingBox.Add(sf.V1.Position.Transform(_transformation));
-                                _boundingBox.Add(sf.V2.Position.Transform(_transformation));
-                                _boundingBox.Add(sf.V3.Position.Transform(_transformation));
+                                _boundingBox.Add(smoothFace.V1.Position.Transform(_transformation));
+                                _boundingBox.Add(smoothFace.V2.Position.Transform(_transformation));
+                                _boundingBox.Add(smoothFace.V3.Position.Transform(_transformation));
                             }
                         }
                     }
