@@ -387,7 +387,7 @@ namespace BrabeVex.GraphicsSystem.IO
             {
                 bw.Write((byte)indexColor);
                 // Nombre de primitives de la liste
-                if (pointsDictionary[indexColor].Count / nombrePointsParPrimitive > 65535)
+                if (pointsDictionary[indexColor].Count / nombrePointsParPrimitive > UInt16.MaxValue)
                     throw new ApplicationException("Le nombre de primitives ne doit pas dépasser " + UInt16.MaxValue);
                 bw.Write((UInt16)(pointsDictionary[indexColor].Count / nombrePointsParPrimitive));
                 foreach (Point3dF pointDef in pointsDictionary[indexColor])

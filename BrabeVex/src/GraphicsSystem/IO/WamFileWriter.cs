@@ -31,7 +31,7 @@ namespace BrabeVex.GraphicsSystem.IO
         {
             // Built only from occurrence bounding boxes, so definitions without occurrences do not
             // widen it.
-            boundingBox = Extents3dF.CreateEmpty(); ;
+            boundingBox = Extents3dF.CreateEmpty();
             foreach (ComponentDefinition compDef in componentsDefinitions.Values)
             {
                 foreach (ComponentOccurrence occurrence in compDef.Occurrences)
