@@ -13,14 +13,14 @@ namespace BrabeVex.Geometry
     /// </summary>
     public static double MinBetween(double angle1, double angle2)
     { 
-			double a1 = angle2 - angle1;
+			double difference = angle2 - angle1;
 
-      if (a1 > Math.PI) 
-				a1 = a1 - 2 * Math.PI;
+      if (difference > Math.PI) 
+				difference = difference - 2 * Math.PI;
       else 
-				if (a1 < -Math.PI) a1 = a1 + 2 * Math.PI;
+				if (difference < -Math.PI) difference = difference + 2 * Math.PI;
  
-      return Math.Abs(a1);
+      return Math.Abs(difference);
     }
 
 		public static double DegreeToRadian(double angle)

@@ -29,9 +29,9 @@ namespace BrabeVex.Geometry
     /// </summary>
     public static double Parse(string text)
     {
-      string[] s = text.Split('/');
+      string[] parts = text.Split('/');
 
-      switch (s.Length)
+      switch (parts.Length)
       {
         case 1: double v;
           if (double.TryParse(text, System.Globalization.NumberStyles.Integer,
@@ -41,9 +41,9 @@ namespace BrabeVex.Geometry
 
         case 2: double v0;
           double v1;
-          if (double.TryParse(s[0], System.Globalization.NumberStyles.Integer,
+          if (double.TryParse(parts[0], System.Globalization.NumberStyles.Integer,
             System.Globalization.CultureInfo.InvariantCulture, out v0)
-            && double.TryParse(s[1], System.Globalization.NumberStyles.Integer,
+            && double.TryParse(parts[1], System.Globalization.NumberStyles.Integer,
             System.Globalization.CultureInfo.InvariantCulture, out v1))
             return v0 / v1;
           break;

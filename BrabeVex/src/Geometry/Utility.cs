@@ -23,10 +23,10 @@ namespace BrabeVex.Geometry
     public static Point2d[] Polygon(double circumRadius, int sides)
     {
       Point2d[] pts = new Point2d[sides];
-      double s = 2 * Math.PI / sides;
+      double step = 2 * Math.PI / sides;
       for (int i = 0; i < sides; i++)
       {
-        pts[i] = new Point2d(circumRadius * Math.Cos(s * i), circumRadius * Math.Sin(s * i));
+        pts[i] = new Point2d(circumRadius * Math.Cos(step * i), circumRadius * Math.Sin(step * i));
       }
 
       return pts;
