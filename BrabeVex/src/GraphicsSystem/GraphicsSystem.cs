@@ -575,9 +575,9 @@ namespace BrabeVex.GraphicsSystem.SlimDX
             this.presentParameters = presentParameters;
             using (var direct3D = new Direct3D())
             {
-                var adapterOrdinal = direct3D.Adapters.DefaultAdapter;
+                var defaultAdapter = direct3D.Adapters.DefaultAdapter;
                 var createFlags = CreateFlags.SoftwareVertexProcessing;
-                var deviceCaps = direct3D.GetDeviceCaps(adapterOrdinal.Adapter, DeviceType.Hardware);
+                var deviceCaps = direct3D.GetDeviceCaps(defaultAdapter.Adapter, DeviceType.Hardware);
                 // Hardware vertex processing is used only when asked for and supported; a pure
                 // device is added when available, which forbids reading state back, hence the
                 // separate render state manager.
