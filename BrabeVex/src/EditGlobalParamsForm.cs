@@ -84,14 +84,14 @@ namespace BrabeVex
 
             cbFacadeShowWall.Checked = scaffolding.ShowWall;
             // Range before Value, as for the cylinder height.
-            udFacadeLength.Minimum = (decimal)LinearFrontage.MinLength;
+            udFacadeLength.Minimum = LinearFrontage.MinLength;
             udFacadeLength.Maximum = 100M;
-            udFacadeLength.Value = (decimal)scaffolding.Frontage.Length.Meter;
+            udFacadeLength.Value = scaffolding.Frontage.Length.Meter;
 
             // FacadeHeight between 0.34m and 26.25m
             udFacadeHeight.Minimum = 0.34M;
             udFacadeHeight.Maximum = 26.25M;
-            udFacadeHeight.Value = (decimal)scaffolding.Frontage.Height.Meter;
+            udFacadeHeight.Value = scaffolding.Frontage.Height.Meter;
         }
 
         /// <summary>
@@ -144,7 +144,7 @@ namespace BrabeVex
             else
             {
                 // Switching type restores the stored height, not the value edited in this dialog.
-                udSoleBoardHeight.Value = (decimal)scaffolding.SoleBoardHeight.Centimeter;
+                udSoleBoardHeight.Value = scaffolding.SoleBoardHeight.Centimeter;
                 udSoleBoardHeight.Enabled = true;
             }
         }
