@@ -90,7 +90,7 @@ namespace BrabeVex.CalculationsServices
             Paragraph titleHeader = section.Headers.Primary.AddParagraph();
             titleHeader.Format.Alignment = ParagraphAlignment.Right;
             titleHeader.AddFormattedText(BrabeVexStrings.CalculationsLoadsPageTitle, "DocumentTitle");
-            titleHeader.Format.SpaceAfter = (Unit)"5mm";
+            titleHeader.Format.SpaceAfter = "5mm";
 
             Paragraph paraCoreInfo = section.Headers.Primary.AddParagraph();
             paraCoreInfo.Format.Alignment = ParagraphAlignment.Left;

@@ -117,7 +117,7 @@ namespace BrabeVex.PartsListServices
             Paragraph titleHeader = section.Headers.Primary.AddParagraph();
             titleHeader.Format.Alignment = ParagraphAlignment.Right;
             titleHeader.AddFormattedText(BrabeVexStrings.LetterMaterialList, "DocumentTitle");
-            titleHeader.Format.SpaceAfter = (Unit)"5mm";
+            titleHeader.Format.SpaceAfter = "5mm";
 
             Paragraph paraCoreInfo = section.Headers.Primary.AddParagraph();
             paraCoreInfo.Format.Alignment = ParagraphAlignment.Left;
