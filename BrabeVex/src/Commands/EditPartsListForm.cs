@@ -67,7 +67,7 @@ namespace BrabeVex.Commands
             if (e.RowIndex == -1 || e.ColumnIndex != dgcQty.Index) return;
             DataGridViewRow row = dgvParts.Rows[e.RowIndex];
             // DataBoundItem is the view's wrapper; the row object is reached through Object.
-            PartsListRow partsListRow = (PartsListRow) ((ObjectView<PartsListRow>) row.DataBoundItem).Object;
+            PartsListRow partsListRow = ((ObjectView<PartsListRow>) row.DataBoundItem).Object;
             if (partsListRow.Source == PartsListRow.Sources.Project)
                 return;
             DataGridViewCell qtyCell = row.Cells[e.ColumnIndex];
@@ -81,7 +81,7 @@ namespace BrabeVex.Commands
             // Get Row
             if (e.RowIndex == -1) return;
             DataGridViewRow row = dgvParts.Rows[e.RowIndex];
-            PartsListRow partsListRow = (PartsListRow)((ObjectView<PartsListRow>)row.DataBoundItem).Object;
+            PartsListRow partsListRow = ((ObjectView<PartsListRow>)row.DataBoundItem).Object;
             if (partsListRow.Hidden)
                 row.DefaultCellStyle.ForeColor = hiddenRowForeColor;
             // This runs after the hidden colour, so an added row stays blue even when hidden,
@@ -96,7 +96,7 @@ namespace BrabeVex.Commands
                                 MessageBoxIcon.Question) == DialogResult.No) return;
             foreach (DataGridViewRow row in dgvParts.SelectedRows)
             {
-                PartsListRow partsListRow = (PartsListRow)((ObjectView<PartsListRow>)row.DataBoundItem).Object;
+                PartsListRow partsListRow = ((ObjectView<PartsListRow>)row.DataBoundItem).Object;
                 // Only rows added in this dialog can be removed; other selected rows are ignored.
                 if (partsListRow.Source == PartsListRow.Sources.Project)
                 {
@@ -126,7 +126,7 @@ namespace BrabeVex.Commands
         private void dgvParts_CellValidated(object sender, DataGridViewCellEventArgs e)
         {
             DataGridViewRow row = dgvParts.Rows[e.RowIndex];
-            PartsListRow partsListRow = (PartsListRow) ((ObjectView<PartsListRow>) row.DataBoundItem).Object;
+            PartsListRow partsListRow = ((ObjectView<PartsListRow>) row.DataBoundItem).Object;
             // The cell shows the current quantity, while the tooltip gives the model's quantity.
             row.Cells[e.ColumnIndex].ToolTipText = $"Quantité issue du modèle : {partsListRow.Quantity}";
             bool modified = partsListModified || quantityEdited;
@@ -173,7 +173,7 @@ namespace BrabeVex.Commands
                 bool hasModifiedRow = false;
                 foreach (DataGridViewRow row in dgvParts.SelectedRows)
                 {
-                    PartsListRow r = (PartsListRow) ((ObjectView<PartsListRow>) row.DataBoundItem).Object;
+                    PartsListRow r = ((ObjectView<PartsListRow>) row.DataBoundItem).Object;
                     if (r.Source == PartsListRow.Sources.Project)
                         hasCreatedRow = true;
                     // A mixed selection sets both flags, so Show and Hide can both be offered.
@@ -207,7 +207,7 @@ namespace BrabeVex.Commands
             dgvParts.EndEdit();
             foreach (DataGridViewRow row in dgvParts.SelectedRows)
             {
-                PartsListRow r = (PartsListRow)((ObjectView<PartsListRow>)row.DataBoundItem).Object;
+                PartsListRow r = ((ObjectView<PartsListRow>)row.DataBoundItem).Object;
                 r.Hidden = !visibility;
                 row.DefaultCellStyle.ForeColor = visibility ? SystemColors.WindowText : hiddenRowForeColor;
             }
@@ -218,7 +218,7 @@ namespace BrabeVex.Commands
         {
             foreach (DataGridViewRow row in dgvParts.SelectedRows)
             {
-                PartsListRow r = (PartsListRow)((ObjectView<PartsListRow>)row.DataBoundItem).Object;
+                PartsListRow r = ((ObjectView<PartsListRow>)row.DataBoundItem).Object;
                 r.ResetQuantity();
                 // Index 2 is the quantity column, by its position in the designer's column list.
                 DataGridViewCell cell = row.Cells[2];
