@@ -34,7 +34,7 @@ namespace BrabeVex
 		{
 			get
 			{
-				ExportType exportType = (ExportType)(0);
+				ExportType exportType = 0;
 				for(int i = 0; i < this.clbFormats.Items.Count; i++)
 				{
 					if(this.clbFormats.GetItemChecked(i))
@@ -125,7 +125,7 @@ namespace BrabeVex
 				return;
 			}
 
-			ExportType et = (ExportType)0;
+			ExportType et = 0;
 			bool partlist = false;
 			if(this.clbFormats.GetItemChecked(0))
 			{
