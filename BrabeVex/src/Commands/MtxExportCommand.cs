@@ -51,12 +51,12 @@ namespace BrabeVex.Commands
 
         private static void ExportModel( int sketchUpVersion )
         {
-            // Despite its name, this is the full file path; only its directory is created below.
-            string folderPath = Path.Combine( Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ), string.Format( "SketchUp\\SketchUp {0}\\SketchUp\\Plugins\\MTX\\PV_export_SKP.txt", sketchUpVersion ) );
-            Directory.CreateDirectory( Path.GetDirectoryName( folderPath ) );
+            // Only the file's directory is created below; the file itself is written by the target.
+            string filePath = Path.Combine( Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ), string.Format( "SketchUp\\SketchUp {0}\\SketchUp\\Plugins\\MTX\\PV_export_SKP.txt", sketchUpVersion ) );
+            Directory.CreateDirectory( Path.GetDirectoryName( filePath ) );
 
             Project project = Application.ProjectManager.ActiveProject;
-            using( TextRenderTarget target = new TextRenderTarget( folderPath ) )
+            using( TextRenderTarget target = new TextRenderTarget( filePath ) )
             {
                 ScaffoldingRenderer renderer = new ScaffoldingRenderer( project );
                 renderer.RenderTo( target );
@@ -71,8 +71,8 @@ namespace BrabeVex.Commands
         {
             // This path's directory is not created here; it relies on ExportModel having run
             // first.
-            string folderPath = Path.Combine( Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ), string.Format( "SketchUp\\SketchUp {0}\\SketchUp\\Plugins\\MTX\\MTX_ImportBrabeVex_plans.txt", sketchUpVersion ) );
-            using( StreamWriter writer = new StreamWriter( folderPath ) )
+            string filePath = Path.Combine( Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ), string.Format( "SketchUp\\SketchUp {0}\\SketchUp\\Plugins\\MTX\\MTX_ImportBrabeVex_plans.txt", sketchUpVersion ) );
+            using( StreamWriter writer = new StreamWriter( filePath ) )
             {
                 // Only the first scaffolding is exported.
                 Scaffolding scaffolding = Application.ProjectManager.ActiveProject.Scaffoldings[ 0 ];
@@ -142,8 +142,7 @@ namespace BrabeVex.Commands
                 return null; // not found
             else
             {
-                string installLocation = ( string )Registry.GetValue( string.Format( @"HKEY_LOCAL_MACHINE\SOFTWARE\SketchUp\SketchUp {0}\InstallLocation", latestVersion ), "", null );
-                return installLocation;
+                return ( string )Registry.GetValue( string.Format( @"HKEY_LOCAL_MACHINE\SOFTWARE\SketchUp\SketchUp {0}\InstallLocation", latestVersion ), "", null );
             }
         }
 
@@ -153,8 +152,7 @@ namespace BrabeVex.Commands
             if( sketchUpKey == null )
                 return 0;
 
-            int latestVersion = GetLatestVersion( sketchUpKey );
-            return latestVersion;
+            return GetLatestVersion( sketchUpKey );
         }
 
         /// <summary>
