@@ -64,40 +64,35 @@ namespace BrabeVex.PartsListServices
             column4.Width = "56mm";
             // Every row of this block is 25mm high, leaving room for a multi-line address.
             table.Rows.Height = "25mm";
-            Row row2 = table.AddRow();
-            row2.VerticalAlignment = VerticalAlignment.Top;
+            Row row = table.AddRow();
+            row.VerticalAlignment = VerticalAlignment.Top;
 
             StringBuilder addr_site = new StringBuilder();
             addr_site.AppendLine(BrabeVexStrings.SiteAdress);
             addr_site.AppendLine("");
             // A missing project or address leaves the block's heading with blank lines under it
             // instead of failing.
-            string tempString = ((project != null && project.SiteAddress != null) ? project.SiteAddress.ToString(Address.Options.MultiLine) : "");
-            addr_site.AppendLine(tempString);
+            addr_site.AppendLine((project != null && project.SiteAddress != null) ? project.SiteAddress.ToString(Address.Options.MultiLine) : "");
 
-            row2.Cells[0].AddParagraph(addr_site.ToString());
-            row2.Cells[0].Borders.Visible = true;
+            row.Cells[0].AddParagraph(addr_site.ToString());
+            row.Cells[0].Borders.Visible = true;
             StringBuilder addr_user = new StringBuilder();
             addr_user.AppendLine(BrabeVexStrings.UserCompany);
             addr_user.AppendLine("");
             // For both companies the city line comes first, then the name and the mailing address.
-            string tempString1 = ((project != null && project.UserCompany != null) ? project.UserCompany.ToString(Address.Options.City) : "");
-            addr_user.AppendLine(tempString1);
-            string tempString2 = ((project != null && project.UserCompany != null) ? project.UserCompany.ToString(Address.Options.MultiLine) : "");
-            addr_user.AppendLine(tempString2);
+            addr_user.AppendLine((project != null && project.UserCompany != null) ? project.UserCompany.ToString(Address.Options.City) : "");
+            addr_user.AppendLine((project != null && project.UserCompany != null) ? project.UserCompany.ToString(Address.Options.MultiLine) : "");
 
-            row2.Cells[2].AddParagraph(addr_user.ToString());
-            row2.Cells[2].Borders.Visible = true;
+            row.Cells[2].AddParagraph(addr_user.ToString());
+            row.Cells[2].Borders.Visible = true;
             StringBuilder addr_install = new StringBuilder();
             addr_install.AppendLine(BrabeVexStrings.InstallationCompagny);
             addr_install.AppendLine("");
-            string tempString3 = ((project != null && project.InstallCompany != null) ? project.InstallCompany.ToString(Address.Options.City) : "");
-            addr_install.AppendLine(tempString3);
-            string tempString4 = ((project != null && project.InstallCompany != null) ? project.InstallCompany.ToString(Address.Options.MultiLine) : "");
-            addr_install.AppendLine(tempString4);
+            addr_install.AppendLine((project != null && project.InstallCompany != null) ? project.InstallCompany.ToString(Address.Options.City) : "");
+            addr_install.AppendLine((project != null && project.InstallCompany != null) ? project.InstallCompany.ToString(Address.Options.MultiLine) : "");
 
-            row2.Cells[4].AddParagraph(addr_install.ToString());
-            row2.Cells[4].Borders.Visible = true;
+            row.Cells[4].AddParagraph(addr_install.ToString());
+            row.Cells[4].Borders.Visible = true;
 
             // Write Parts List Table
             AddPartsListTableToDoc addPartsListTableToDoc = new AddPartsListTableToDoc();
