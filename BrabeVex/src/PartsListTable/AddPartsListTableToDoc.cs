@@ -75,38 +75,38 @@ namespace BrabeVex.PartsListTable
 
             #region Header row
 
-            Row row2 = table.AddRow();
+            Row headerRow = table.AddRow();
             // Marked as heading so the header repeats when the table runs onto another page.
-            row2.HeadingFormat = true;
-            row2.VerticalAlignment = VerticalAlignment.Center;
-            row2.Cells[0].Format.Alignment = ParagraphAlignment.Center;
-            row2.Cells[0].AddParagraph("Article");
-            row2.Cells[0].Format.Alignment = ParagraphAlignment.Center;
-            row2.Cells[0].Borders.Visible = true;
-            row2.Cells[1].AddParagraph("Désignation");
-            row2.Cells[1].Format.Alignment = ParagraphAlignment.Center;
-            row2.Cells[1].Borders.Visible = true;
-            row2.Cells[2].AddParagraph("Poids");
-            row2.Cells[2].Format.Alignment = ParagraphAlignment.Center;
-            row2.Cells[2].Borders.Visible = true;
+            headerRow.HeadingFormat = true;
+            headerRow.VerticalAlignment = VerticalAlignment.Center;
+            headerRow.Cells[0].Format.Alignment = ParagraphAlignment.Center;
+            headerRow.Cells[0].AddParagraph("Article");
+            headerRow.Cells[0].Format.Alignment = ParagraphAlignment.Center;
+            headerRow.Cells[0].Borders.Visible = true;
+            headerRow.Cells[1].AddParagraph("Désignation");
+            headerRow.Cells[1].Format.Alignment = ParagraphAlignment.Center;
+            headerRow.Cells[1].Borders.Visible = true;
+            headerRow.Cells[2].AddParagraph("Poids");
+            headerRow.Cells[2].Format.Alignment = ParagraphAlignment.Center;
+            headerRow.Cells[2].Borders.Visible = true;
 
             if (showPartPrice)
             {
-                row2.Cells[3].AddParagraph("Prix");
-                row2.Cells[3].Format.Alignment = ParagraphAlignment.Center;
-                row2.Cells[3].Borders.Visible = true;
-                row2.Cells[4].AddParagraph("Qté");
-                row2.Cells[4].Format.Alignment = ParagraphAlignment.Center;
-                row2.Cells[4].Borders.Visible = true;
-                row2.Cells[5].AddParagraph("Montant");
-                row2.Cells[5].Format.Alignment = ParagraphAlignment.Center;
-                row2.Cells[5].Borders.Visible = true;
+                headerRow.Cells[3].AddParagraph("Prix");
+                headerRow.Cells[3].Format.Alignment = ParagraphAlignment.Center;
+                headerRow.Cells[3].Borders.Visible = true;
+                headerRow.Cells[4].AddParagraph("Qté");
+                headerRow.Cells[4].Format.Alignment = ParagraphAlignment.Center;
+                headerRow.Cells[4].Borders.Visible = true;
+                headerRow.Cells[5].AddParagraph("Montant");
+                headerRow.Cells[5].Format.Alignment = ParagraphAlignment.Center;
+                headerRow.Cells[5].Borders.Visible = true;
             }
             else
             {
-                row2.Cells[3].AddParagraph("Qté");
-                row2.Cells[3].Format.Alignment = ParagraphAlignment.Center;
-                row2.Cells[3].Borders.Visible = true;
+                headerRow.Cells[3].AddParagraph("Qté");
+                headerRow.Cells[3].Format.Alignment = ParagraphAlignment.Center;
+                headerRow.Cells[3].Borders.Visible = true;
             }
 
             #endregion
@@ -122,62 +122,62 @@ namespace BrabeVex.PartsListTable
                 if (partRow.Hidden)
                     continue;
 
-                Row row3 = table.AddRow();
+                Row tableRow = table.AddRow();
                 count += 1;
 
                 // Every second visible row gets a light background, starting with the second.
-                row3.Shading.Color = ((count % 2 == 0) ? Colors.WhiteSmoke : Colors.Transparent);
+                tableRow.Shading.Color = ((count % 2 == 0) ? Colors.WhiteSmoke : Colors.Transparent);
                 // Row bottom borders are hidden so parts read as one block; only the last visible
                 // row gets its border back.
-                row3.Borders.Bottom.Visible = false;
-                row3.Cells[0].AddParagraph(partRow.Name);
-                row3.Cells[0].Format.Alignment = ParagraphAlignment.Left;
-                row3.Cells[0].VerticalAlignment = VerticalAlignment.Center;
+                tableRow.Borders.Bottom.Visible = false;
+                tableRow.Cells[0].AddParagraph(partRow.Name);
+                tableRow.Cells[0].Format.Alignment = ParagraphAlignment.Left;
+                tableRow.Cells[0].VerticalAlignment = VerticalAlignment.Center;
 
                 // When a part has no short description, its designation cell stays empty.
                 if (!string.IsNullOrEmpty(partRow.ShortDescription))
                 {
-                    row3.Cells[1].AddParagraph(partRow.ShortDescription);
-                    row3.Cells[1].Format.Alignment = ParagraphAlignment.Left;
-                    row3.Cells[1].VerticalAlignment = VerticalAlignment.Center;
+                    tableRow.Cells[1].AddParagraph(partRow.ShortDescription);
+                    tableRow.Cells[1].Format.Alignment = ParagraphAlignment.Left;
+                    tableRow.Cells[1].VerticalAlignment = VerticalAlignment.Center;
                 }
 
                 // Weight is per unit, so the row shows weight times quantity, e.g. 2.50 × 4 shows
                 // "10.00 kg".
                 decimal total = partRow.Weight * partRow.CurrentQuantity;
-                row3.Cells[2].AddParagraph(total.ToString("###,##0.00 kg"));
-                row3.Cells[2].Format.Alignment = ParagraphAlignment.Right;
-                row3.Cells[2].VerticalAlignment = VerticalAlignment.Center;
+                tableRow.Cells[2].AddParagraph(total.ToString("###,##0.00 kg"));
+                tableRow.Cells[2].Format.Alignment = ParagraphAlignment.Right;
+                tableRow.Cells[2].VerticalAlignment = VerticalAlignment.Center;
 
                 if (showPartPrice)
                 {
                     // Sale projects show the sale price; any other funding shows the rental price.
-                    row3.Cells[3].AddParagraph(
+                    tableRow.Cells[3].AddParagraph(
                         ((project.Funding == ProjectFunding.Sell) ?
                         partRow.Price : partRow.PriceForRent).ToString("###,##0.00 €"));
-                    row3.Cells[3].Format.Alignment = ParagraphAlignment.Right;
-                    row3.Cells[3].VerticalAlignment = VerticalAlignment.Center;
-                    row3.Cells[4].AddParagraph(partRow.CurrentQuantity.ToString());
-                    row3.Cells[4].Format.Alignment = ParagraphAlignment.Right;
-                    row3.Cells[4].VerticalAlignment = VerticalAlignment.Center;
-                    row3.Cells[5].AddParagraph(
+                    tableRow.Cells[3].Format.Alignment = ParagraphAlignment.Right;
+                    tableRow.Cells[3].VerticalAlignment = VerticalAlignment.Center;
+                    tableRow.Cells[4].AddParagraph(partRow.CurrentQuantity.ToString());
+                    tableRow.Cells[4].Format.Alignment = ParagraphAlignment.Right;
+                    tableRow.Cells[4].VerticalAlignment = VerticalAlignment.Center;
+                    tableRow.Cells[5].AddParagraph(
                         ((project.Funding == ProjectFunding.Sell) ?
                         partRow.TotalPrice : partRow.TotalPriceForRent).ToString("###,##0.00 €"));
-                    row3.Cells[5].Format.Alignment = ParagraphAlignment.Right;
-                    row3.Cells[5].VerticalAlignment = VerticalAlignment.Center;
+                    tableRow.Cells[5].Format.Alignment = ParagraphAlignment.Right;
+                    tableRow.Cells[5].VerticalAlignment = VerticalAlignment.Center;
                 }
                 else
                 {
-                    row3.Cells[3].AddParagraph(partRow.CurrentQuantity.ToString());
-                    row3.Cells[3].Format.Alignment = ParagraphAlignment.Right;
-                    row3.Cells[3].VerticalAlignment = VerticalAlignment.Center;
+                    tableRow.Cells[3].AddParagraph(partRow.CurrentQuantity.ToString());
+                    tableRow.Cells[3].Format.Alignment = ParagraphAlignment.Right;
+                    tableRow.Cells[3].VerticalAlignment = VerticalAlignment.Center;
                 }
 
                 // True only on the last visible row, when the list's hidden count matches the rows
                 // skipped above; if they differ, no row gets its bottom border back.
                 if (count == project.PartsList.Count - project.PartsList.HiddenRowsCount)
                 {
-                    row3.Borders.Bottom.Visible = true;
+                    tableRow.Borders.Bottom.Visible = true;
                 }
             }
             
