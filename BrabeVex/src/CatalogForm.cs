@@ -687,12 +687,10 @@ namespace BrabeVex
 			{
 				throw new ArgumentNullException("slDocument");
 			}
-			double retVal;
 			// Invariant culture, so a cell must use '.' as decimal separator whatever the user's
 			// locale; "12,5" is rejected.
-			if (Double.TryParse(slDocument.GetCellValueAsString(line, col), NumberStyles.Float, CultureInfo.InvariantCulture, out retVal))
+			if (Double.TryParse(slDocument.GetCellValueAsString(line, col), NumberStyles.Float, CultureInfo.InvariantCulture, out value))
 			{
-				value = retVal;
 				return true;
 			}
 			MessageBox.Show(
