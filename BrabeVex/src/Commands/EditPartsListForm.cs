@@ -141,12 +141,12 @@ namespace BrabeVex.Commands
         {
             DatasetCatalog.CatalogRow productRow = (DatasetCatalog.CatalogRow) ((DataRowView)cbName.SelectedItem).Row;
             //Find existing
-            PartsListRow i = partsListClone.FindRowByPartName(productRow.name);
-            if (i != null) // merge
+            PartsListRow existingRow = partsListClone.FindRowByPartName(productRow.name);
+            if (existingRow != null) // merge
             {
                 // If the part is already listed, the quantity is merged into its row, so a part
                 // never appears twice. For example, 3 plus 2 added gives 5.
-                i.CurrentQuantity += (int) udQty.Value;
+                existingRow.CurrentQuantity += (int) udQty.Value;
             }
             else
             {
