@@ -41,8 +41,8 @@ namespace BrabeVex.Commands
             // Disposing the target closes the text file even if rendering throws.
             using (var target = new TextRenderTarget(saveFile.FileName))
             {
-                var takeOffRenderer = new ScaffoldingRenderer(project);
-                takeOffRenderer.RenderTo(target);
+                var renderer = new ScaffoldingRenderer(project);
+                renderer.RenderTo(target);
             }
         }
         #endregion
