@@ -23,8 +23,8 @@ namespace BrabeVex.LetterServices
         /// </summary>
         public void UpdateProjectData()
         {
-            var m = new EstimateLetter();
-            doc = m.MakeDoc();
+            var estimateLetter = new EstimateLetter();
+            doc = estimateLetter.MakeDoc();
             WriteContent(this.doc);
         }
 
