@@ -14,7 +14,7 @@ namespace BrabeVex {
 
 	[Serializable()]
 	public class Cell : ProjectComponentWithPartsList, IChildItem<Bay> {
-		public const string CONSOLE_GUARDRAIL_UPSERT = "KPT2";
+		public const string CONSOLE_GUARDRAIL_UPRIGHT = "KPT2";
 
 		private BoardType boardType = BoardType.Standard;
 		private ConsoleType consoleFrontage = ConsoleType.None;
@@ -769,7 +769,7 @@ namespace BrabeVex {
 			}
 			// Every side console, whatever its width, adds two KEMB and two console rail uprights.
 			partsList.AddParts("KEMB", 2);
-			partsList.AddParts(CONSOLE_GUARDRAIL_UPSERT, 2);
+			partsList.AddParts(CONSOLE_GUARDRAIL_UPRIGHT, 2);
 		}
 
 		[XmlAttribute()]

@@ -25,7 +25,7 @@ namespace BrabeVex
 		/// {0} : side number (1 for left)
 		/// </summary>
 		public const string BAY_SIDE_SECTION_LAYER_NAME = "Section sur la file {0} - Annotations";
-		public const string CONSOLE_GUARDRAIL_UPSERT = "KPT2";
+		public const string CONSOLE_GUARDRAIL_UPRIGHT = "KPT2";
 
 		/// <summary>
 		/// {0} : level height (2 for 2m)
@@ -111,7 +111,7 @@ namespace BrabeVex
 						{
 							target.InsertComponent("KEMB", rightFrontage.Add(new Vector3dF(0, consoleWidth, 0))); //console or bord scellé
 						}
-						if (cell.GuardRailFrontage != GuardRailTypeEnum.None) target.InsertComponent(CONSOLE_GUARDRAIL_UPSERT, rightFrontage.Add(new Vector3dF(0, consoleWidth, 0)));
+						if (cell.GuardRailFrontage != GuardRailTypeEnum.None) target.InsertComponent(CONSOLE_GUARDRAIL_UPRIGHT, rightFrontage.Add(new Vector3dF(0, consoleWidth, 0)));
 					}
 
 					if (cell.GuardRailFrontage != GuardRailTypeEnum.Permanent)
@@ -191,7 +191,7 @@ namespace BrabeVex
 						{
 							target.InsertComponent("KEMB", rightStreet.Add(new Vector3dF(0, -consoleWidth, 0))); //console or bord scellé
 						}
-						target.InsertComponent(CONSOLE_GUARDRAIL_UPSERT, rightStreet.Add(new Vector3dF(0, -consoleWidth, 0)));
+						target.InsertComponent(CONSOLE_GUARDRAIL_UPRIGHT, rightStreet.Add(new Vector3dF(0, -consoleWidth, 0)));
 					}
 
 					break;
@@ -210,7 +210,7 @@ namespace BrabeVex
 						target.InsertComponent("KKR1" /* name */, ledgerYPositionNext /* position */, angle /* rotation */);
 						target.InsertComponent("KETR" /* name */, ledgerYPositionNext.Add(consoleGuardRailSize));
 						Vector3dF guardRailPosTmp = new Vector3dF(0, 0.4f, 0).RotateBy(ledgerYRotation, Vector3dF.ZAxis);
-						target.InsertComponent(CONSOLE_GUARDRAIL_UPSERT, ledgerYPositionNext.Add(guardRailPosTmp));
+						target.InsertComponent(CONSOLE_GUARDRAIL_UPRIGHT, ledgerYPositionNext.Add(guardRailPosTmp));
 					}
 					else
 					{
@@ -232,7 +232,7 @@ namespace BrabeVex
 							target.InsertComponent("KEMB" /* name */, ledgerYPositionPrev.Add(pos));
 							Vector3dF guardRailPos = new Vector3dF(0, 0.7f, 0);
 							guardRailPos = guardRailPos.RotateBy(ledgerYRotation, Vector3dF.ZAxis);
-							target.InsertComponent(CONSOLE_GUARDRAIL_UPSERT, ledgerYPositionPrev.Add(guardRailPos));
+							target.InsertComponent(CONSOLE_GUARDRAIL_UPRIGHT, ledgerYPositionPrev.Add(guardRailPos));
 							Vector3dF ledgerPos = new Vector3dF(0, 0.4f, 0.5f);
 							ledgerPos = ledgerPos.RotateBy(ledgerYRotation, Vector3dF.ZAxis);
 							target.InsertComponent("KLC7" /* name */, ledgerYPositionPrev.Add(ledgerPos) /* position */, ledgerXRotation /* rotation */);
@@ -248,7 +248,7 @@ namespace BrabeVex
 						target.InsertComponent("KETR" /* name */, ledgerYPositionNext.Add(consoleGuardRailSize));
 						Vector3dF guardRailPos = new Vector3dF(0, 0.4f, 0);
 						guardRailPos = guardRailPos.RotateBy(ledgerYRotation, Vector3dF.ZAxis);
-						target.InsertComponent(CONSOLE_GUARDRAIL_UPSERT, ledgerYPositionNext.Add(guardRailPos));
+						target.InsertComponent(CONSOLE_GUARDRAIL_UPRIGHT, ledgerYPositionNext.Add(guardRailPos));
 						Vector3dF ledgerPos = new Vector3dF(0, 0.4f, 0.5f);
 						ledgerPos = ledgerPos.RotateBy(ledgerYRotation, Vector3dF.ZAxis);
 						target.InsertComponent("KLC7" /* name */, ledgerYPositionNext.Add(ledgerPos) /* position */, ledgerXRotation /* rotation */);
@@ -260,7 +260,7 @@ namespace BrabeVex
 						target.InsertComponent("KEMB" /* name */, ledgerYPositionNext.Add(pos));
 						guardRailPos = new Vector3dF(0, 0.7f, 0);
 						guardRailPos = guardRailPos.RotateBy(ledgerYRotation, Vector3dF.ZAxis);
-						target.InsertComponent(CONSOLE_GUARDRAIL_UPSERT, ledgerYPositionNext.Add(guardRailPos));
+						target.InsertComponent(CONSOLE_GUARDRAIL_UPRIGHT, ledgerYPositionNext.Add(guardRailPos));
 					}
 					target.InsertComponent(Scaffolding.GetFullPartName("KMC", (decimal)scaf) /* name */, ledgerYPosition.Add(consoleSize) /* position */, ledgerYRotation /* rotation */);
 					target.InsertComponent(Scaffolding.GetFullPartName("KMC", (decimal)scaf) /* name */, ledgerYPosition.Add(guardRailSize) /* position */, ledgerYRotation /* rotation */);
@@ -323,7 +323,7 @@ namespace BrabeVex
 			Vector3dF guardRailPos = new Vector3dF(0, consoleWidth, 0).RotateBy(rotation, Vector3dF.ZAxis);
 
 			if (kemb) target.InsertComponent("KEMB", pos.Add(kembPos));
-			target.InsertComponent(CONSOLE_GUARDRAIL_UPSERT, pos.Add(guardRailPos));
+			target.InsertComponent(CONSOLE_GUARDRAIL_UPRIGHT, pos.Add(guardRailPos));
 
 			if (allowPermanent && consoleWidth.ApproximatelyEqual(0.7f))
 			{
