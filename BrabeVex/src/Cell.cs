@@ -649,7 +649,7 @@ namespace BrabeVex {
 						partsList.AddPart(Scaffolding.GetFullPartName("KPI", bay.Width.Meter));
 				}
 
-				string GC20partName = (Scaffolding.Type == EquipmentTypeEnum.Metrix70 ? "KLC1" : "KLC2");
+				string sideLedgerPartName = (Scaffolding.Type == EquipmentTypeEnum.Metrix70 ? "KLC1" : "KLC2");
 				if (guardRailLeft != GuardRailTypeEnum.None) {
 					switch (GuardRailLeft) {
 						case GuardRailTypeEnum.Permanent:
@@ -662,7 +662,7 @@ namespace BrabeVex {
 							if (Scaffolding.Type == EquipmentTypeEnum.MetrixH) {
 								partsList.AddPart("KGCE");
 							} else {
-								partsList.AddParts(GC20partName, 2);
+								partsList.AddParts(sideLedgerPartName, 2);
 							}
 							partsList.AddPart(Scaffolding.GetFullPartName("KPI", Scaffolding.Width.Meter));
 							break;
@@ -677,7 +677,7 @@ namespace BrabeVex {
 							if (Scaffolding.Type == EquipmentTypeEnum.MetrixH) {
 								partsList.AddPart("KGCE");
 							} else {
-								partsList.AddParts(GC20partName, 2);
+								partsList.AddParts(sideLedgerPartName, 2);
 							}
 							partsList.AddPart(Scaffolding.GetFullPartName("KPI", Scaffolding.Width.Meter));
 							break;
