@@ -259,24 +259,24 @@ namespace BrabeVex
 			// 24.
 			int max = (int)(Height.Meter / 0.5m) + 1;
 			Cell lastcell = Cells[0];
-			GuardRailTypeEnum lastLedger = side == FsSide.Street ? lastcell.GuardRailStreet : lastcell.GuardRailFrontage;
+			GuardRailTypeEnum lastGuardRail = side == FsSide.Street ? lastcell.GuardRailStreet : lastcell.GuardRailFrontage;
 			for(int i = 0; i < max; i++)
 			{
 				decimal floor = i * 0.5m;
 				if(Cells.ContainsKey(floor))
 				{
 					lastcell = Cells[floor];
-					lastLedger = side == FsSide.Frontage ? lastcell.GuardRailFrontage : lastcell.GuardRailStreet;
+					lastGuardRail = side == FsSide.Frontage ? lastcell.GuardRailFrontage : lastcell.GuardRailStreet;
 					// A cell level gets ledgers unless it has a permanent guard rail and no
 					// console on that side.
-					if(lastLedger != GuardRailTypeEnum.Permanent || lastcell.GetConsoleType((Side)side) != ConsoleType.None) {
+					if(lastGuardRail != GuardRailTypeEnum.Permanent || lastcell.GetConsoleType((Side)side) != ConsoleType.None) {
 						ledgers.Add(floor);
 					}
 					lastledger = floor;
 				}
 				else
 				{
-					if(lastLedger == GuardRailTypeEnum.Ledgers) {
+					if(lastGuardRail == GuardRailTypeEnum.Ledgers) {
 						// Ledger guard rails need two extra levels, at 0.5 m and 1 m above the
 						// board; i is increased to skip the second one.
 						if(floor == lastcell.BoardZ.Meter + 0.5m) {
@@ -291,9 +291,9 @@ namespace BrabeVex
 					// calls for a ledger 1.5 m above the board.
 					if(floor > 2 && FsSide.Street == side && lastcell.ConsoleStreet == ConsoleType.None) {
 						if(floor == lastcell.BoardZ.Meter + 1.5m && lastcell.TopCell != null) {
-							GuardRailTypeEnum lastLedgerToCompare = side == FsSide.Street ? lastcell.TopCell.GuardRailStreet : lastcell.TopCell.GuardRailFrontage;
+							GuardRailTypeEnum topCellGuardRail = side == FsSide.Street ? lastcell.TopCell.GuardRailStreet : lastcell.TopCell.GuardRailFrontage;
 							if(lastcell.TopCell.Board == BoardType.LadderLeft || lastcell.TopCell.Board == BoardType.LadderRight) {
-								if(lastLedgerToCompare != GuardRailTypeEnum.None) {
+								if(topCellGuardRail != GuardRailTypeEnum.None) {
 									ledgers.Add(floor);
 									lastledger = floor;
 									continue;
