@@ -322,15 +322,15 @@ namespace BrabeVex
 		public void MoveCells(decimal zStart, decimal offset)
 		{
 			// Build a new sorted list to ensure that zStart won't bumped out the bay.
-			XmlSerializableSortedList<decimal,Cell> cells2 = new XmlSerializableSortedList<decimal, Cell>();
+			XmlSerializableSortedList<decimal,Cell> movedCells = new XmlSerializableSortedList<decimal, Cell>();
 			for(int i = 0; i < cells.Count; i++) {
 				Cell cell = cells.Values[i];
 				decimal currentActualZ = cell.BoardZ.Meter;
 				// Cells below zStart keep their level; the others are raised by offset, and a
 				// clash in the new list throws.
-				cells2.Add(currentActualZ < zStart ? currentActualZ : currentActualZ + offset, cell);
+				movedCells.Add(currentActualZ < zStart ? currentActualZ : currentActualZ + offset, cell);
 			}
-			this.cells = cells2;
+			this.cells = movedCells;
 			// The new list is set straight on the field, so cell parents and the modified flag are
 			// not updated here.
 			Scaffolding.PlaceBoardsAndLadders(); PlaceCrossBraces();
