@@ -329,13 +329,13 @@ namespace BrabeVex {
             if (Scaffolding == null)
                 throw new ApplicationException("Le poids propre ne peut pas être calculé car la file n'est pas liée à un échaufaudage.");
 
-            decimal buildSolution;
-            buildSolution = decimal.Zero;
+            decimal deadWeight;
+            deadWeight = decimal.Zero;
 
             foreach (BrabeVex.PartsListServices.PartsListRow item in GetPartsList(side)) {
                 // AMX1 is left out of the dead weight.
                 if (item.Name == "AMX1") continue;
-                buildSolution += item.TotalWeight;
+                deadWeight += item.TotalWeight;
             }
 
             foreach (KeyValuePair<LrSide, Bay> kvp in Bays) {
@@ -355,29 +355,29 @@ namespace BrabeVex {
                             } else {
                                 rangeWeight = partKmc.Weight / 2;
                             }
-                            buildSolution += rangeWeight;
+                            deadWeight += rangeWeight;
                             break;
                         case BoardType.LadderLeft:
                         case BoardType.LadderRight:
                             if (Scaffolding.Width.Meter == decimal.One) {
                                 Part partKmcIndexed = new Part(Scaffolding.GetFullPartName("KMC", kvp.Value.Width.Meter));
                                 rangeWeight = partKmcIndexed.Weight / 2;
-                                buildSolution += rangeWeight;
+                                deadWeight += rangeWeight;
                             }
                             Part partKpe = new Part(Scaffolding.GetFullPartName("KPE", kvp.Value.Width.Meter));
                             rangeWeight = partKpe.Weight / 4;
-                            buildSolution += rangeWeight;
+                            deadWeight += rangeWeight;
                             break;
                     }
 
                     switch (cell.GetGuardRailType((Side)side)) {
                         case GuardRailTypeEnum.Permanent:
                             Part partKgh = new Part(Scaffolding.GetFullPartName("KGH", kvp.Value.Width.Meter));
-                            buildSolution += partKgh.Weight / 2;
-                            buildSolution += partKplf.Weight / 2;
+                            deadWeight += partKgh.Weight / 2;
+                            deadWeight += partKplf.Weight / 2;
                             break;
                         case GuardRailTypeEnum.Ledgers:
-                            buildSolution += partKplf.Weight / 2;
+                            deadWeight += partKplf.Weight / 2;
                             break;
                     }
 
@@ -386,14 +386,14 @@ namespace BrabeVex {
                     switch (cell.GetGuardRailType((Side)(kvp.Key == LrSide.Left ? LrSide.Right : LrSide.Left))) {
                         case GuardRailTypeEnum.Permanent:
                             Part KghRailing = new Part(Scaffolding.GetFullPartName("KGH", scaffolding.Width.Meter));
-                            buildSolution += KghRailing.Weight / 2;
+                            deadWeight += KghRailing.Weight / 2;
                             break;
                         case GuardRailTypeEnum.Ledgers:
                             if (Scaffolding.Type == EquipmentTypeEnum.MetrixH) {
                                 Part KgcePart = new Part("KGCE");
-                                buildSolution += KgcePart.Weight / 2;
+                                deadWeight += KgcePart.Weight / 2;
                             }
-                            buildSolution += partKplr.Weight / 2;
+                            deadWeight += partKplr.Weight / 2;
                             break;
                     }
 
@@ -402,7 +402,7 @@ namespace BrabeVex {
                             case AcceptCrossBraceEnum.Kdv:
                                 Part tubeDiagPart = new Part(Scaffolding.GetFullPartName("KDV", kvp.Value.Width.Meter));
                                 rangeWeight = tubeDiagPart.Weight / 2;
-                                buildSolution += rangeWeight;
+                                deadWeight += rangeWeight;
                                 break;
                             case AcceptCrossBraceEnum.Uc:
                                 // With no cell height the brace length cannot be found, so the
@@ -416,7 +416,7 @@ namespace BrabeVex {
                                 diagWeight += diaguPart.Weight / 2;
                                 Part uScrewPart = new Part("O99P");
                                 diagWeight += uScrewPart.Weight;
-                                buildSolution += diagWeight;
+                                deadWeight += diagWeight;
                                 break;
                         }
                     }
@@ -443,28 +443,28 @@ namespace BrabeVex {
                                 lienTubeWeight += screwPart.Weight;
                             }
                         }
-                        buildSolution += lienTubeWeight;
+                        deadWeight += lienTubeWeight;
                     }
 
                     if (cell.GetConsoleType((Side)side) != ConsoleType.None) {
-                        buildSolution += FrontageOrStreetConsoleWeight(cell, side, kvp.Key);
+                        deadWeight += FrontageOrStreetConsoleWeight(cell, side, kvp.Key);
                     }
 
                     if (kvp.Key == LrSide.Right && cell.ConsoleLeft != ConsoleType.None) {
-                        buildSolution += LeftOrRightConsoleWeight(cell, LrSide.Left, side);
+                        deadWeight += LeftOrRightConsoleWeight(cell, LrSide.Left, side);
                     }
                     if (kvp.Key == LrSide.Left && cell.ConsoleRight != ConsoleType.None) {
-                        buildSolution += LeftOrRightConsoleWeight(cell, LrSide.Right, side);
+                        deadWeight += LeftOrRightConsoleWeight(cell, LrSide.Right, side);
                     }
                 }
                 Part partKlc = new Part(Scaffolding.GetFullPartName("KLC", kvp.Value.Width.Meter));
                 // Each ledger is shared with the next line, hence the division by 2.
                 decimal ledgerWeight = partKlc.Weight * kvp.Value.GetLedgers(side).Length / 2;
-                buildSolution += ledgerWeight;
+                deadWeight += ledgerWeight;
                 #endregion Parts of Bay
             }
 
-            return Weight.FromKilogram(buildSolution);
+            return Weight.FromKilogram(deadWeight);
         }
 
         /// <summary>
