@@ -888,13 +888,13 @@ namespace BrabeVex
 			result.views.Add(View.CreateFront());
 
 			// calcule de la hauteur
-			int height = DivideHeight(result.Frontage.Height.Meter);
+			int levelsCount = DivideHeight(result.Frontage.Height.Meter);
 			// calcule du nombre de travées
 			decimal[] sizes = DivideLength(result.Frontage.Length.Meter, 3);
 
 			for (int i = 0; i < sizes.Length; i++)
 			{
-				result.AddBay(height).Width = Length.FromMeter(sizes[i]);
+				result.AddBay(levelsCount).Width = Length.FromMeter(sizes[i]);
 			}
 
 			result.PlaceAccessories();
