@@ -590,38 +590,38 @@ namespace BrabeVex
                         partsList = list;
                     else
                     {
-                        var array = new System.Collections.Generic.List<PartsListRow>();
+                        var obsoleteRows = new System.Collections.Generic.List<PartsListRow>();
                         foreach (PartsListRow row in partsList)
                         {
                             // Catalog rows that no section produces any more are removed; rows
                             // from any other source are kept.
                             if( row.Source == PartsListRow.Sources.Catalog && list.FindRowByPartName(row.Name) == null )
-                                array.Add(row);                                
+                                obsoleteRows.Add(row);                                
                         }
                         // Removal happens in a second pass so the list is not changed while it is
                         // being enumerated.
-                        foreach (PartsListRow row3 in array)
-                            partsList.Remove(row3);
-                        foreach (PartsListRow row4 in list)
+                        foreach (PartsListRow obsoleteRow in obsoleteRows)
+                            partsList.Remove(obsoleteRow);
+                        foreach (PartsListRow newRow in list)
                         {
-                            PartsListRow row5 = partsList.FindRowByPartName(row4.Name);
-                            if (row5 != null)
+                            PartsListRow existingRow = partsList.FindRowByPartName(newRow.Name);
+                            if (existingRow != null)
                             {
                                 // Keep the user's adjustment. If the old computed quantity was 10,
                                 // the override 12 and the new quantity 15, the override becomes
                                 // 17.
-                                if (row5.QuantityIsOverriden)
+                                if (existingRow.QuantityIsOverriden)
                                 {
-                                    decimal quantity = row4.Quantity;
-                                    quantity += row5.OverridenQuantity - row5.Quantity;
-                                    row5.OverridenQuantity = quantity;
+                                    decimal quantity = newRow.Quantity;
+                                    quantity += existingRow.OverridenQuantity - existingRow.Quantity;
+                                    existingRow.OverridenQuantity = quantity;
                                 }
-                                row5.Quantity = row4.Quantity;
+                                existingRow.Quantity = newRow.Quantity;
                             }
-                            else if (string.IsNullOrEmpty(row4.Name))
-                                partsList.AddPartsWithoutName(row4.ShortDescription, row4.Quantity);
+                            else if (string.IsNullOrEmpty(newRow.Name))
+                                partsList.AddPartsWithoutName(newRow.ShortDescription, newRow.Quantity);
                             else
-                                partsList.AddParts(row4.Name, row4.Quantity);
+                                partsList.AddParts(newRow.Name, newRow.Quantity);
                         }
                     }
                 }
