@@ -52,8 +52,8 @@ namespace BrabeVex
                 // bounds are inclusive.
                 if (value.Meter < MinLength)
                     throw new ApplicationException("La largeur doit être supérieure à " + MinLength + " m");
-				if (value.Meter > 100M)
-					throw new ApplicationException("La largeur doit être inférieure à " + 100M + " m");
+				if (value.Meter > MAX_LENGTH)
+					throw new ApplicationException("La largeur doit être inférieure à " + MAX_LENGTH + " m");
                 length = value.Meter;
             }
         }
