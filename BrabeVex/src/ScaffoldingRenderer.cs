@@ -273,7 +273,7 @@ namespace BrabeVex
 			float x = -(float)((frontage.Length.Meter - scaffolding.Length.Meter) / 2);
 			if (scaffolding.ShowWall)
 			{
-				target.CreateWall((float)x, (float)scaffolding.DistanceFromWall.Meter, 0, (float)frontage.Length.Meter, 0.22f, (float)frontage.Height.Meter);
+				target.CreateWall(x, (float)scaffolding.DistanceFromWall.Meter, 0, (float)frontage.Length.Meter, 0.22f, (float)frontage.Height.Meter);
 			}
 		}
 
@@ -328,7 +328,7 @@ namespace BrabeVex
 			if (allowPermanent && consoleWidth.ApproximatelyEqual(0.7f))
 			{
 				target.InsertComponent(
-					Scaffolding.GetFullPartName("KGH", (decimal)0.7) /* name */
+					Scaffolding.GetFullPartName("KGH", 0.7M) /* name */
 					, (flip) ? pos : pos.Add(kembPos) /* position */
 					, (float)(rotation + ((flip) ? +Math.PI / 2 : -Math.PI / 2)) /* rotation */);
 			}
@@ -588,11 +588,11 @@ namespace BrabeVex
 				else
 				{
 					target.InsertComponent(Scaffolding.GetFullPartName("KLC", scaffolding.Width.Meter) /* name */
-						, p.Add(new Vector3dF(0f, 0f, (float)0.5)) /* position */
+						, p.Add(new Vector3dF(0f, 0f, 0.5f)) /* position */
 						, rotation /* rotation */);
 
 					target.InsertComponent(Scaffolding.GetFullPartName("KLC", scaffolding.Width.Meter) /* name */
-						, p.Add(new Vector3dF(0f, 0f, (float)1)) /* position */
+						, p.Add(new Vector3dF(0f, 0f, 1f)) /* position */
 						, rotation /* rotation */);
 					target.InsertComponent(Scaffolding.GetFullPartName("KPI", scaffolding.Width.Meter) /* name */
 						, p /* position */
@@ -831,7 +831,7 @@ namespace BrabeVex
 						bracePartName = Scaffolding.GetCrossBracePartName(braceLengthUC);
 						float y = (side == FsSide.Frontage) ? 0.0483f : -0.0483f;
 
-						float angle = (float)Math.Asin((float)(c.Height.Value.Meter - (decimal)0.1) / (float)braceLengthUC.Meter);
+						float angle = (float)Math.Asin((float)(c.Height.Value.Meter - 0.1M) / (float)braceLengthUC.Meter);
 						float horizontalSize = (float)(braceLengthUC.Meter * (decimal)Math.Cos(angle));
 						float x = (float)((c.Bay.Width.Meter - (decimal)horizontalSize) / 2);
 						Point3dF pos = (side == FsSide.Frontage) ? leftFrontage : leftStreet;
@@ -839,14 +839,14 @@ namespace BrabeVex
 						switch (((side == FsSide.Frontage) ? c.CrossBraceFrontage : c.CrossBraceStreet))
 						{
 							case CrossBraceType.LeftBottomToRightTop:
-								pos = pos.Add(new Vector3dF(x, y, (float)0.05));
+								pos = pos.Add(new Vector3dF(x, y, 0.05f));
 								ComponentOccurrence partOccurrence = target.InsertComponent(bracePartName /* name */, Point3dF.Origin);
 								if (partOccurrence == null) break;
 								partOccurrence.Transformation *= Matrix.RotationY(-angle) * Matrix.Translation(pos.ToVector3());
 								break;
 
 							case CrossBraceType.LeftTopToRightBottom:
-								pos = pos.Add(new Vector3dF(x, y, (float)(c.Height.Value.Meter - (decimal)0.05)));
+								pos = pos.Add(new Vector3dF(x, y, (float)(c.Height.Value.Meter - 0.05M)));
 								partOccurrence = target.InsertComponent(bracePartName /* name */, Point3dF.Origin /* position */);
 								if (partOccurrence == null) break;
 								partOccurrence.Transformation *= Matrix.RotationY(-(float)(-angle)) * Matrix.Translation(pos.ToVector3());
