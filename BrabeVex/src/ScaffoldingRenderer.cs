@@ -65,7 +65,7 @@ namespace BrabeVex
 			float angle;
 			ConsoleType console, leftConsole = ConsoleType.None, rightConsole = ConsoleType.None;
 			Vector3dF consoleSize, guardRailSize, ledgerXSize;
-			float ledgerXRotation, ledgerYRotation, scaf;
+			float ledgerXRotation, ledgerYRotation, boardLength;
 			Point3dF ledgerYPosition, ledgerYPositionPrev, ledgerYPositionNext;
 
 			switch (side)
@@ -77,7 +77,7 @@ namespace BrabeVex
 					guardRailSize = new Vector3dF(0, 0.5f, 0);
 					ledgerXRotation = 0;
 					ledgerYRotation = MathExtension.PI_DIV_2;
-					scaf = (float)cell.Bay.Width.Meter;
+					boardLength = (float)cell.Bay.Width.Meter;
 					ledgerYPosition = new Point3dF(leftFrontage.X, leftFrontage.Y, leftFrontage.Z);
 					ledgerYPositionPrev = new Point3dF(leftFrontage.X, leftFrontage.Y, leftFrontage.Z);
 					ledgerYPositionNext = new Point3dF(rightFrontage.X, rightFrontage.Y, rightFrontage.Z);
@@ -131,7 +131,7 @@ namespace BrabeVex
 					guardRailSize = new Vector3dF(-0.5f, 0, 0);
 					ledgerXRotation = MathExtension.PI_DIV_2;
 					ledgerYRotation = MathExtension.PI;
-					scaf = (float)cell.Bay.Scaffolding.Width.Meter;
+					boardLength = (float)cell.Bay.Scaffolding.Width.Meter;
 					ledgerYPosition = new Point3dF(leftStreet.X, leftStreet.Y, leftStreet.Z);
 					ledgerYPositionPrev = new Point3dF(leftStreet.X, leftStreet.Y, leftStreet.Z);
 					ledgerYPositionNext = new Point3dF(leftFrontage.X, leftFrontage.Y, leftFrontage.Z);
@@ -144,7 +144,7 @@ namespace BrabeVex
 					guardRailSize = new Vector3dF(0.5f, 0, 0);
 					ledgerXRotation = -MathExtension.PI_DIV_2;
 					ledgerYRotation = 0;
-					scaf = (float)cell.Bay.Scaffolding.Width.Meter;
+					boardLength = (float)cell.Bay.Scaffolding.Width.Meter;
 					ledgerYPosition = new Point3dF(rightFrontage.X, rightFrontage.Y, rightFrontage.Z);
 					ledgerYPositionPrev = new Point3dF(rightFrontage.X, rightFrontage.Y, rightFrontage.Z);
 					ledgerYPositionNext = new Point3dF(rightStreet.X, rightStreet.Y, rightStreet.Z);
@@ -157,7 +157,7 @@ namespace BrabeVex
 					guardRailSize = new Vector3dF(0, -0.5f, 0);
 					ledgerXRotation = MathExtension.PI;
 					ledgerYRotation = MathExtension.PI_3_M_2;
-					scaf = (float)cell.Bay.Width.Meter;
+					boardLength = (float)cell.Bay.Width.Meter;
 					ledgerYPosition = new Point3dF(rightStreet.X, rightStreet.Y, rightStreet.Z);
 					ledgerYPositionPrev = new Point3dF(leftStreet.X, leftStreet.Y, leftStreet.Z);
 					ledgerYPositionNext = new Point3dF(rightStreet.X, rightStreet.Y, rightStreet.Z);
@@ -216,7 +216,7 @@ namespace BrabeVex
 					{
 						target.InsertComponent("KKR8" /* name */, ledgerYPositionNext /* position */, angle /* rotation */);
 					}
-					target.InsertComponent(Scaffolding.GetFullPartName("KMC", (decimal)scaf) /* name */, ledgerYPosition.Add(consoleSize) /* position */, ledgerYRotation /* rotation */);
+					target.InsertComponent(Scaffolding.GetFullPartName("KMC", (decimal)boardLength) /* name */, ledgerYPosition.Add(consoleSize) /* position */, ledgerYRotation /* rotation */);
 					break;
 
 				case ConsoleType.Width70:
@@ -262,8 +262,8 @@ namespace BrabeVex
 						guardRailPos = guardRailPos.RotateBy(ledgerYRotation, Vector3dF.ZAxis);
 						target.InsertComponent(CONSOLE_GUARDRAIL_UPRIGHT, ledgerYPositionNext.Add(guardRailPos));
 					}
-					target.InsertComponent(Scaffolding.GetFullPartName("KMC", (decimal)scaf) /* name */, ledgerYPosition.Add(consoleSize) /* position */, ledgerYRotation /* rotation */);
-					target.InsertComponent(Scaffolding.GetFullPartName("KMC", (decimal)scaf) /* name */, ledgerYPosition.Add(guardRailSize) /* position */, ledgerYRotation /* rotation */);
+					target.InsertComponent(Scaffolding.GetFullPartName("KMC", (decimal)boardLength) /* name */, ledgerYPosition.Add(consoleSize) /* position */, ledgerYRotation /* rotation */);
+					target.InsertComponent(Scaffolding.GetFullPartName("KMC", (decimal)boardLength) /* name */, ledgerYPosition.Add(guardRailSize) /* position */, ledgerYRotation /* rotation */);
 					break;
 			}
 		}
