@@ -101,7 +101,7 @@ namespace BrabeVex.Xml
         /// The output must mirror what ReadDictionnary expects: an Item per key, attributes written
         /// before any child element.
         /// </summary>
-        public static void WriteDictionnary<K, V>(IDictionary<K, V> sortedList, XmlWriter writer)
+        public static void WriteDictionnary<K, V>(IDictionary<K, V> dictionnary, XmlWriter writer)
         {
             var currentCulture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
@@ -109,10 +109,10 @@ namespace BrabeVex.Xml
             {
                 var kSerializer = new XmlSerializer(typeof(K));
                 var vSerializer = new XmlSerializer(typeof(V));
-                foreach (K k in sortedList.Keys)
+                foreach (K k in dictionnary.Keys)
                 {
                     writer.WriteStartElement(ItemName);
-                    V value = sortedList[k];
+                    V value = dictionnary[k];
                     if (IsAttributable(typeof(V)))
                         writer.WriteAttributeString(ValueName, ToAttribute(value));
                     if (IsAttributable(typeof(K)))
