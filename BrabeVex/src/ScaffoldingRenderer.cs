@@ -406,7 +406,7 @@ namespace BrabeVex
 				target.AddBillboardText("B" /* text */, new Point3dF(x, -width, -0.95f) /* position */
 					, AXIS_MARK_HEIGHT, axisMarkColor, DRAW_TEXT_FORMAT, layer);
 
-				float y = (float)(0 - width);
+				float y = 0 - width;
 				float ground = (float)scaffolding.FirstLevelZ.Meter;
 				target.AddDim(new Point3dF(x, y, 0), new Point3dF(x, y, ground), new Point3dF(x, y - 0.4f, -0.25f), 2, layer);
 				foreach (decimal level in levels)
@@ -849,7 +849,7 @@ namespace BrabeVex
 								pos = pos.Add(new Vector3dF(x, y, (float)(c.Height.Value.Meter - 0.05M)));
 								partOccurrence = target.InsertComponent(bracePartName /* name */, Point3dF.Origin /* position */);
 								if (partOccurrence == null) break;
-								partOccurrence.Transformation *= Matrix.RotationY(-(float)(-angle)) * Matrix.Translation(pos.ToVector3());
+								partOccurrence.Transformation *= Matrix.RotationY(-(-angle)) * Matrix.Translation(pos.ToVector3());
 								break;
 						}
 					}
