@@ -2,7 +2,6 @@
 
 using System;
 using Welrotix.UnitsOfMeasure;
-using Globals = BrabeVex.BrabeVexStrings;
 
 #endregion
 
@@ -18,7 +17,7 @@ namespace BrabeVex
 
 		public override string Material
 		{
-			get { return Globals.GalvanizedSteel; }
+			get { return BrabeVexStrings.GalvanizedSteel; }
 		}
 	}
 }
