@@ -489,10 +489,10 @@ namespace BrabeVex
                             // has created its graphics device, not when the window is constructed.
                             modelWindow.view.OnCreateDevice += view_OnCreateDevice;
                         }
-                        catch (Exception e195)
+                        catch (Exception err)
                         {
-                            Trace.WriteLine(e195);
-                            MessageBox.Show(e195.Message, BrabeVexStrings.ErrorOccured, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                            Trace.WriteLine(err);
+                            MessageBox.Show(err.Message, BrabeVexStrings.ErrorOccured, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         }
                         break;
                 }
@@ -521,10 +521,10 @@ namespace BrabeVex
             {
                 FindOrCreateView(ViewType.PartsList).Show(dockPanel);
             }
-            catch (Exception e201)
+            catch (Exception err)
             {
                 Messages.Error(BrabeVexStrings.ErrorOccuredWhenDisplayingPartsList,System.Windows.Forms.Application.ProductName);
-                Trace.WriteLine(e201);
+                Trace.WriteLine(err);
             }
         }
 
@@ -657,10 +657,10 @@ namespace BrabeVex
             {
                 FindOrCreateView(ViewType.CalculationsLoads).Show(dockPanel);
             }
-            catch (Exception e194)
+            catch (Exception err)
             {
                 MessageBox.Show(BrabeVexStrings.ErrorOccuredWhenDisplayingLoads, BrabeVexStrings.Error,MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                Trace.WriteLine(e194);
+                Trace.WriteLine(err);
             }
         }
 
@@ -1217,12 +1217,7 @@ namespace BrabeVex
             // start page. Owner keeps the page above it.
             if (showStartupWizard && Settings.Default.ShowStartupWizard)
             {
-                var startupWizard = new StartupWizardForm
-                {
-                    Owner = this
-                };
-
-                using(var formStartPage = startupWizard)
+                using(var formStartPage = new StartupWizardForm { Owner = this })
                 {
                     formStartPage.ShowDialog();
                     showStartupWizard = false;
@@ -1353,8 +1348,7 @@ namespace BrabeVex
 
         private static void ShowDocumentSelectionDialog(DocumentSelectionForm.PrintExportType printExportType, string title)
         {
-            DocumentSelectionForm documentSelection = new DocumentSelectionForm(printExportType) { Text = title };
-            using(var form = documentSelection)
+            using(var form = new DocumentSelectionForm(printExportType) { Text = title })
             {
                 form.ShowDialog();
             }
