@@ -979,7 +979,7 @@ namespace BrabeVex
 				}
 
 				DataGridViewRow defaultRow = this.dgvBays.Rows[0];
-				decimal result = default(decimal);
+				decimal result = 0;
 			    for (int i = 1; i < this.dgvBays.Columns.Count; i++)
 			    {
 			        decimal value;
@@ -1020,7 +1020,7 @@ namespace BrabeVex
 			{
 				// Class 6 hides the 3 m width from the per-bay combos.
 				if (this.scaffolding.WorkClass != WorkClassEnum.Class6
-					|| this.scaffolding.WorkClass == WorkClassEnum.Class6 && Bay.widths[i] != new decimal(3))
+					|| this.scaffolding.WorkClass == WorkClassEnum.Class6 && Bay.widths[i] != 3m)
 				{
 					dgvc.Items.Add(Bay.widths[i].ToString());
 				}
@@ -1037,7 +1037,7 @@ namespace BrabeVex
 			{
 				if (cell.ColumnIndex != 0 && this.scaffolding.WorkClass == WorkClassEnum.Class6 && (string) cell.Value == "3")
 				{
-					cell.Value = System.Convert.ToString(new decimal(25, 0, 0, false, 1));
+					cell.Value = 2.5m.ToString();
 				}
 			}
 		}
@@ -1253,16 +1253,14 @@ namespace BrabeVex
 		/// </summary>
 		private void UpdateLevelsAndHeightsFromGround(double? selectedValue = null)
 		{
-			decimal lastHeight;
-			lastHeight = default(decimal);
+			decimal lastHeight = 0;
 			for (int i = this.dgvLevels.Rows.Count - 1; i >= 0; i--)
 			{
 				int levelIndex = this.dgvLevels.Rows.Count - 1 - i;
 				Cell cell = this.scaffolding.LeftBay.Cells.Values[levelIndex];
 
 				DataGridViewCell valueCell = this.dgvLevels.Rows[i].Cells[this.dgcLevelHeight.Index];
-				decimal value;
-				value = default(decimal);
+				decimal value = 0;
 				if (valueCell.IsInEditMode && selectedValue.HasValue)
 				{
 					value = (decimal) selectedValue.Value;
@@ -1309,8 +1307,7 @@ namespace BrabeVex
 
 			DataGridViewRow defaultRow = this.dgvBays.Rows[0];
 			DataGridViewRow cumulRow = this.dgvBays.Rows[1];
-			decimal sum;
-			sum = default(decimal);
+			decimal sum = 0;
 			for (int i = 1; i < this.dgvBays.Columns.Count; i++)
 			{
 				decimal val;
@@ -1455,7 +1452,7 @@ namespace BrabeVex
 				{
 					// Repartition des mailles de 3 uniquement. 
 					// Ne change pas la repartition quand juste une propriété de la facade est changée.
-					decimal[] result = Scaffolding.DivideLength(this.scaffolding.Frontage.ScaffoldingMaxLength.Meter, new decimal(3));
+					decimal[] result = Scaffolding.DivideLength(this.scaffolding.Frontage.ScaffoldingMaxLength.Meter, 3m);
 					// The add branch is taken when the division has at least as many pieces as
 					// there are bays. When it has exactly as many, bayToAdd is 0 and nothing is
 					// added.
@@ -1851,14 +1848,14 @@ namespace BrabeVex
             #endregion
 
             #region Valuers par défaut de la page 3 : Facade
-            this.lbFacadeLength.Text = string.Format(this.lbFacadeLength.Text, LinearFrontage.MinLength, new decimal(100));
+            this.lbFacadeLength.Text = string.Format(this.lbFacadeLength.Text, LinearFrontage.MinLength, 100m);
             this.udFacadeLength.Minimum = LinearFrontage.MinLength;
-            this.udFacadeLength.Maximum = new decimal(100);
+            this.udFacadeLength.Maximum = 100m;
             this.udFacadeLength.Value = this.scaffolding.Frontage.Length.Meter;
 
-            this.lbFacadeHeight.Text = string.Format(this.lbFacadeHeight.Text, new decimal(34, 0, 0, false, 1), new decimal(2625, 0, 0, false, 2));
-            this.udFacadeHeight.Minimum = new decimal(34, 0, 0, false, 1);
-            this.udFacadeHeight.Maximum = new decimal(2625, 0, 0, false, 2);
+            this.lbFacadeHeight.Text = string.Format(this.lbFacadeHeight.Text, 3.4m, Frontage.MAX_HEIGHT);
+            this.udFacadeHeight.Minimum = 3.4m;
+            this.udFacadeHeight.Maximum = Frontage.MAX_HEIGHT;
             this.udFacadeHeight.Value = this.scaffolding.Frontage.Height.Meter;
             #endregion
 
@@ -1914,13 +1911,13 @@ namespace BrabeVex
 		{
 			this.cbCellLengths.BeginUpdate();
 			this.cbCellLengths.Items.Clear();
-			decimal forcedAddedWidth = new decimal(3);
+			decimal forcedAddedWidth = 3m;
 			decimal newBayWidth = scaffolding.LeftBay.Width.Meter;
 			for (int i = 0; i < Bay.widths.Length; i++)
 			{
-				if (this.scaffolding.WorkClass == WorkClassEnum.Class6 && Bay.widths[i] == new decimal(3))
+				if (this.scaffolding.WorkClass == WorkClassEnum.Class6 && Bay.widths[i] == 3m)
 				{
-					forcedAddedWidth = new decimal(25, 0, 0, false, 1);
+					forcedAddedWidth = 2.5m;
 					if (scaffolding.LeftBay.Width.Meter == Bay.widths[i])
 						newBayWidth = forcedAddedWidth;
 				}
@@ -1977,7 +1974,7 @@ namespace BrabeVex
 				}
 			    foreach (Bay bay in this.scaffolding.Bays)
 			    {
-			        if (bay.Width.Meter != new decimal(3))
+			        if (bay.Width.Meter != 3m)
 			        {
 			            return false;
 			        }
@@ -2033,7 +2030,7 @@ namespace BrabeVex
                     {
                         // New cells are keyed at 0, 2, 4 m and so on. A key that already exists is
                         // skipped, so a bay can end up with fewer cells than the grid has rows.
-                        decimal key = i * new decimal(2);
+                        decimal key = i * 2m;
                         if (!bay.Cells.ContainsKey(key))
                         {
                             bay.AddCell(key);
@@ -2046,8 +2043,7 @@ namespace BrabeVex
             List<RecordForAltitudeChange> heightsToChange = new List<RecordForAltitudeChange>();
             foreach (Bay bay in this.scaffolding.Bays)
             {
-                decimal lastCellHeight;
-                lastCellHeight = default(decimal);
+                decimal lastCellHeight = 0;
                 foreach (Cell cell in bay.Cells.Values)
                 {
                     // Maps the cell's level to its grid row. The grid shows the top level first
