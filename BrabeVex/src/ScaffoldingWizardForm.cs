@@ -327,7 +327,7 @@ namespace BrabeVex
             resources.ApplyResources(this.rbCustomSoleBoard, "rbCustomSoleBoard");
             this.rbCustomSoleBoard.Name = "rbCustomSoleBoard";
             this.rbCustomSoleBoard.UseVisualStyleBackColor = true;
-            this.rbCustomSoleBoard.CheckedChanged += new System.EventHandler(this.rbSoleBoardNotSupplied_CheckedChanged);
+            this.rbCustomSoleBoard.CheckedChanged += new System.EventHandler(this.rbCustomSoleBoard_CheckedChanged);
             // 
             // rbAmx1
             // 
@@ -1055,21 +1055,21 @@ namespace BrabeVex
 				throw new ApplicationException(@"La longueur " + width + " n'est pas une longueur standard de maille.");
 			}
 			Trace.WriteLine(@"Ajoute la travée T" + bayNum + " avec une largeur de " + width + @" m");
-			DataGridViewComboBoxColumn tc = new DataGridViewComboBoxColumn
+			DataGridViewComboBoxColumn column = new DataGridViewComboBoxColumn
 			{
 				Name = @"dgvBayColumn" + bayNum,
 				HeaderText = @"T" + bayNum
 			};
 
-			this.UpdateDGVBayWidthItems(tc);
+			this.UpdateDGVBayWidthItems(column);
 
-			this.dgvBays.Columns.Add(tc);
+			this.dgvBays.Columns.Add(column);
 			// Stored as a string because the combo items are strings. A decimal value would not
 			// match any item and would raise DataError.
-			this.dgvBays.Rows[0].Cells[tc.Index].Value = width.ToString();
+			this.dgvBays.Rows[0].Cells[column.Index].Value = width.ToString();
 
 			DataGridViewTextBoxCell addcell = new DataGridViewTextBoxCell();
-			this.dgvBays.Rows[1].Cells[tc.Index] = addcell;
+			this.dgvBays.Rows[1].Cells[column.Index] = addcell;
 			addcell.Style.BackColor = SystemColors.Control;
 			addcell.Value = 0;
 			addcell.ReadOnly = true;
@@ -1104,8 +1104,7 @@ namespace BrabeVex
 			i = 0;
 			foreach (decimal key in this.scaffolding.LeftBay.Cells.Keys)
 			{
-				double value = (double) key;
-				strHeights[i] = value + @" m";
+				strHeights[i] = (double) key + @" m";
 				i++;
 			}
             
@@ -1646,7 +1645,7 @@ namespace BrabeVex
 		}
 
 		/// <summary>
-		/// Unchecking AMX1 means the other radio is checked, so the model switches to NotSupplied.
+		/// Unchecking AMX1 means the other radio is checked, so the model switches to Custom.
 		/// </summary>
 		private void rbAmx1_CheckedChanged(object sender, EventArgs e)
 		{
@@ -1661,7 +1660,7 @@ namespace BrabeVex
 			}
 		}
 
-		private void rbSoleBoardNotSupplied_CheckedChanged(object sender, EventArgs e)
+		private void rbCustomSoleBoard_CheckedChanged(object sender, EventArgs e)
 		{
             this.udSoleBoardHeight.Enabled = ((RadioButton) sender).Checked;
 		}
@@ -1693,8 +1692,8 @@ namespace BrabeVex
 
 		private void cbWorkClass_SelectionChangeCommitted(object sender, EventArgs e)
 		{
-			var cb = (WorkClassComboBoxItem)((ComboBox)sender).SelectedItem;
-			this.scaffolding.WorkClass = cb.Value;
+			var selection = (WorkClassComboBoxItem)((ComboBox)sender).SelectedItem;
+			this.scaffolding.WorkClass = selection.Value;
 			this.UpdateWorkClassInfo();
 			this.UpdateBayWidth();
 			this.UpdateDGVValue();
@@ -1949,9 +1948,7 @@ namespace BrabeVex
         {
 		    try
 		    {
-		        EquipmentTypeEnum equiType = this.equipmentTypeAndRailing.EquipmentType;
-
-		        this.scaffolding.Type = equiType;
+		        this.scaffolding.Type = this.equipmentTypeAndRailing.EquipmentType;
 		        this.scaffolding.GuardRailType = this.equipmentTypeAndRailing.GuardRailType;
 		    }
 		    catch (ClassNotSupportedException ex)
