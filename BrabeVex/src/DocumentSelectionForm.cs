@@ -33,7 +33,7 @@ namespace BrabeVex
             InitializeComponent();
         }
 
-        private void PrintForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void DocumentSelectionForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing with the window's close box also gives Cancel, so every kind of dismissal
             // skips validation and output.
@@ -91,8 +91,8 @@ namespace BrabeVex
                             foreach (View viewScaff in Application.ProjectManager.ActiveProject.Scaffoldings[0].Views)
                             {
                                 // Each ticked name is compared with the local names of the first
-                                // scaffolding's views only. This matches how PrintForm_Load built
-                                // the list.
+                                // scaffolding's views only. This matches how
+                                // DocumentSelectionForm_Load built the list.
                                 if (documentSheet == viewScaff.LocalName)
                                 {
                                     var wait = UseWaitCursor; // first save current behaviour
@@ -209,7 +209,7 @@ namespace BrabeVex
             Print, PDF, RTF
         }
 
-        private void PrintForm_Load(object sender, EventArgs e)
+        private void DocumentSelectionForm_Load(object sender, EventArgs e)
         {
             // The list is rebuilt each time the form loads, so no ticks carry over.
             clbSheet.Items.Clear();
@@ -333,8 +333,8 @@ namespace BrabeVex
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Choix des documents";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.PrintForm_FormClosing);
-            this.Load += new System.EventHandler(this.PrintForm_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.DocumentSelectionForm_FormClosing);
+            this.Load += new System.EventHandler(this.DocumentSelectionForm_Load);
             this.ResumeLayout(false);
 
         }
