@@ -570,7 +570,7 @@ namespace BrabeVex
       this.ShowHint = WeifenLuo.WinFormsUI.Docking.DockState.Document;
       this.ShowInTaskbar = false;
       this.Text = "Echafaudage en 3D";
-      this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.ModelViewForm_FormClosed);
+      this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.ModelWindow_FormClosed);
       this.Shown += new System.EventHandler(this.ModelWindow_Shown);
       this.cmCell.ResumeLayout(false);
       this.toolbar.ResumeLayout(false);

@@ -274,7 +274,7 @@ namespace BrabeVex
       Program.MainForm.UpdateProject(false);
     }
 
-    private void ModelViewForm_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
+    private void ModelWindow_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
     {
       view?.Device?.Dispose();
     }
@@ -366,26 +366,26 @@ namespace BrabeVex
     /// </summary>
     private void tsbMode_Click(object sender, EventArgs e)
     {
-      var cb = (ToolStripButton)sender;
-      if (cb == tsbSelect)
+      var button = (ToolStripButton)sender;
+      if (button == tsbSelect)
       {
         view.MouseMode = MouseMode.None;
         tsbSelect.Checked = true;
       }
       else tsbSelect.Checked = false;
-      if (cb == tsbPan)
+      if (button == tsbPan)
       {
         view.MouseMode = MouseMode.Pan;
         tsbPan.Checked = true;
       }
       else tsbPan.Checked = false;
-      if (cb == tsbOrbit)
+      if (button == tsbOrbit)
       {
         view.MouseMode = MouseMode.Orbit;
         tsbOrbit.Checked = true;
       }
       else tsbOrbit.Checked = false;
-      if (cb == tsbZoomRealTime)
+      if (button == tsbZoomRealTime)
       {
         view.MouseMode = MouseMode.Zoom;
         tsbZoomRealTime.Checked = true;
