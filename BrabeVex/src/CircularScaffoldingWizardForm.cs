@@ -25,7 +25,7 @@ namespace BrabeVex
         private NumericUpDown udDiameter;
         private NumericUpDown udHeight;
         /// <summary>
-        /// Starts at equipment Type2, guard rail Frame2 and work class FIT2000.
+        /// Starts at equipment MetrixH, guard rail Permanent and work class Class3.
         /// </summary>
         private EquipmentTypeAndRailing equipmentTypeAndRailing1;
 
