@@ -223,7 +223,7 @@ namespace BrabeVex
                 // The merge loop decides what to delete by file name alone. The conditions file is
                 // opened directly from the application's Resources folder, so it must be excluded
                 // here or the shipped copy would be deleted.
-                if (!(Path.GetFileName(document.FullPath) == CGV_FILE_NAME))
+                if (Path.GetFileName(document.FullPath) != CGV_FILE_NAME)
                 {
 
                     //_____________ Delete temporary pdf file _____________
