@@ -444,7 +444,7 @@ namespace BrabeVex
             this.dgvLevels.Name = "dgvLevels";
             this.dgvLevels.RowHeadersVisible = false;
             this.dgvLevels.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.dgvLevels.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgvHeight_DataError);
+            this.dgvLevels.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgvLevels_DataError);
             this.dgvLevels.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgvLevels_EditingControlShowing);
             this.dgvLevels.SelectionChanged += new System.EventHandler(this.dgvLevels_SelectionChanged);
             // 
@@ -1565,7 +1565,7 @@ namespace BrabeVex
                 this.GenerateLevels();
 		}
 
-		private void dgvHeight_DataError(object sender, DataGridViewDataErrorEventArgs e)
+		private void dgvLevels_DataError(object sender, DataGridViewDataErrorEventArgs e)
 		{
 			Trace.WriteLine(e.Exception);
 		}
