@@ -152,12 +152,12 @@ namespace BrabeVex
     private void miBayWidth_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
     {
       var cell = (Cell)Program.MainForm.boundingBoxSelection.SelectedItem.Tag;
-      var newWidth = (ToolStripMenuItem)e.ClickedItem;
+      var widthItem = (ToolStripMenuItem)e.ClickedItem;
       int width;
       // The width is read from the last two characters of the item name, in tenths of a metre:
       // "miBayWidth07" gives 7, so 0.7 m, and "miBayWidth25" gives 2.5 m. Renaming an item breaks
       // this, and a name that does not parse leaves the width unchanged.
-      if (int.TryParse(newWidth.Name.Substring(newWidth.Name.Length - 2), out width))
+      if (int.TryParse(widthItem.Name.Substring(widthItem.Name.Length - 2), out width))
       {
         cell.Bay.Width = Length.FromMeter((decimal)width / 10);
         Program.MainForm.UpdateProject(false);
@@ -235,11 +235,11 @@ namespace BrabeVex
 
     private void miLevelHeight_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
     {
-      var newHeight = (ToolStripMenuItem)e.ClickedItem;
+      var heightItem = (ToolStripMenuItem)e.ClickedItem;
       int height;
       // The height is read from the last three characters of the item name, in centimetres:
       // "miLevelHeight050" gives 50, so 0.5 m.
-      if (int.TryParse(newHeight.Name.Substring(newHeight.Name.Length - 3), out height))
+      if (int.TryParse(heightItem.Name.Substring(heightItem.Name.Length - 3), out height))
       {
         var cell = (Cell)Program.MainForm.boundingBoxSelection.SelectedItem.Tag;
         if (cell.Scaffolding != null)
