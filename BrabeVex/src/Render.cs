@@ -196,8 +196,8 @@ namespace BrabeVex
                     {
                         if (item == view.LocalName)
                         {
-                            DrawingServices.DrawingRenderer pageFrameVue = new DrawingServices.DrawingRenderer(((ModelWindow)Application.MainWindow.FindOrCreateView(ViewType.Model3d)).view.DisplayList, view, Application.ProjectManager.ActiveProject);
-                            PdfDocument pdf = pageFrameVue.MakePDFDoc();
+                            DrawingServices.DrawingRenderer drawingRenderer = new DrawingServices.DrawingRenderer(((ModelWindow)Application.MainWindow.FindOrCreateView(ViewType.Model3d)).view.DisplayList, view, Application.ProjectManager.ActiveProject);
+                            PdfDocument pdf = drawingRenderer.MakePDFDoc();
                             pdfFiles.Add(
                                 PdfReader.Open(RenderToPDF(pdf, tempDirPath, view.LocalName), PdfDocumentOpenMode.Import));
                         }
