@@ -1847,9 +1847,9 @@ namespace BrabeVex
             #endregion
 
             #region Valuers par défaut de la page 3 : Facade
-            this.lbFacadeLength.Text = string.Format(this.lbFacadeLength.Text, LinearFrontage.MinLength, 100m);
+            this.lbFacadeLength.Text = string.Format(this.lbFacadeLength.Text, LinearFrontage.MinLength, LinearFrontage.MAX_LENGTH);
             this.udFacadeLength.Minimum = LinearFrontage.MinLength;
-            this.udFacadeLength.Maximum = 100m;
+            this.udFacadeLength.Maximum = LinearFrontage.MAX_LENGTH;
             this.udFacadeLength.Value = this.scaffolding.Frontage.Length.Meter;
 
             this.lbFacadeHeight.Text = string.Format(this.lbFacadeHeight.Text, 3.4m, Frontage.MAX_HEIGHT);
