@@ -14,7 +14,7 @@ namespace BrabeVex
 		/// UserException is caught and shown; others propagate.
 		/// </summary>
 		internal static void ExecuteCommand(Type commandClass) {
-			bool currentCursoState = Application.MainWindow.UseWaitCursor;
+			bool currentCursorState = Application.MainWindow.UseWaitCursor;
 			Application.MainWindow.UseWaitCursor = true;
 			// Lets the wait cursor paint before the command blocks the UI thread.
 			System.Windows.Forms.Application.DoEvents();
@@ -26,7 +26,7 @@ namespace BrabeVex
 				Messages.Error(ex);
 			}
 			finally {
-				Application.MainWindow.UseWaitCursor = currentCursoState;
+				Application.MainWindow.UseWaitCursor = currentCursorState;
 				// Reassigning the position makes Windows redraw the cursor now instead of on the
 				// next mouse move.
 				Cursor.Position = Cursor.Position;

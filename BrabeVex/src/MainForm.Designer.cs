@@ -449,7 +449,7 @@ namespace BrabeVex
             // 
             this.menuItemCatalogsTexts.Index = 0;
             resources.ApplyResources(this.menuItemCatalogsTexts, "menuItemCatalogsTexts");
-            this.menuItemCatalogsTexts.Click += new System.EventHandler(this.miUsefutlTexts_Click);
+            this.menuItemCatalogsTexts.Click += new System.EventHandler(this.miUsefulTexts_Click);
             // 
             // menuItemCatalaguesInstruction
             // 

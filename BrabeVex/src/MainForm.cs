@@ -784,7 +784,7 @@ namespace BrabeVex
             ShowCatalog();
         }
 
-        private void miUsefutlTexts_Click(object sender, EventArgs e)
+        private void miUsefulTexts_Click(object sender, EventArgs e)
         {
             UsefulTexts();
         }
