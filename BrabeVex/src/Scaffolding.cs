@@ -1278,19 +1278,19 @@ namespace BrabeVex
 			}
 
 			decimal[] widths = { .7M, 1, .7M, 1.5M, 1, 2, 1.5M, 2.5M, 2, 3, 2.5M };
-			decimal[] masses = { 0, 0, .7M, 0, .7M, 0, .7M, 0, .7M, 0, .7M };
-			// real_values[i] is widths[i] + masses[i]. A nonzero masses entry adds a second 0.7
-			// bay. Example: a remainder of 2.3 matches 2.2, which adds 1.5 and 0.7.
-			decimal[] real_values = { .7M, 1, 1.4M, 1.5M, 1.7M, 2, 2.2M, 2.5M, 2.7M, 3, 3.2M };
+			decimal[] secondWidths = { 0, 0, .7M, 0, .7M, 0, .7M, 0, .7M, 0, .7M };
+			// totalWidths[i] is widths[i] + secondWidths[i]. A nonzero secondWidths entry adds a
+			// second 0.7 bay. Example: a remainder of 2.3 matches 2.2, which adds 1.5 and 0.7.
+			decimal[] totalWidths = { .7M, 1, 1.4M, 1.5M, 1.7M, 2, 2.2M, 2.5M, 2.7M, 3, 3.2M };
 
-			index = Array.FindLastIndex(real_values, delegate(decimal w) { return w <= mod; });
+			index = Array.FindLastIndex(totalWidths, delegate(decimal w) { return w <= mod; });
 			if (index != -1)
 			{
 				result.Add(widths[index]);
 
-				if (masses[index] != 0)
+				if (secondWidths[index] != 0)
 				{
-					result.Add(masses[index]);
+					result.Add(secondWidths[index]);
 				}
 
 				return result.ToArray();
@@ -1301,14 +1301,14 @@ namespace BrabeVex
 				// added back into the remainder before the lookup is retried.
 				result.RemoveAt(result.Count - 1);
 				mod += cellLength;
-				index = Array.FindLastIndex(real_values, delegate(decimal w) { return w <= mod; });
+				index = Array.FindLastIndex(totalWidths, delegate(decimal w) { return w <= mod; });
 				if (index != -1)
 				{
 					result.Add(widths[index]);
 
-					if (masses[index] != 0)
+					if (secondWidths[index] != 0)
 					{
-						result.Add(masses[index]);
+						result.Add(secondWidths[index]);
 					}
 
 					return result.ToArray();
