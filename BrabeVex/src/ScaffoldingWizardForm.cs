@@ -1886,7 +1886,7 @@ namespace BrabeVex
 
             this.rbAmx1.Checked = this.scaffolding.SoleBoardType == Scaffolding.SoleBoardTypes.AMX1;
             this.rbCustomSoleBoard.Checked = this.scaffolding.SoleBoardType == Scaffolding.SoleBoardTypes.Custom;
-            this.udSoleBoardHeight.Minimum = Welrotix.UnitsOfMeasure.Length.MeterToCentimeter(0.04m);
+            this.udSoleBoardHeight.Minimum = Welrotix.UnitsOfMeasure.Length.MeterToCentimeter(Scaffolding.CUSTOM_SOLE_BOARD_MIN_HEIGHT);
             this.GenerateLevels();
             #endregion
             #region Valeurs par défaut de la page 6 : Consoles
