@@ -1294,7 +1294,7 @@ namespace BrabeVex
 
 		#endregion
 
-		#region Events page 2
+		#region Events page 4
 		// Met a jour la longueur cumulée sans modifier la donnée. (valeur éditée pas encore validée)
 
 		private decimal UpdateCumulationLength(decimal selectedValue)
@@ -1846,7 +1846,7 @@ namespace BrabeVex
             this.equipmentTypeAndRailing.GuardRailType = this.scaffolding.GuardRailType;
             #endregion
 
-            #region Valuers par défaut de la page 3 : Facade
+            #region Valeurs par défaut de la page 3 : Facade
             this.lbFacadeLength.Text = string.Format(this.lbFacadeLength.Text, LinearFrontage.MinLength, LinearFrontage.MAX_LENGTH);
             this.udFacadeLength.Minimum = LinearFrontage.MinLength;
             this.udFacadeLength.Maximum = LinearFrontage.MAX_LENGTH;
@@ -1959,7 +1959,7 @@ namespace BrabeVex
 
 		/// <summary>
 		/// Indique si l'échafaudage correspond à une classe 6 ou non.
-		/// NOTE : En théorie, l'utilisateur ne peut pas sélectionner la classe 6 lorsque IsEnabledClass returne false.
+		/// NOTE : En théorie, l'utilisateur ne peut pas sélectionner la classe 6 lorsque IsEnabledClass6 retourne false.
 		/// </summary>
 		private bool IsEnabledClass6
 		{
