@@ -165,8 +165,8 @@ namespace BrabeVex
                 {
                     //__________ Calculation __________
                     MigraDocCore.Rendering.PdfDocumentRenderer pdfCalculationsLoads = new MigraDocCore.Rendering.PdfDocumentRenderer(unicode: true);
-                    CalculationsServices.CalculationsLoads cls = new CalculationsServices.CalculationsLoads();
-                    pdfCalculationsLoads.Document = cls.MakeDoc();
+                    CalculationsServices.CalculationsLoads calculationsLoads = new CalculationsServices.CalculationsLoads();
+                    pdfCalculationsLoads.Document = calculationsLoads.MakeDoc();
                     pdfFiles.Add(
                         PdfReader.Open(RenderToPDF(pdfCalculationsLoads, tempDirPath, BrabeVexStrings.CalculationsLoadsPageTitle), PdfDocumentOpenMode.Import));
                     //__________________________
@@ -180,8 +180,8 @@ namespace BrabeVex
                 {
                     //__________ Material list __________
                     MigraDocCore.Rendering.PdfDocumentRenderer pdf = new MigraDocCore.Rendering.PdfDocumentRenderer(unicode: true);
-                    PartsListServices.MaterialList ml = new PartsListServices.MaterialList();
-                    pdf.Document = ml.MakeDoc();
+                    PartsListServices.MaterialList materialList = new PartsListServices.MaterialList();
+                    pdf.Document = materialList.MakeDoc();
                     pdfFiles.Add(
                         PdfReader.Open(RenderToPDF(pdf, tempDirPath, BrabeVexStrings.PartsListPageTitle), PdfDocumentOpenMode.Import));
                     //__________________________
