@@ -571,7 +571,7 @@ namespace BrabeVex
             string message ="Ouverture du fichier \"" + fileName + "\"...";
             Trace.WriteLine(message);
             tssStatus.Text = message;
-            bool oldCursor = UseWaitCursor;
+            bool oldUseWaitCursor = UseWaitCursor;
             UseWaitCursor = true;
             System.Windows.Forms.Application.DoEvents();
             try
@@ -609,7 +609,7 @@ namespace BrabeVex
             }
             finally
             {
-                UseWaitCursor = oldCursor;
+                UseWaitCursor = oldUseWaitCursor;
                 Cursor.Position = Cursor.Position; // forcer la mise à jour du curseur de souris 
                 tssStatus.Text = "";
                 // Cleared in the finally block so that a failed read does not leave every later
@@ -627,7 +627,7 @@ namespace BrabeVex
         {
              
 
-            bool oldCursor = UseWaitCursor;
+            bool oldUseWaitCursor = UseWaitCursor;
             UseWaitCursor = true;
             System.Windows.Forms.Application.DoEvents();
             try
@@ -643,7 +643,7 @@ namespace BrabeVex
             }
             finally
             {
-                UseWaitCursor = oldCursor;
+                UseWaitCursor = oldUseWaitCursor;
                 Cursor.Position = Cursor.Position; // forcer la mise à jour du curseur de souris 
             }
         }
@@ -837,7 +837,7 @@ namespace BrabeVex
         /// <seealso cref="MainForm.miNewScaffolding_Click"/>
         public void NewScaffoldingProject()
         {
-            bool oldCursor = UseWaitCursor;
+            bool oldUseWaitCursor = UseWaitCursor;
             StatusText = "";
             System.Windows.Forms.Application.DoEvents();
             try
@@ -890,7 +890,7 @@ namespace BrabeVex
             }
             finally
             {
-                UseWaitCursor = oldCursor;
+                UseWaitCursor = oldUseWaitCursor;
                 Cursor.Position = Cursor.Position; // forcer la mise à jour du curseur de souris
             }
         }
