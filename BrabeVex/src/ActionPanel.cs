@@ -85,8 +85,8 @@ namespace BrabeVex
                         {
                             // Each tagged command type must carry HelpStringAttribute; its text
                             // serves as both the tooltip and the hover status text.
-                            var customAttributes = Attribute.GetCustomAttribute(tag, typeof(HelpStringAttribute));
-                            var helpString = ((HelpStringAttribute)customAttributes).HelpString;
+                            var helpStringAttribute = Attribute.GetCustomAttribute(tag, typeof(HelpStringAttribute));
+                            var helpString = ((HelpStringAttribute)helpStringAttribute).HelpString;
                             if (helpString != null)
                                 tsButton.ToolTipText = helpString;
 
@@ -121,8 +121,8 @@ namespace BrabeVex
 
             if (type == null) return;
 
-            var customAttributes = Attribute.GetCustomAttribute(type, typeof(HelpStringAttribute));
-            var helpString = ((HelpStringAttribute)customAttributes).HelpString;
+            var helpStringAttribute = Attribute.GetCustomAttribute(type, typeof(HelpStringAttribute));
+            var helpString = ((HelpStringAttribute)helpStringAttribute).HelpString;
             if (helpString != null)
                 Application.MainWindow.StatusText = helpString;
         }
