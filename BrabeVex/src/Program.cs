@@ -205,10 +205,10 @@ namespace BrabeVex {
 				try {
 					var versionString = webClient.DownloadString(Settings.Default.VersionUrl);
 					var version = new Version(versionString);
-					var rawVersion = Assembly.GetExecutingAssembly().GetName().Version;
+					var installedVersion = Assembly.GetExecutingAssembly().GetName().Version;
 					// CompareTo works through the version parts in order. An installed 1.2.3
 					// against an online "1.2.4" is below zero, so the update is offered.
-					if (rawVersion.CompareTo(version) < 0) {
+					if (installedVersion.CompareTo(version) < 0) {
 						if (MessageBox.Show(String.Format("Une nouvelle version de BrabeVex ({0}) est disponible.\nVoulez vous la télécharger ?", versionString), BrabeVexStrings.NewVersionAvailable, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
 							try {
 								String tmpExecutable = Path.Combine(Path.GetTempPath(), "brabevex-upd.exe");
