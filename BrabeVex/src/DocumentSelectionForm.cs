@@ -97,8 +97,8 @@ namespace BrabeVex
                                 {
                                     var wait = UseWaitCursor; // first save current behaviour
                                     UseWaitCursor = true; // display the waiting mouse
-                                    var drawing = new DrawingServices.DrawingRenderer(((ModelWindow)Application.MainWindow.FindOrCreateView(ViewType.Model3d)).view.DisplayList, viewScaff, Application.ProjectManager.ActiveProject);
-                                    drawing.Print(printDialog);
+                                    var drawingRenderer = new DrawingServices.DrawingRenderer(((ModelWindow)Application.MainWindow.FindOrCreateView(ViewType.Model3d)).view.DisplayList, viewScaff, Application.ProjectManager.ActiveProject);
+                                    drawingRenderer.Print(printDialog);
                                     UseWaitCursor = wait; // restore previous behaviour
                                 }
                             }
