@@ -222,7 +222,7 @@ namespace BrabeVex
         {
             // ServicePointManager is process-wide, so the previous value is saved and restored in
             // finally for every other request.
-            bool Expect100Continue = ServicePointManager.Expect100Continue;
+            bool previousExpect100Continue = ServicePointManager.Expect100Continue;
 
             try
             {
@@ -254,7 +254,7 @@ namespace BrabeVex
             }
             finally
             {
-                ServicePointManager.Expect100Continue = Expect100Continue;
+                ServicePointManager.Expect100Continue = previousExpect100Continue;
             }
         }
     }
