@@ -398,7 +398,7 @@ namespace BrabeVex {
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Modification d\'une maille";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CellEditForm_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.EditCellForm_FormClosing);
             this.gbConsoles.ResumeLayout(false);
             this.gbConsoles.PerformLayout();
             this.gbGuardRail.ResumeLayout(false);

@@ -116,7 +116,7 @@ namespace BrabeVex {
         /// On OK, writes back to the cell what the Cell setter read into the controls. A value the
         /// model refuses is shown and the dialog stays open.
         /// </summary>
-        private void CellEditForm_FormClosing(object sender, FormClosingEventArgs e) {
+        private void EditCellForm_FormClosing(object sender, FormClosingEventArgs e) {
             if (DialogResult != DialogResult.OK || cell == null)
                 return;
 
