@@ -79,18 +79,18 @@ namespace BrabeVex
             SoleBoardComboBoxItem.AddToComboBox(cbSoleBoard);
             SoleBoardComboBoxItem.SelectValue(cbSoleBoard, scaffolding.SoleBoardType);
             // 0.04 m gives a 4 cm minimum.
-            udSoleBoardHeight.Minimum = Length.FromMeter(0.04M).Centimeter;
+            udSoleBoardHeight.Minimum = Length.FromMeter(Scaffolding.CUSTOM_SOLE_BOARD_MIN_HEIGHT).Centimeter;
             UpdateSoleBoardHeightUpDown(scaffolding.SoleBoardType);
 
             cbFacadeShowWall.Checked = scaffolding.ShowWall;
             // Range before Value, as for the cylinder height.
             udFacadeLength.Minimum = LinearFrontage.MinLength;
-            udFacadeLength.Maximum = 100M;
+            udFacadeLength.Maximum = LinearFrontage.MAX_LENGTH;
             udFacadeLength.Value = scaffolding.Frontage.Length.Meter;
 
             // FacadeHeight between 0.34m and 26.25m
-            udFacadeHeight.Minimum = 0.34M;
-            udFacadeHeight.Maximum = 26.25M;
+            udFacadeHeight.Minimum = Frontage.MIN_HEIGHT;
+            udFacadeHeight.Maximum = Frontage.MAX_HEIGHT;
             udFacadeHeight.Value = scaffolding.Frontage.Height.Meter;
         }
 
