@@ -125,23 +125,23 @@ namespace BrabeVex
 				return;
 			}
 
-			ExportType et = 0;
+			ExportType exportType = 0;
 			bool partlist = false;
 			if(this.clbFormats.GetItemChecked(0))
 			{
-				et |= ExportType.PartList_FullColor; partlist = true;
+				exportType |= ExportType.PartList_FullColor; partlist = true;
 			}
 			if(this.clbFormats.GetItemChecked(1))
 			{
-				et |= ExportType.PartList_Color; partlist = true;
+				exportType |= ExportType.PartList_Color; partlist = true;
 			}
 			if(this.clbFormats.GetItemChecked(2))
 			{
-				partlist = true; et |= ExportType.PartList_BlackWhite;
+				partlist = true; exportType |= ExportType.PartList_BlackWhite;
 			}
 			if(this.clbFormats.GetItemChecked(3))
 			{
-				et |= ExportType.Offer;
+				exportType |= ExportType.Offer;
 			}
 
 			// Stays null until the dialog closes without Cancel. View entries are kept by their
@@ -167,7 +167,7 @@ namespace BrabeVex
 			}
 
 			// Saved only on a non-cancelled close. View choices are not persisted.
-			Settings.Default.ExportType = (int)et;
+			Settings.Default.ExportType = (int)exportType;
 			Settings.Default.Save();
 		}
 
