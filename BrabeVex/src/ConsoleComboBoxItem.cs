@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace BrabeVex
 {
-    // Used in ProjectPropertiesForm
+    // Used in EditCellForm and ScaffoldingWizardForm
     struct ConsoleComboBoxItem
     {
         /// <summary>

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace BrabeVex
 {
-    // Utilisé dans ProjectPropertiesForm
+    // Utilisé dans EditCellForm
     struct CrossBraceComboBoxItem
     {
         /// <summary>
