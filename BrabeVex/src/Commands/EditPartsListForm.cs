@@ -173,15 +173,15 @@ namespace BrabeVex.Commands
                 bool hasModifiedRow = false;
                 foreach (DataGridViewRow row in dgvParts.SelectedRows)
                 {
-                    PartsListRow r = ((ObjectView<PartsListRow>) row.DataBoundItem).Object;
-                    if (r.Source == PartsListRow.Sources.Project)
+                    PartsListRow partsListRow = ((ObjectView<PartsListRow>) row.DataBoundItem).Object;
+                    if (partsListRow.Source == PartsListRow.Sources.Project)
                         hasCreatedRow = true;
                     // A mixed selection sets both flags, so Show and Hide can both be offered.
-                    if (r.Hidden)
+                    if (partsListRow.Hidden)
                         hasHiddenRow = true;
                     else
                         hasActiveRow = true;
-                    if (r.QuantityIsOverriden)
+                    if (partsListRow.QuantityIsOverriden)
                         hasModifiedRow = true;
                 }
                 miDeletePartsListRow.Visible = hasCreatedRow;
@@ -207,8 +207,8 @@ namespace BrabeVex.Commands
             dgvParts.EndEdit();
             foreach (DataGridViewRow row in dgvParts.SelectedRows)
             {
-                PartsListRow r = ((ObjectView<PartsListRow>)row.DataBoundItem).Object;
-                r.Hidden = !visibility;
+                PartsListRow partsListRow = ((ObjectView<PartsListRow>)row.DataBoundItem).Object;
+                partsListRow.Hidden = !visibility;
                 row.DefaultCellStyle.ForeColor = visibility ? SystemColors.WindowText : hiddenRowForeColor;
             }
             UpdateTotals();
@@ -218,10 +218,9 @@ namespace BrabeVex.Commands
         {
             foreach (DataGridViewRow row in dgvParts.SelectedRows)
             {
-                PartsListRow r = ((ObjectView<PartsListRow>)row.DataBoundItem).Object;
-                r.ResetQuantity();
-                // Index 2 is the quantity column, by its position in the designer's column list.
-                DataGridViewCell cell = row.Cells[2];
+                PartsListRow partsListRow = ((ObjectView<PartsListRow>)row.DataBoundItem).Object;
+                partsListRow.ResetQuantity();
+                DataGridViewCell cell = row.Cells[dgcQty.Index];
                 cell.ToolTipText = "";
                 cell.Style.BackColor = SystemColors.Window;
             }
