@@ -104,10 +104,10 @@ namespace BrabeVex.Commands
 
                 // Levels
                 {
-                    string[] levelXsStrings = new string[ scaffolding.Levels.Length + 1 ];
+                    string[] levelZsStrings = new string[ scaffolding.Levels.Length + 1 ];
                     // The list always starts at ground level 0, so it holds one more entry than
                     // there are levels.
-                    levelXsStrings[ 0 ] = 0.ToString( CultureInfo.InvariantCulture );
+                    levelZsStrings[ 0 ] = 0.ToString( CultureInfo.InvariantCulture );
                     for( int i = 0; i < scaffolding.Levels.Length; i++ )
                     {
                         // Levels are offsets from the first level's height; e.g. FirstLevelZ 0.5 m
@@ -115,10 +115,10 @@ namespace BrabeVex.Commands
                         decimal levelHeight = scaffolding.FirstLevelZ.Meter + scaffolding.Levels[ i ];
                         // "0.####" keeps at most four decimals and drops trailing zeros, e.g.
                         // 2.50000 becomes "2.5".
-                        levelXsStrings[ i + 1 ] = levelHeight.ToString( "0.####", CultureInfo.InvariantCulture );
+                        levelZsStrings[ i + 1 ] = levelHeight.ToString( "0.####", CultureInfo.InvariantCulture );
                     }
 
-                    writer.WriteLine( string.Join( " ", levelXsStrings ) );
+                    writer.WriteLine( string.Join( " ", levelZsStrings ) );
                 }
 
                 writer.WriteLine( 0.4.ToString( CultureInfo.InvariantCulture ) );
