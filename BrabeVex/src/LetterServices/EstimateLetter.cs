@@ -44,7 +44,7 @@ namespace BrabeVex.LetterServices
                 HeaderTable.TopPadding = 5;
                 HeaderTable.BottomPadding = 5;
                 // A negative left padding keeps a margin next to the centred title, as the
-                // original comment says; changing it shifts the site address box.
+                // comment at the end of the line says; changing it shifts the site address box.
                 HeaderTable.LeftPadding = -1; // Spécial pour laisser un bord vers la marge gauche du titre centré.
                 HeaderTable.RightPadding = 5;
                 HeaderTable.Borders.Color = Colors.LightGray;
@@ -79,15 +79,15 @@ namespace BrabeVex.LetterServices
                 row.Cells[0].AddParagraph(siteAddress.ToString());
                 row.Cells[0].Borders.Visible = true;
 
-                var vellavoSiteAddress = new StringBuilder();
+                var vellavoAddress = new StringBuilder();
                 // The company is written twice: once on one line as a name, then in full as a
                 // left-aligned block with line breaks.
                 var companyName = project.UserCompany != null ? project.UserCompany.ToString(Address.Options.OneLine) : "";
-                vellavoSiteAddress.AppendLine(companyName);
+                vellavoAddress.AppendLine(companyName);
                 var companyAddress = project.UserCompany != null ? project.UserCompany.ToString((Address.Options.MailingAddress)) : "";
-                vellavoSiteAddress.AppendLine(companyAddress);
+                vellavoAddress.AppendLine(companyAddress);
 
-                row.Cells[2].AddParagraph(vellavoSiteAddress.ToString());
+                row.Cells[2].AddParagraph(vellavoAddress.ToString());
                 row.Cells[2].Borders.Visible = true;
                 #endregion
 
