@@ -43,15 +43,15 @@ namespace BrabeVex.PartsListTable
             column.Format.Alignment = ParagraphAlignment.Left;
             column.Width = "2cm";
            
-            Column column1 = table.AddColumn();
-            column1.Format.Alignment = ParagraphAlignment.Left;
+            Column columnDescription = table.AddColumn();
+            columnDescription.Format.Alignment = ParagraphAlignment.Left;
             // With prices off, this column takes the 4.5cm that the price and amount columns would
             // use, so the table stays 17.75cm wide either way.
-            column1.Width = (showPartPrice ? "7.5cm" : "12cm");
+            columnDescription.Width = (showPartPrice ? "7.5cm" : "12cm");
            
-            Column column2 = table.AddColumn();
-            column2.Format.Alignment = ParagraphAlignment.Left;
-            column2.Width = "2.25cm";
+            Column columnWeight = table.AddColumn();
+            columnWeight.Format.Alignment = ParagraphAlignment.Left;
+            columnWeight.Width = "2.25cm";
 
             // Column order fixes the cell indexes: with prices, 3 is price, 4 quantity and 5
             // amount; without, 3 is quantity.
@@ -62,9 +62,9 @@ namespace BrabeVex.PartsListTable
                 columnPrice.Width = "2.25cm";
             }
 
-            Column column3 = table.AddColumn();
-            column3.Format.Alignment = ParagraphAlignment.Left;
-            column3.Width = "1.5cm";
+            Column columnQuantity = table.AddColumn();
+            columnQuantity.Format.Alignment = ParagraphAlignment.Left;
+            columnQuantity.Width = "1.5cm";
 
             if (showPartPrice)
             {
