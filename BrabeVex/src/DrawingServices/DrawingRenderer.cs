@@ -321,7 +321,7 @@ namespace BrabeVex.DrawingServices
         }
 
         /// <summary>
-        /// Paper layout: the drawing area inside the frame, the scale (paper mm per metre) and the
+        /// Paper layout: the drawing area inside the frame, the scale (1:scaleDenominator) and the
         /// point of the drawing area where the centre of the model goes.
         /// </summary>
         private void GetLayout(out RectangleF area, out int scaleDenominator, out PointF modelCentre)
