@@ -27,7 +27,7 @@ namespace BrabeVex.Commands
             if (!string.IsNullOrEmpty(project?.FullFileName))
             {
                 saveFile.InitialDirectory = Path.GetDirectoryName(project.FullFileName);
-                // For a project file "site.nia", the suggested name becomes "site.txt" in the same
+                // For a project file "site.pvx", the suggested name becomes "site.txt" in the same
                 // folder.
                 saveFile.FileName = Path.GetFileNameWithoutExtension(project.FullFileName) + ".txt";
             }
