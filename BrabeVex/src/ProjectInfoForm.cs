@@ -119,21 +119,21 @@ namespace BrabeVex
             tcProjectInformation.TabPages.Remove(tpEstimateText);
             cbIncludeBusinessProposal.Visible = false;
 
-            var sb = new StringBuilder();
+            var userCompanyText = new StringBuilder();
             if (Project.UserCompany != null)
             {
-                sb.AppendLine(Project.UserCompany.ToString(Address.Options.Street));
-                sb.AppendLine(Project.UserCompany.ToString(Address.Options.City));
+                userCompanyText.AppendLine(Project.UserCompany.ToString(Address.Options.Street));
+                userCompanyText.AppendLine(Project.UserCompany.ToString(Address.Options.City));
             }
-            tbUserCompany.Text = sb.ToString();
+            tbUserCompany.Text = userCompanyText.ToString();
 
-            var sb2 = new StringBuilder();
+            var installCompanyText = new StringBuilder();
             if (Project.InstallCompany != null)
             {
-                sb2.AppendLine(Project.InstallCompany.ToString(Address.Options.Street));
-                sb2.AppendLine(Project.InstallCompany.ToString(Address.Options.City));
+                installCompanyText.AppendLine(Project.InstallCompany.ToString(Address.Options.Street));
+                installCompanyText.AppendLine(Project.InstallCompany.ToString(Address.Options.City));
             }
-            tbInstallCompany.Text = sb2.ToString();
+            tbInstallCompany.Text = installCompanyText.ToString();
 
             if (Project.SiteAddress != null)
             {
