@@ -193,17 +193,16 @@ namespace BrabeVex.GraphicsSystem.SlimDX
         {
             get
             {
-                var dOC = Position - Target;
+                var offset = Position - Target;
                 // When the camera is straight above or below the target, the XY angle is undefined
                 // and 0 is returned.
-                if (Math.Abs(dOC.X - 0) < EPSILON && Math.Abs(dOC.Y - 0) < EPSILON) return 0;
+                if (Math.Abs(offset.X) < EPSILON && Math.Abs(offset.Y) < EPSILON) return 0;
                 // Atan2 of the horizontal offset gives -180 to 180 degrees, whatever the elevation.
-                return (float)Geometry.Utility.RadianToDegree(Math.Atan2(dOC.Y, dOC.X));
+                return (float)Geometry.Utility.RadianToDegree(Math.Atan2(offset.Y, offset.X));
             }
             set
             {
-                var eyePosition = ComputePosition(Distance, value, ElevationAngle);
-                Position = eyePosition + Target;
+                Position = ComputePosition(Distance, value, ElevationAngle) + Target;
             }
         }
         /// <summary>
@@ -234,17 +233,16 @@ namespace BrabeVex.GraphicsSystem.SlimDX
         {
             get
             {
-                var dOC = Position - Target;
+                var offset = Position - Target;
                 // With no height difference the elevation is reported as 0 without dividing.
-                if (Math.Abs(dOC.Z - 0) < EPSILON) return 0;
-                var dOp = new Vector2(dOC.X, dOC.Y);
+                if (Math.Abs(offset.Z) < EPSILON) return 0;
+                var horizontalOffset = new Vector2(offset.X, offset.Y);
                 // Measured from the horizontal plane, as ComputePosition takes it.
-                return (float)Geometry.Utility.RadianToDegree(Math.Atan2(dOC.Z, dOp.Length()));
+                return (float)Geometry.Utility.RadianToDegree(Math.Atan2(offset.Z, horizontalOffset.Length()));
             }
             set
             {
-                var eyePosition = ComputePosition(Distance, AngleXY, value);
-                Position = eyePosition + Target;
+                Position = ComputePosition(Distance, AngleXY, value) + Target;
             }
         }
         /// <summary>
@@ -272,9 +270,9 @@ namespace BrabeVex.GraphicsSystem.SlimDX
         {
             get
             {
-                var result = Direction;
+                var direction = Direction;
                 // Atan2 covers -180 to 180 degrees, so opposite directions differ and X may be zero.
-                return new Geometry.Float.AngleF((float)Math.Atan2(result.Y, result.X));
+                return new Geometry.Float.AngleF((float)Math.Atan2(direction.Y, direction.X));
             }
         }
         /// <summary>
