@@ -308,9 +308,7 @@ namespace BrabeVex.GraphicsSystem.SlimDX
                 // The key light comes slightly from below and left of the view direction: each
                 // offset is a quarter of the unit up and right vectors, added to the unit
                 // direction before normalizing.
-                var direction1 = Vector3.Normalize(-up / 4 - Right / 4 + Direction);
-
-                light1.Direction = direction1;
+                light1.Direction = Vector3.Normalize(-up / 4 - Right / 4 + Direction);
                 device.D3dDevice.SetLight(0, light1);
                 device.D3dDevice.EnableLight(0, true);
 
@@ -319,8 +317,7 @@ namespace BrabeVex.GraphicsSystem.SlimDX
                     // The fill light is very dim (5% grey) and mirrored to the key light, from
                     // above and right.
                     var light2 = new Light { Type = LightType.Directional, Diffuse = new Color4(0.05f, 0.05f, 0.05f) };
-                    var direction2 = Vector3.Normalize(up / 4 + Right / 4 + Direction);
-                    light2.Direction = direction2;
+                    light2.Direction = Vector3.Normalize(up / 4 + Right / 4 + Direction);
                     device.D3dDevice.SetLight(1, light2);
                     device.D3dDevice.EnableLight(1, true);
                 }
