@@ -255,7 +255,7 @@ namespace ZonesLib
 		private static int[] SearchZone(string pattern)
 		{
 			int pos = Search(pattern, 0, slZones.Count);
-			int pos_start = pos;
+			int pos_last_match = pos;
 			int pos_end = slZones.Count-1;
 
 			if (pos != -1)
@@ -272,18 +272,18 @@ namespace ZonesLib
 					}
 				}
 
-				while (pos_start != pos_end)
+				while (pos_last_match != pos_end)
 				{
-					pos_start++;
-					if (slZones.GetKey(pos_start).ToString().IndexOf(pattern) != 0)
+					pos_last_match++;
+					if (slZones.GetKey(pos_last_match).ToString().IndexOf(pattern) != 0)
 					{
-						pos_start--;
+						pos_last_match--;
 						break;
 					}
 				}
 
 				SortedList sl = new SortedList();
-				for (int i=pos; i<=pos_start; i++)
+				for (int i=pos; i<=pos_last_match; i++)
 				{
 					// Keying by zone drops duplicates.
 					sl[((ZoneEntry)slZones.GetByIndex(i)).zone] = ((ZoneEntry)slZones.GetByIndex(i)).zone;
@@ -303,7 +303,7 @@ namespace ZonesLib
 		private static int[] SearchZoneCities(string pattern)
 		{
 			int pos = SearchCities(pattern, 0, slZonesCities.Count);
-			int pos_start = pos;
+			int pos_last_match = pos;
 			int pos_end = slZonesCities.Count-1;
 
 			if (pos != -1)
@@ -318,18 +318,18 @@ namespace ZonesLib
 					}
 				}
 
-				while (pos_start != pos_end)
+				while (pos_last_match != pos_end)
 				{
-					pos_start++;
-					if (slZonesCities.GetKey(pos_start).ToString().ToLower().IndexOf(pattern) != 0)
+					pos_last_match++;
+					if (slZonesCities.GetKey(pos_last_match).ToString().ToLower().IndexOf(pattern) != 0)
 					{
-						pos_start--;
+						pos_last_match--;
 						break;
 					}
 				}
 
 				SortedList sl = new SortedList();
-				for (int i=pos; i<=pos_start; i++)
+				for (int i=pos; i<=pos_last_match; i++)
 				{
 					sl[((ZoneEntry)slZonesCities.GetByIndex(i)).zone] = ((ZoneEntry)slZonesCities.GetByIndex(i)).zone;
 				}
