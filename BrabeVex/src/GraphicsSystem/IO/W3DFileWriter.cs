@@ -371,16 +371,16 @@ namespace BrabeVex.GraphicsSystem.IO
             bw.Write((byte)pointsDictionary.Count);
 
             // Nombre total de primitives dans le bloc
-            int totalPrimitivesCount = 0;
+            int totalPointsCount = 0;
             foreach (int indexColor in pointsDictionary.Keys)
             {
                 // This adds up points, so for lines it is twice the number of primitives.
-                totalPrimitivesCount += pointsDictionary[indexColor].Count;
+                totalPointsCount += pointsDictionary[indexColor].Count;
             }
             // On divise le nombre de primitives du bloc par le nombre de points par primitive
             // pour obtenir le nombre de primitives propre au bloc
             int nombrePointsParPrimitive = (blockType == BlockType.LineList) ? 2 : 3;
-            bw.Write(totalPrimitivesCount);
+            bw.Write(totalPointsCount);
 
             // Liste des primitives
             foreach (int indexColor in pointsDictionary.Keys)
