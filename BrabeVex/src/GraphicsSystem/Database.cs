@@ -21,7 +21,7 @@ namespace BrabeVex.GraphicsSystem
         }
 
         /// <summary>
-        /// Reference container for all avaialble component definitions.
+        /// Reference container for all available component definitions.
         /// </summary>
         protected Dictionary<string, ComponentDefinition> _componentsDefinitions = new Dictionary<string, ComponentDefinition>();
 

@@ -126,7 +126,7 @@ namespace BrabeVex.GraphicsSystem
 namespace BrabeVex.GraphicsSystem.SlimDX
 {
     /// <summary>
-    /// Represents a bouding box and the associated tag.
+    /// Represents a bounding box and the associated tag.
     /// </summary>
     public struct BoundingBoxSelectionItem
     {
@@ -187,7 +187,7 @@ namespace BrabeVex.GraphicsSystem.SlimDX
         /// Gets or sets the xy angle.
         /// </summary>
         /// <value>
-        /// The in degrees.
+        /// The angle in degrees.
         /// </value>
         public float AngleXY
         {
@@ -407,7 +407,7 @@ namespace BrabeVex.GraphicsSystem.SlimDX
             Up = new Vector3(0, 0, 1);
         }
         /// <summary>
-        /// Rotates model arround its center. (keeps the same direction direction)
+        /// Rotates model around its center. (keeps the same direction)
         /// </summary>
         /// <param name="angle">The angle to rotate.</param>
         public void RotateModelZ(float angle)
@@ -456,7 +456,7 @@ namespace BrabeVex.GraphicsSystem.SlimDX
         public List<Mesh> Meshes { get; } = new List<Mesh>();
         public List<Primitives.Line> Lines { get; } = new List<Primitives.Line>();
         /// <summary>
-        /// A lists of occurrences.
+        /// A list of occurrences.
         /// </summary>
         public List<ComponentOccurrence> Occurrences { get; } = new List<ComponentOccurrence>();
         public string Name { get; set; }
@@ -489,7 +489,7 @@ namespace BrabeVex.GraphicsSystem.SlimDX
     public class ComponentOccurrence
     {
         /// <summary>
-        /// A reference to the component definition definition.
+        /// A reference to the component definition.
         /// </summary>
         public ComponentDefinition Definition { get; }
 
