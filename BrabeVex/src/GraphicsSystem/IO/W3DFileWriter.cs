@@ -324,7 +324,7 @@ namespace BrabeVex.GraphicsSystem.IO
         /// </summary>
         protected void WriteColorTable()
         {
-            if (colorTable.Count > 255)
+            if (colorTable.Count > byte.MaxValue)
                 throw new ApplicationException("Le nombre de couleurs ne doit pas dépasser 255");
 
             bw.Write((byte)colorTable.Count);
@@ -364,7 +364,7 @@ namespace BrabeVex.GraphicsSystem.IO
 
             // Type de primitive du bloc
             bw.Write((byte)blockType);
-            if (pointsDictionary.Count > 255)
+            if (pointsDictionary.Count > byte.MaxValue)
                 throw new ApplicationException("Le nombre de listes ne doit pas dépasser 255");
 
             // Nombre de listes dans le bloc
@@ -408,7 +408,7 @@ namespace BrabeVex.GraphicsSystem.IO
 
             // Type de primitive du bloc
             bw.Write((byte)BlockType.MeshList);
-            if (meshes.Count > 255)
+            if (meshes.Count > byte.MaxValue)
                 throw new ApplicationException("Le nombre de maillages ne doit pas dépasser 255");
 
             // Nombre de listes dans le bloc
