@@ -39,13 +39,13 @@ namespace BrabeVex.Geometry
             return v;
           break;
 
-        case 2: double v0;
-          double v1;
+        case 2: double numerator;
+          double denominator;
           if (double.TryParse(parts[0], System.Globalization.NumberStyles.Integer,
-            System.Globalization.CultureInfo.InvariantCulture, out v0)
+            System.Globalization.CultureInfo.InvariantCulture, out numerator)
             && double.TryParse(parts[1], System.Globalization.NumberStyles.Integer,
-            System.Globalization.CultureInfo.InvariantCulture, out v1))
-            return v0 / v1;
+            System.Globalization.CultureInfo.InvariantCulture, out denominator))
+            return numerator / denominator;
           break;
 
         default: throw new InvalidScaleException();
