@@ -31,11 +31,11 @@ namespace ZonesLib
 			public string city = "";
 
 			public ZoneEntry() { }
-			public ZoneEntry(string postcode, string zone, string _city)
+			public ZoneEntry(string postcode, string zone, string city)
 			{
 				this.zone = zone;
 				this.postcode = postcode;
-				this.city = _city;
+				this.city = city;
 			}
 
 			public bool IsMatch(string kod)
