@@ -1056,7 +1056,7 @@ namespace BrabeVex
 					}
                     else
                     {
-                        // Essai d'ajout de l'échelle sur la CelluleCandidate
+                        // Essai d'ajout de l'échelle sur la cellule candidate
                         if (lastFreeForLadderCell != null)
                         {
                             currentCell.Board = BoardType.Standard;
@@ -1267,13 +1267,13 @@ namespace BrabeVex
 				return result.ToArray();
 			}
 
-			decimal[] conors = { 1.0M, 1.5M, 2.0M, 2.5M };
+			decimal[] corners = { 1.0M, 1.5M, 2.0M, 2.5M };
 			// Picks the first corner width below the remainder by at most 0.3 m. Example: a
 			// remainder of 1.2 adds a 1.0 bay.
-			int index = Array.FindIndex(conors, delegate(decimal w) { return w < mod && Math.Round(mod - w, 1) <= 0.3M; });
+			int index = Array.FindIndex(corners, delegate(decimal w) { return w < mod && Math.Round(mod - w, 1) <= 0.3M; });
 			if (index != -1)
 			{
-				result.Add(conors[index]);
+				result.Add(corners[index]);
 				return result.ToArray();
 			}
 
