@@ -52,15 +52,15 @@ namespace BrabeVex {
 		public AcceptCrossBraceEnum AcceptCrossBrace(FsSide side) {
 			if (IsTop)
 				return AcceptCrossBraceEnum.None;
-			ConsoleType c = GetConsoleType((Side)side);
+			ConsoleType console = GetConsoleType((Side)side);
 			// A permanent street or frontage rail with no console already stiffens that side, so
 			// no brace is offered.
-			if (GetGuardRailType((Side)side) == GuardRailTypeEnum.Permanent && c == ConsoleType.None)
+			if (GetGuardRailType((Side)side) == GuardRailTypeEnum.Permanent && console == ConsoleType.None)
 				return AcceptCrossBraceEnum.None;
 			if (Height != null ) {
 				// A 2 m level with no console here and none on the level above takes the KDV type.
 				// Any other height with a cell above takes the Uc type with a computed length.
-				if (Height.Value.Meter == 2 && c == ConsoleType.None && this.TopCell.GetConsoleType((Side)side) == ConsoleType.None)
+				if (Height.Value.Meter == 2 && console == ConsoleType.None && this.TopCell.GetConsoleType((Side)side) == ConsoleType.None)
 					return AcceptCrossBraceEnum.Kdv;
 				return AcceptCrossBraceEnum.Uc;
 			}
@@ -382,10 +382,10 @@ namespace BrabeVex {
 			get {
 				if (IsBottom)
 					return false;
-				int nb = bay.Cells.Count - 1;
+				int topLevel = bay.Cells.Count - 1;
 				// The right tie is only asked for on the last bay, where there is no right
 				// neighbour. Inner bays rely on the neighbour's left tie.
-				return RightCell == null && ((nb - Level) % 2 == 0 || IsTop);
+				return RightCell == null && ((topLevel - Level) % 2 == 0 || IsTop);
 			}
 		}
 		public Cell RightCell {
@@ -716,9 +716,9 @@ namespace BrabeVex {
 			}
 		}
 		void AddPartsForCrossBrace(FsSide side) {
-			CrossBraceType t = side == FsSide.Frontage ? crossBraceFrontage : crossBraceStreet;
+			CrossBraceType crossBrace = side == FsSide.Frontage ? crossBraceFrontage : crossBraceStreet;
 
-			if (t != CrossBraceType.None) {
+			if (crossBrace != CrossBraceType.None) {
 				switch (AcceptCrossBrace(side)) {
 					case AcceptCrossBraceEnum.Kdv:
 						partsList.AddPart(Scaffolding.GetFullPartName("KDV", bay.Width.Meter));
@@ -817,8 +817,8 @@ namespace BrabeVex {
 			return issues;
 		}
 
-		public void GetCorners(out Point3d leftA, out Point3d rightA, out Point3d leftB, out Point3d rightB) {
-			bay.Scaffolding.GetCorners(bay.Index, Level, out leftA, out rightA, out leftB, out rightB);
+		public void GetCorners(out Point3d leftFrontage, out Point3d rightFrontage, out Point3d leftStreet, out Point3d rightStreet) {
+			bay.Scaffolding.GetCorners(bay.Index, Level, out leftFrontage, out rightFrontage, out leftStreet, out rightStreet);
 		}
 
 
@@ -922,8 +922,8 @@ namespace BrabeVex {
 					return Side.Right;
 			}
 			// Astuce, on passe en revue les mailles à gauche pour trouver le sens de l'échelle.
-			for (Cell i = BottomCell.LeftCell; i != null; i = i.LeftCell) {
-				if (i.Board == BoardType.LadderLeft || i.Board == BoardType.LadderRight)
+			for (Cell cell = BottomCell.LeftCell; cell != null; cell = cell.LeftCell) {
+				if (cell.Board == BoardType.LadderLeft || cell.Board == BoardType.LadderRight)
 					return Side.Left;
 			}
 			return Side.Right;
