@@ -97,11 +97,11 @@ namespace BrabeVex {
         /// </summary>
         Length FrontageHeight {
             get {
-                decimal consoleFrontageZ = TopCell.BoardZ.Meter;
+                decimal height = TopCell.BoardZ.Meter;
                 if (NeedFacadeTopUpright) {
-                    consoleFrontageZ += 1m;
+                    height += 1m;
                 }
-                return Length.FromMeter(consoleFrontageZ);
+                return Length.FromMeter(height);
             }
         }
 
@@ -511,11 +511,11 @@ namespace BrabeVex {
 
         Length StreetHeight {
             get {
-                decimal consoleStreetZ = TopCell.BoardZ.Meter;
+                decimal height = TopCell.BoardZ.Meter;
                 if (NeedStreetTopUpright) {
-                    consoleStreetZ += 1;
+                    height += 1;
                 }
-                return Length.FromMeter(consoleStreetZ);
+                return Length.FromMeter(height);
             }
         }
 
