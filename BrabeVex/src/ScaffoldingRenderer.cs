@@ -336,7 +336,7 @@ namespace BrabeVex
 			{
 				if (scaffolding.Type == EquipmentTypeEnum.MetrixH && (((double)rotation).ApproximatelyEqual(0.0) || ((double)rotation).ApproximatelyEqual(Math.PI)))
 				{
-					string ucName = Scaffolding.GetFullPartName("UC", (decimal)(consoleWidth.ApproximatelyEqual(0.4f) ? 0.5f : 0.75f));
+					string ucName = Scaffolding.GetFullPartName("UC", consoleWidth.ApproximatelyEqual(0.4f) ? 0.5M : 0.75M);
 					guardRailPos = new Vector3dF(flip ? 0.0483f : -0.0483f, consoleWidth.ApproximatelyEqual(0.4f) ? 0.45f : 0.725f, 0.55f);
 					Vector3dF ledgerUCPos = guardRailPos.RotateBy(rotation, Vector3dF.ZAxis);
 					target.InsertComponent(ucName /* name */, pos.Add(ledgerUCPos) /* position */, (float)(rotation - Math.PI / 2) /* rotation */);
