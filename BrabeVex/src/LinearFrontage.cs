@@ -9,8 +9,7 @@ namespace BrabeVex
         #region Fields
 
         /// <summary>
-        /// Upper bound in metres on the frontage length; the Length setter below checks the same
-        /// 100 m value.
+        /// Upper bound in metres on the frontage length, checked by the Length setter below.
         /// </summary>
         public static readonly decimal MAX_LENGTH = 100;
 
