@@ -14,7 +14,7 @@ namespace BrabeVex
         }
 
         /// <summary>
-        /// The name set here is overwritten at once by the Value setter, which runs first.
+        /// The name set by the Value setter, which runs first, is overwritten at once here.
         /// </summary>
         public WorkClass(WorkClassEnum cls)
         {
