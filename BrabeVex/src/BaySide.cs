@@ -360,8 +360,8 @@ namespace BrabeVex {
                         case BoardType.LadderLeft:
                         case BoardType.LadderRight:
                             if (Scaffolding.Width.Meter == decimal.One) {
-                                Part partKmcIndexed = new Part(Scaffolding.GetFullPartName("KMC", kvp.Value.Width.Meter));
-                                rangeWeight = partKmcIndexed.Weight / 2;
+                                Part partKmcLadder = new Part(Scaffolding.GetFullPartName("KMC", kvp.Value.Width.Meter));
+                                rangeWeight = partKmcLadder.Weight / 2;
                                 deadWeight += rangeWeight;
                             }
                             Part partKpe = new Part(Scaffolding.GetFullPartName("KPE", kvp.Value.Width.Meter));
