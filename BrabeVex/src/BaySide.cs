@@ -40,8 +40,7 @@ namespace BrabeVex {
                 return decimal.Zero;
             }
 
-            decimal totalWeight;
-            totalWeight = decimal.Zero;
+            decimal totalWeight = decimal.Zero;
 
             Part partKmc = new Part(Scaffolding.GetFullPartName("KMC", Scaffolding.Width.Meter));
 
@@ -329,8 +328,7 @@ namespace BrabeVex {
             if (Scaffolding == null)
                 throw new ApplicationException("Le poids propre ne peut pas être calculé car la file n'est pas liée à un échaufaudage.");
 
-            decimal deadWeight;
-            deadWeight = decimal.Zero;
+            decimal deadWeight = decimal.Zero;
 
             foreach (BrabeVex.PartsListServices.PartsListRow item in GetPartsList(side)) {
                 // AMX1 is left out of the dead weight.
@@ -410,8 +408,7 @@ namespace BrabeVex {
                                 if (cell.Height == null) {
                                     break;
                                 }
-                                decimal diagWeight;
-                                diagWeight = 0;
+                                decimal diagWeight = 0;
                                 Part diaguPart = new Part(Scaffolding.GetCrossBracePartName(Scaffolding.GetCrossBraceLength(cell.Bay.Width.Meter, cell.Height.Value.Meter)));
                                 diagWeight += diaguPart.Weight / 2;
                                 Part uScrewPart = new Part("O99P");
@@ -424,8 +421,7 @@ namespace BrabeVex {
                     // && binds tighter than ||, so this reads as (left bay and right tie) or
                     // (right bay and left tie).
                     if (kvp.Key == LrSide.Left && cell.RightTie == Tie.Tube || kvp.Key == LrSide.Right && cell.LeftTie == Tie.Tube) {
-                        decimal lienTubeWeight;
-                        lienTubeWeight = 0;
+                        decimal lienTubeWeight = 0;
                         Part partLienTube = new Part(Scaffolding.TieTubePartName);
                         Part screwPart = new Part("L99P");
                         // When a street clamp is used, the tie tube is split between frontage and
@@ -477,10 +473,8 @@ namespace BrabeVex {
         static decimal FrontageOrStreetConsoleWeight(Cell cell, FsSide consoleSide, LrSide baySide) {
             if(cell.Scaffolding == null)
                 throw new ApplicationException("Le poids propre de la console ne peut pas être déterminé car la maille n'est pas liée à un échafaudage.");
-            decimal totalWeight;
-            totalWeight = decimal.Zero;
-            ConsoleType consoleType;
-            consoleType = cell.GetConsoleType((Side)consoleSide);
+            decimal totalWeight = decimal.Zero;
+            ConsoleType consoleType = cell.GetConsoleType((Side)consoleSide);
             Part partKmc = new Part(Scaffolding.GetFullPartName("KMC", cell.Bay.Width.Meter));
 
             switch (consoleType) {
@@ -685,8 +679,7 @@ namespace BrabeVex {
             // Ledgers are shared between two lines, hence half the number of heights.
             partsList.AddParts(ledgerName, System.Convert.ToDecimal(ledgerHeights.Length) / 2);
             foreach (decimal height in CellHeights) {
-                ConsoleType consoleType;
-                consoleType = GetConsoleAtLevel(height, side);
+                ConsoleType consoleType = GetConsoleAtLevel(height, side);
                 switch (consoleType) {
                     case ConsoleType.Width40:
                         partsList.AddPart("KKR8");
