@@ -71,7 +71,7 @@ namespace BrabeVex
 			bays = new ChildItemCollection<Scaffolding, Bay>(this);
 			baysSides = new ChildItemCollection<Scaffolding, BaySide>(this);
 			views = new ViewManager(this);
-			cylinder.OnChange += new Cylinder.ChangeEventHandler(_cylinder_OnChange);
+			cylinder.OnChange += new Cylinder.ChangeEventHandler(cylinder_OnChange);
 		}
 
 		public Scaffolding(Frontage frontage) : this()
@@ -414,11 +414,11 @@ namespace BrabeVex
 
 					// The handler is moved off the old cylinder so its changes stop replacing
 					// boards. FirstLevelZ depends on the cylinder height.
-					cylinder.OnChange -= new Cylinder.ChangeEventHandler(_cylinder_OnChange);
+					cylinder.OnChange -= new Cylinder.ChangeEventHandler(cylinder_OnChange);
 
 					cylinder = value;
 
-					cylinder.OnChange += new Cylinder.ChangeEventHandler(_cylinder_OnChange);
+					cylinder.OnChange += new Cylinder.ChangeEventHandler(cylinder_OnChange);
 
 					// handle FirstLevelZ changes (not while a file is read: the project is not set yet)
 					if (Project != null) PlaceBoardsAndLadders();
@@ -827,7 +827,7 @@ namespace BrabeVex
 			PlaceTies();
 		}
 
-		private void _cylinder_OnChange(object sender)
+		private void cylinder_OnChange(object sender)
 		{
 			PlaceBoardsAndLadders();
 		}
